@@ -1,0 +1,10 @@
+namespace VallaTra
+{
+	internal class DrawingClass : DrawingBase
+	{
+		private DrawingClass(DocumentClass doc, int drawingId)
+			: base(doc, drawingId)
+		{
+		}
+	}
+}

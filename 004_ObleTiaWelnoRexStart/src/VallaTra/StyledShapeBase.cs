@@ -1,0 +1,93 @@
+namespace VallaTra {
+    using System;
+    using System.Runtime.InteropServices;
+    using ObleTia.WelnoRex;
+
+    internal abstract class StyledShapeBase : ShapeBase {
+        public StyledShapeBase() {
+        }
+
+        public unsafe override ColorItem Color {
+            get {
+                this.EnsureObject();
+                if (this.shapeClassType == IShapeClassAdaptor.ShapeClassType.Temporary) {
+                    return null;
+                }
+                var num = Module1.bxns(this.GetNativeFeature());
+                var item = this.doc.Colors.GetColorByNumber(num);
+                GC.KeepAlive(this);
+                return item;
+            }
+        }
+
+        public unsafe override LinetypeItem Linetype {
+            get {
+                this.EnsureObject();
+                if (this.shapeClassType == IShapeClassAdaptor.ShapeClassType.Temporary) {
+                    return null;
+                }
+                var num = Module1.bxnt(this.GetNativeFeature());
+                var item = this.doc.Linetypes.GetLinetypeByNumber(num);
+                GC.KeepAlive(this);
+                return item;
+            }
+        }
+
+        public unsafe override LinewidthItem Linewidth {
+            get {
+                this.EnsureObject();
+                if (this.shapeClassType == IShapeClassAdaptor.ShapeClassType.Temporary) {
+                    return null;
+                }
+                var num = Module1.bxnu(this.GetNativeFeature());
+                var item = this.doc.Linewidths.GetLinewidthByNumber(num);
+                GC.KeepAlive(this);
+                return item;
+            }
+        }
+
+        public unsafe override int ColorNumber {
+            get {
+                this.EnsureObject();
+                short colorNumber = Module1.bxns(this.GetNativeFeature());
+                GC.KeepAlive(this);
+                return colorNumber;
+            }
+        }
+
+        public unsafe override int LinetypeNumber {
+            get {
+                this.EnsureObject();
+                short linetypeNumber = Module1.bxnt(this.GetNativeFeature());
+                GC.KeepAlive(this);
+                return linetypeNumber;
+            }
+        }
+
+        public unsafe override int LinewidthNumber {
+            get {
+                this.EnsureObject();
+                short linewidthNumber = Module1.bxnu(this.GetNativeFeature());
+                GC.KeepAlive(this);
+                return linewidthNumber;
+            }
+        }
+
+        public override double StartParameter {
+            get;
+        }
+
+        public override double EndParameter {
+            get;
+        }
+
+        public override bool IsPeriodic {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get;
+        }
+
+        public override double Period {
+            get;
+        }
+    }
+}

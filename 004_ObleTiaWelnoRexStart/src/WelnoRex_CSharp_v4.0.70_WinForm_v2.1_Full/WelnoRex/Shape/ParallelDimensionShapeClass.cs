@@ -1,0 +1,7 @@
+namespace VallaTra {
+internal class ParallelDimensionShapeClass : LinearDimensionShapeBase2 {
+   public ParallelDimensionShapeClass ()
+   {
+   }
+}
+}
