@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 
-namespace obletia.welnorex12.licenseclientmanager
+namespace ObleTia.WelnoRex12.LicenseClientManager
 {
     /// <summary>
     /// Статусы лицензии.
