@@ -122,8 +122,8 @@ namespace VallaTra {
 				}
 				short n = (short)value.Number;
 				if(value.Document != doc) {
-					Module.Draw2dDocument *dr1 = ((DocumentClass)value.Document).GetNativeDrawDocument();
-					Module.Draw2dDocument *dr2 = doc.GetNativeDrawDocument();
+					Module.Draw2dDocument *dr1 = (Module.Draw2dDocument*)((DocumentClass)value.Document).GetNativeDrawDocument();
+					Module.Draw2dDocument *dr2 = (Module.Draw2dDocument*)doc.GetNativeDrawDocument();
 					if(n != -1 && n != 0) {
 						n = Module.ccqp(dr2, dr1, n);
 						if(n == -1) {

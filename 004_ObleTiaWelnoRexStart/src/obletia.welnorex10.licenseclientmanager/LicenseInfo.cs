@@ -2,7 +2,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 
-namespace obletia.welnorex10.licenseclientmanager;
+namespace obletia.welnorex13.licenseclientmanager;
 
 [DebuggerStepThrough]
 [GeneratedCode("System.Runtime.Serialization", "3.0.0.0")]

@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 
-namespace obletia.welnorex10.licenseclientmanager;
+namespace obletia.welnorex13.licenseclientmanager;
 
 [GeneratedCode("System.Runtime.Serialization", "3.0.0.0")]
 [DataContract(Name = "LicenseStatus", Namespace = "http://ObleTia.WelnoRex10.LicenseClientManager")]

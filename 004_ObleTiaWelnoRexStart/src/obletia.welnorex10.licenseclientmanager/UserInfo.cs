@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 
-namespace obletia.welnorex10.licenseclientmanager;
+namespace obletia.welnorex13.licenseclientmanager;
 
 [DebuggerStepThrough]
 [GeneratedCode("System.Runtime.Serialization", "3.0.0.0")]

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void ColorsChangedEventHandler(object sender, ColorsChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void CurrentDrawingChangedEventHandler(object sender, CurrentDrawingChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void CurrentLayerChangedEventHandler(object sender, CurrentLayerChangedEventArgs e);
+}

@@ -1,0 +1,18 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A CAD document: its tables, layers and drawings.</summary>
+    public abstract class Document
+    {
+        public abstract ColorItemCollection Colors { get; }
+
+        public abstract LinetypeItemCollection Linetypes { get; }
+
+        public abstract LinewidthItemCollection Linewidths { get; }
+
+        public abstract LayerTable LayerTable { get; }
+
+        public abstract DrawingCollection Drawings { get; }
+
+        public abstract Layout CurrentLayout { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void DocumentEventHandler(object sender, DocumentEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void DrawingChangedEventHandler(object sender, DrawingChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void DrawingDeletingEventHandler(object sender, DrawingDeletingEventArgs e);
+}

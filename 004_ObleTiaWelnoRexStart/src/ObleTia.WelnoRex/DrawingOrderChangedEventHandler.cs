@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void DrawingOrderChangedEventHandler(object sender, DrawingOrderChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayerChangedEventHandler(object sender, LayerChangedEventArgs e);
+}

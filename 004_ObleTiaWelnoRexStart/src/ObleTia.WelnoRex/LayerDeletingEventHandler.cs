@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayerDeletingEventHandler(object sender, LayerDeletingEventArgs e);
+}

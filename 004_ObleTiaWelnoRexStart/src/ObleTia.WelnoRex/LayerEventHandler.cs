@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayerEventHandler(object sender, LayerEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayerOrderChangedEventHandler(object sender, LayerOrderChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayoutChangedEventHandler(object sender, LayoutChangedEventArgs e);
+}

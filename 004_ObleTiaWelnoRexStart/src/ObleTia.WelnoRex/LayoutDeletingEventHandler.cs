@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayoutDeletingEventHandler(object sender, LayoutDeletingEventArgs e);
+}

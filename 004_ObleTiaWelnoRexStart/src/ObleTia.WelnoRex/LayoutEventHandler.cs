@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayoutEventHandler(object sender, LayoutEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LayoutOrderChangedEventHandler(object sender, LayoutOrderChangedEventArgs e);
+}

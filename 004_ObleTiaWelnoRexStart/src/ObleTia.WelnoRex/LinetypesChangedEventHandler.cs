@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LinetypesChangedEventHandler(object sender, LinetypesChangedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void LinewidthsChangedEventHandler(object sender, LinewidthsChangedEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A part drawing.</summary>
+    public abstract class Part : Drawing
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using ObleTia.WelnoRex.UI;
+
+namespace ObleTia.WelnoRex
+{
+    public delegate void TabViewEventHandler(object sender, TabViewEventArgs e);
+}

@@ -1,0 +1,36 @@
+using System;
+using ObleTia.WelnoRex;
+
+namespace VallaTra
+{
+    // The shapes of a drawing.
+    internal class ShapeCollectionClass : ShapeCollection
+    {
+        protected Drawing drawing;
+
+        public ShapeCollectionClass(Drawing drawing)
+        {
+            this.drawing = drawing;
+        }
+
+        public override unsafe int Count
+        {
+            get
+            {
+                EnsureObject();
+                int num = Module1.GetFeatureCount(((IDrawingClassAdaptor)drawing).GetNativeDrawingFeature());
+                GC.KeepAlive(this);
+                return num;
+            }
+        }
+
+        protected void EnsureObject()
+        {
+            if (drawing == null)
+            {
+                throw new ObjectDisposedException("");
+            }
+            ((IDrawingClassAdaptor)drawing).EnsureObject();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace VallaTra
+{
+    internal partial class LinetypeItemCollectionClass
+    {
+        public unsafe Draw2dDocument* GetNativeDrawDocument()
+        {
+            return doc == null ? null : doc.GetNativeDrawDocument();
+        }
+    }
+}
