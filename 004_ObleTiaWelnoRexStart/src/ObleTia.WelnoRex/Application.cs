@@ -9,6 +9,12 @@ namespace ObleTia.WelnoRex
 
         public abstract Window ActiveWindow { get; }
 
+        public abstract JwLoadConverterSettings JwLoadConverterSettings { get; }
+
+        public abstract JwSaveConverterSettings JwSaveConverterSettings { get; }
+
+        public abstract NumericTextConverter NumericTextConverter { get; }
+
         public abstract event DocumentEventHandler NewDocument;
         public abstract event DocumentEventHandler DocumentOpened;
         public abstract event DocumentEventHandler DocumentActivated;

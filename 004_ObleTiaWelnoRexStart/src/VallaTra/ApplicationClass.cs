@@ -10,6 +10,9 @@ namespace VallaTra
     {
         protected DocumentClass activeDocument;
         protected WindowClass activeWindow;
+        protected JwLoadConverterSettingsClass jwLoadConverterSettings = new JwLoadConverterSettingsClass();
+        protected JwSaveConverterSettingsClass jwSaveConverterSettings = new JwSaveConverterSettingsClass();
+        protected NumericTextConverterClass numericTextConverter = new NumericTextConverterClass();
 
         public unsafe ApplicationClass()
         {
@@ -28,6 +31,21 @@ namespace VallaTra
         public override Window ActiveWindow
         {
             get { return activeWindow; }
+        }
+
+        public override JwLoadConverterSettings JwLoadConverterSettings
+        {
+            get { return jwLoadConverterSettings; }
+        }
+
+        public override JwSaveConverterSettings JwSaveConverterSettings
+        {
+            get { return jwSaveConverterSettings; }
+        }
+
+        public override NumericTextConverter NumericTextConverter
+        {
+            get { return numericTextConverter; }
         }
 
         public override event DocumentEventHandler NewDocument;

@@ -1,0 +1,11 @@
+namespace VallaTra
+{
+    internal partial class JwSaveConverterSettingsClass
+    {
+        // The program's JW_CAD settings (one for reading and writing).
+        private unsafe JWSetting* GetNativeJwSetting()
+        {
+            return NativeMethods.GetJwSetting();
+        }
+    }
+}
