@@ -135,6 +135,8 @@ internal class CoreDocument : CoreRecord
     internal CoreTable ColorTable = new CoreTable(), LinetypeTable = new CoreTable(), LinewidthTable = new CoreTable(), LayerTable = new CoreTable();
     internal int CurrentLayerId, CurrentDrawingId, CurrentLayoutId, NextId = 1;
     internal CoreChangeHandler Changed;
+    internal Dictionary<FeatureSettingType, CoreSetting> Settings = new Dictionary<FeatureSettingType, CoreSetting>();
+    internal Dictionary<FeatureSettingType, CoreStyles> Styles = new Dictionary<FeatureSettingType, CoreStyles>();
 
     // A new document, as the program opens it at start.
     internal CoreDocument()

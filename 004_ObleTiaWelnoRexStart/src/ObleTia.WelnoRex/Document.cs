@@ -14,5 +14,15 @@ namespace ObleTia.WelnoRex
         public abstract DrawingCollection Drawings { get; }
 
         public abstract Layout CurrentLayout { get; }
+
+        public abstract BasicShapeSettings BasicShapeSettings { get; }
+
+        public abstract TextSettings TextSettings { get; }
+
+        public abstract PointMarkerSettings PointMarkerSettings { get; }
+
+        public abstract LeadSettings LeadSettings { get; }
+
+        public abstract HatchSettings HatchSettings { get; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ObleTia.WelnoRex;
 
 namespace VallaTra
@@ -14,6 +15,12 @@ namespace VallaTra
         protected LinewidthItemCollectionClass linewidths;
         protected LayerTableClass layerTable;
         protected DrawingCollectionClass drawings;
+        protected BasicShapeSettingsClass basicShapeSettings;
+        protected TextSettingsClass textSettings;
+        protected PointMarkerSettingsClass pointMarkerSettings;
+        protected LeadSettingsClass leadSettings;
+        protected HatchSettingsClass hatchSettings;
+        protected Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass> shapeSettingsStyles = new Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass>();
 
         public unsafe DocumentClass(ApplicationClass app, Draw2dDocument* document)
         {
@@ -93,6 +100,84 @@ namespace VallaTra
                 EnsureObject();
                 return GetLayoutByID(NativeMethods.GetLayoutFeatureId(NativeMethods.GetCurrentLayout(document)));
             }
+        }
+
+        public override BasicShapeSettings BasicShapeSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (basicShapeSettings == null)
+                {
+                    basicShapeSettings = new BasicShapeSettingsClass(this);
+                }
+                return basicShapeSettings;
+            }
+        }
+
+        public override TextSettings TextSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (textSettings == null)
+                {
+                    textSettings = new TextSettingsClass(this);
+                }
+                return textSettings;
+            }
+        }
+
+        public override PointMarkerSettings PointMarkerSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (pointMarkerSettings == null)
+                {
+                    pointMarkerSettings = new PointMarkerSettingsClass(this);
+                }
+                return pointMarkerSettings;
+            }
+        }
+
+        public override LeadSettings LeadSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (leadSettings == null)
+                {
+                    leadSettings = new LeadSettingsClass(this);
+                }
+                return leadSettings;
+            }
+        }
+
+        public override HatchSettings HatchSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (hatchSettings == null)
+                {
+                    hatchSettings = new HatchSettingsClass(this);
+                }
+                return hatchSettings;
+            }
+        }
+
+        // The setting styles of a type of shape settings.
+        public ShapeSettingsStyleCollection GetShapeSettingsStyles(FeatureSettingType type)
+        {
+            EnsureObject();
+            ShapeSettingsStyleCollectionClass styles;
+            if (!shapeSettingsStyles.TryGetValue(type, out styles))
+            {
+                styles = new ShapeSettingsStyleCollectionClass(this, ShapeSettingsClass.CreateShapeSettings(type, this, null));
+                shapeSettingsStyles.Add(type, styles);
+            }
+            return styles;
         }
 
         public Drawing GetDrawingByID(int id)

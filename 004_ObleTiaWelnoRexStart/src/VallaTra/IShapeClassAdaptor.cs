@@ -16,4 +16,6 @@ internal interface IShapeClassAdaptor
     unsafe Feature2dBase* GetNativeFeature();
 
     void SetLayoutRegionShape(DocumentClass doc, LayoutClass layout);
+
+    void CopyFromSettings(ObleTia.WelnoRex.ShapeSettings settings);
 }

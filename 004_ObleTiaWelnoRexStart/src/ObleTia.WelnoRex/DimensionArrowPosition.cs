@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: dimension arrow position.</summary>
+    public enum DimensionArrowPosition
+    {
+    }
+}

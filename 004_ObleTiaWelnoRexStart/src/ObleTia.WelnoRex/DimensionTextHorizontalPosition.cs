@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: dimension text horizontal position.</summary>
+    public enum DimensionTextHorizontalPosition
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: dimension text position angle type.</summary>
+    public enum DimensionTextPositionAngleType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: dimension tolerance type.</summary>
+    public enum DimensionToleranceType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>The pattern of a pattern hatch.</summary>
+    public enum HatchPatternType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>What a hatch is filled with.</summary>
+    public enum HatchType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>The mark a point marker draws.</summary>
+    public enum PointMarkerType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: projection line mode.</summary>
+    public enum ProjectionLineMode
+    {
+    }
+}

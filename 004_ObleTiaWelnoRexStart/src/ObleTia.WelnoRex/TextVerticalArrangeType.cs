@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: text vertical arrange type.</summary>
+    public enum TextVerticalArrangeType
+    {
+    }
+}
