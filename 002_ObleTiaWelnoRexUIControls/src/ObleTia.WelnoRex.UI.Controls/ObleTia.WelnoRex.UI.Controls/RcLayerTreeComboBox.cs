@@ -468,7 +468,7 @@ namespace ObleTia.WelnoRex.UI.Controls
         private void DropDownLayerTreeView_MouseMove(object sender, MouseEventArgs e)
         {
             var hitInfo = dropDownLayerTreeView.RcHitTest(e.Location);
-            if (hitInfo != null && hitInfo.Location != RcLayerTreeView.RcLayerTreeViewHitLocation.None)
+            if (hitInfo != null && hitInfo.Location != RcLayerTreeView.RcLayerTreeViewHitTestLocations.None)
             {
                 var treeNode = hitInfo.Node;
                 if (treeNode != null)
