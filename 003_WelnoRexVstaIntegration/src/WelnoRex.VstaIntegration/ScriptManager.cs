@@ -17,7 +17,7 @@ namespace VstaIntegration
 
         public bool Loaded
         {
-            get { return AddInStatus == AddInStatus.Loaded; }
+            get { return AddInStatus == AddInStatus.NoRuntime; }
         }
 
         public bool IsLoadError

@@ -1,5 +1,7 @@
 using System;
 using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Command;
+using ObleTia.WelnoRex.Geometry;
 using ObleTia.WelnoRex.UI;
 
 namespace VallaTra
@@ -28,6 +30,73 @@ namespace VallaTra
         public override Window ActiveWindow
         {
             get { return activeWindow; }
+        }
+
+        public override TabView ActiveTabView
+        {
+            get { return activeWindow.ActiveTabView; }
+        }
+
+        public override DrawingView ActiveDrawingView
+        {
+            get { return ActiveTabView as DrawingView; }
+        }
+
+        public override nint WindowHandle
+        {
+            get { return 0; }
+        }
+
+        public override string ProductVersion
+        {
+            get { return typeof(Application).Assembly.GetName().Version.ToString(); }
+        }
+
+        public override bool ShowDxfConverterSettingsDialog { get; set; }
+        public override bool ShowSxfConverterSettingsDialog { get; set; }
+        public override bool ShowPdfConverterSettingsDialog { get; set; }
+        public override bool ShowJwConverterSettingsDialog { get; set; }
+        public override bool ViewerMode { get; set; }
+        public override bool FullScreen { get; set; }
+
+        // Their classes are not in the build yet (the documents, windows, bars and managers of the absent
+        // native frame, the settings and shape tools of other parts of the API).
+        public override DocumentCollection Documents { get { return null; } }
+        public override CommandManager CommandManager { get { return null; } }
+        public override Geometry Geometry { get { return null; } }
+        public override WindowCollection Windows { get { return null; } }
+        public override ToolBarCollection ToolBars { get { return null; } }
+        public override ShapeFactory ShapeFactory { get { return null; } }
+        public override ApplicationSettings Settings { get { return null; } }
+        public override DxfLoadConverterSettings DxfLoadConverterSettings { get { return null; } }
+        public override DxfSaveConverterSettings DxfSaveConverterSettings { get { return null; } }
+        public override SxfLoadConverterSettings SxfLoadConverterSettings { get { return null; } }
+        public override SxfSaveConverterSettings SxfSaveConverterSettings { get { return null; } }
+        public override PdfSaveConverterSettings PdfSaveConverterSettings { get { return null; } }
+        public override JwLoadConverterSettings JwLoadConverterSettings { get { return null; } }
+        public override JwSaveConverterSettings JwSaveConverterSettings { get { return null; } }
+        public override LayerBar LayerBar { get { return null; } }
+        public override DrawingBar DrawingBar { get { return null; } }
+        public override DrawComponentBar DrawComponentBar { get { return null; } }
+        public override StatusBar StatusBar { get { return null; } }
+        public override DockingBarCollection DockingBars { get { return null; } }
+        public override PropertiesBar PropertiesBar { get { return null; } }
+        public override CommandBar CommandBar { get { return null; } }
+        public override ViewControllerBar ViewControllerBar { get { return null; } }
+        public override ScriptBar ScriptBar { get { return null; } }
+        public override SearchBar SearchBar { get { return null; } }
+        public override ShapeFillet ShapeFillet { get { return null; } }
+        public override ShapeChamfer ShapeChamfer { get { return null; } }
+        public override NumericTextConverter NumericTextConverter { get { return null; } }
+        public override AddInManager AddInManager { get { return null; } }
+        public override ScriptManager ScriptManager { get { return null; } }
+
+        public bool HasQuit { get; private set; }
+
+        public override void Quit()
+        {
+            HasQuit = true;
+            ApplicationQuit?.Invoke(this, EventArgs.Empty);
         }
 
         public override event DocumentEventHandler NewDocument;

@@ -914,7 +914,7 @@ namespace VstaIntegration
 
                 if (stepScriptState == null)
                 {
-                    var task = CSharpScript.RunAsync(blockCode, scriptOptions, paramInfo, globalType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
+                    var task = CSharpScript.RunAsync(blockCode, scriptOptions, paramInfo, globalsType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
                     task.Wait();
                     stepScriptState = task.Result;
                 }
@@ -1039,7 +1039,7 @@ namespace VstaIntegration
 
                 if (scriptWndState == null)
                 {
-                    var task = CSharpScript.RunAsync(scriptCode, scriptOptions, paramInfo, globalType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
+                    var task = CSharpScript.RunAsync(scriptCode, scriptOptions, paramInfo, globalsType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
                     task.Wait();
                     scriptWndState = task.Result;
                     windowScriptCode.AppendLine(scriptCode);

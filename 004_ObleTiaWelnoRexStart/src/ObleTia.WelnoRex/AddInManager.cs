@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>The program's add-ins.</summary>
+    public abstract class AddInManager
+    {
+    }
+}

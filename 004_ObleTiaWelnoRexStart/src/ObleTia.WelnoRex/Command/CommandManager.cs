@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.Command
+{
+    /// <summary>The program's commands.</summary>
+    public abstract class CommandManager
+    {
+    }
+}

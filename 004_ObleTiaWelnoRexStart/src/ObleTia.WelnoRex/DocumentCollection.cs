@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>The open documents.</summary>
+    public abstract class DocumentCollection
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for reading DXF files.</summary>
+    public abstract class DxfLoadConverterSettings
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for writing DXF files.</summary>
+    public abstract class DxfSaveConverterSettings
+    {
+    }
+}

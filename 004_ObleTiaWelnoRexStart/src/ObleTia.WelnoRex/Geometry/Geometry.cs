@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.Geometry
+{
+    /// <summary>Geometric calculations.</summary>
+    public abstract class Geometry
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for reading JW files.</summary>
+    public abstract class JwLoadConverterSettings
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for writing JW files.</summary>
+    public abstract class JwSaveConverterSettings
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for writing PDF files.</summary>
+    public abstract class PdfSaveConverterSettings
+    {
+    }
+}

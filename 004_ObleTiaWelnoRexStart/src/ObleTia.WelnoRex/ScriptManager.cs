@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>The program's scripts.</summary>
+    public abstract class ScriptManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Chamfers the corner of two shapes.</summary>
+    public abstract class ShapeChamfer
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Creates shapes.</summary>
+    public abstract class ShapeFactory
+    {
+    }
+}

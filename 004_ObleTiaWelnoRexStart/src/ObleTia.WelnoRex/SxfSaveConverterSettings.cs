@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Settings for writing SXF files.</summary>
+    public abstract class SxfSaveConverterSettings
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.UI
+{
+    /// <summary>The script bar.</summary>
+    public abstract class ScriptBar
+    {
+    }
+}

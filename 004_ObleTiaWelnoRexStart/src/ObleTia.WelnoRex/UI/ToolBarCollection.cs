@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.UI
+{
+    /// <summary>The program's tool bars.</summary>
+    public abstract class ToolBarCollection
+    {
+    }
+}
