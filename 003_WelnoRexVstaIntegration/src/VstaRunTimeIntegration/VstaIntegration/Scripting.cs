@@ -46,6 +46,7 @@ namespace VstaIntegration
 		private AdhocWorkspace workspace = new AdhocWorkspace();
 
 		private bool initScripting;
+		private ManualResetEventSlim preLoaded = new ManualResetEventSlim(true); // a script compiled while the preload compiles aborts Mono
 
         private string stepScriptFilePath;
         private Microsoft.CodeAnalysis.Scripting.ScriptState stepScriptState;
@@ -154,7 +155,9 @@ namespace VstaIntegration
                     {
                         ((System.Threading.Timer)obj).Dispose();
                         await PreLoadScript(application);
+                        preLoaded.Set();
                     });
+                    preLoaded.Reset();
                     preLoadTimer.Change(10, 0);
                 }
                 initScripting = true;
@@ -819,6 +822,7 @@ namespace VstaIntegration
         {
             try
             {
+                preLoaded.Wait();
                 script.RunAsync(paramInfo).Wait();
             }
             catch
@@ -912,6 +916,7 @@ namespace VstaIntegration
                 var scriptSourceResolver = ScriptSourceResolver.Default.WithBaseDirectory(Path.GetDirectoryName(stepScriptFilePath));
                 var scriptOptions = GetScriptOptions().WithSourceResolver(scriptSourceResolver);
 
+                preLoaded.Wait();
                 if (stepScriptState == null)
                 {
                     var task = CSharpScript.RunAsync(blockCode, scriptOptions, paramInfo, globalsType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
@@ -1037,6 +1042,7 @@ namespace VstaIntegration
                 var scriptSourceResolver = ScriptSourceResolver.Default.WithSearchPaths(scriptPaths);
                 var scriptOptions = GetScriptOptions().WithSourceResolver(scriptSourceResolver);
 
+                preLoaded.Wait();
                 if (scriptWndState == null)
                 {
                     var task = CSharpScript.RunAsync(scriptCode, scriptOptions, paramInfo, globalsType: typeof(ObleTia.WelnoRex.Scripting.ScriptParameterInfo));
@@ -1109,6 +1115,7 @@ namespace VstaIntegration
                 var scriptSourceResolver = ScriptSourceResolver.Default.WithSearchPaths(scriptPaths);
                 var scriptOptions = GetScriptOptions().WithSourceResolver(scriptSourceResolver);
                 Microsoft.CodeAnalysis.Scripting.Script script;
+                preLoaded.Wait();
 
                 if (scriptWndState != null)
                 {
