@@ -8,6 +8,8 @@ using ObleTia.WelnoRex;
 using VallaTra;
 using VstaIntegration;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("WelnoRex.Tests")]
+
 namespace ObleTia.WelnoRex.Start
 {
     // The CAD program's start: creates the application with its first document, joins the add-ins and scripts

@@ -93,10 +93,12 @@ namespace VallaTra
 
         public bool HasQuit { get; private set; }
 
+        // Ends the program unless a handler of ApplicationQuit (an event script) cancels it.
         public override void Quit()
         {
-            HasQuit = true;
-            ApplicationQuit?.Invoke(this, EventArgs.Empty);
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            ApplicationQuit?.Invoke(this, e);
+            HasQuit = !e.Cancel;
         }
 
         public override event DocumentEventHandler NewDocument;

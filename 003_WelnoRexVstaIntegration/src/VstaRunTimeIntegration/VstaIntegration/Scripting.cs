@@ -890,11 +890,11 @@ namespace VstaIntegration
                 if (startPos == -1)
                 {
                     startPos = fSpan.Start;
-                    endPos = fSpan.End;
+                    endPos = fSpan.End - 1;
                     currentBlock++;
                 }
                 else
-                    endPos = fSpan.Start;
+                    endPos = fSpan.Start - 1;
             }
             bool f = false;
             if (runToEnd || currentBlock >= blockList.Count)

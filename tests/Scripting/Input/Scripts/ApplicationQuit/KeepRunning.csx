@@ -1,0 +1,2 @@
+// Runs when the application quits, and cancels it.
+((System.ComponentModel.CancelEventArgs)EventArgs).Cancel = true;

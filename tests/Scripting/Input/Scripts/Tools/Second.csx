@@ -1,0 +1,1 @@
+ActiveDocument.LayerTable.CurrentLayer.Name = "Second";

@@ -1,0 +1,8 @@
+Layer layer = ActiveDocument.LayerTable.CurrentLayer;
+layer.Name = "A";
+{
+    layer.Name = "B";
+}
+{
+    layer.Name = "C";
+}
