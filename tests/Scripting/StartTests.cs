@@ -11,12 +11,20 @@ namespace WelnoRex.Tests.Scripting
         private static readonly string ExePath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
             "../../../../004_ObleTiaWelnoRexStart/bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48", "ObleTia.WelnoRex.Start.exe"));
 
+        // Starts a copy of the exe and its exe.config (the program's assemblies stay where they were built) in a folder
+        // with scripts under its script path: the preload compiles while the first script does.
         private static string Start(string arguments, string typed)
         {
-            var start = new ProcessStartInfo("mono", "\"" + ExePath + "\" " + arguments)
+            var host = new Host();
+            host.Copy("Scripts", "Scripts");
+            string exe = Path.Combine(host.Folder, Path.GetFileName(ExePath));
+            File.Copy(ExePath, exe);
+            File.Copy(ExePath + ".config", exe + ".config");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + arguments)
             {
                 UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
             };
+            start.EnvironmentVariables["MONO_PATH"] = Path.GetDirectoryName(ExePath);
             using (Process process = Process.Start(start))
             {
                 process.StandardInput.Write(typed);
