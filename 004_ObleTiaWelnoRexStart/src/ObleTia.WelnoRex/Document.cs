@@ -14,5 +14,9 @@ namespace ObleTia.WelnoRex
         public abstract DrawingCollection Drawings { get; }
 
         public abstract Layout CurrentLayout { get; }
+
+        public abstract SelectionManager SelectionManager { get; }
+
+        public abstract UndoManager UndoManager { get; }
     }
 }

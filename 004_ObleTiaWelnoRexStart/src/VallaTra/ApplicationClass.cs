@@ -12,6 +12,7 @@ namespace VallaTra
     {
         protected DocumentClass activeDocument;
         protected WindowClass activeWindow;
+        protected CommandManagerClass commandManager;
 
         public unsafe ApplicationClass()
         {
@@ -62,7 +63,7 @@ namespace VallaTra
         // Their classes are not in the build yet (the documents, windows, bars and managers of the absent
         // native frame, the settings and shape tools of other parts of the API).
         public override DocumentCollection Documents { get { return null; } }
-        public override CommandManager CommandManager { get { return null; } }
+        public override CommandManager CommandManager { get { return commandManager ?? (commandManager = new CommandManagerClass(this)); } }
         public override Geometry Geometry { get { return null; } }
         public override WindowCollection Windows { get { return null; } }
         public override ToolBarCollection ToolBars { get { return null; } }

@@ -14,6 +14,8 @@ namespace VallaTra
         protected LinewidthItemCollectionClass linewidths;
         protected LayerTableClass layerTable;
         protected DrawingCollectionClass drawings;
+        protected SelectionManagerClass selectionManager;
+        protected UndoManagerClass undoManager;
 
         public unsafe DocumentClass(ApplicationClass app, Draw2dDocument* document)
         {
@@ -92,6 +94,32 @@ namespace VallaTra
             {
                 EnsureObject();
                 return GetLayoutByID(NativeMethods.GetLayoutFeatureId(NativeMethods.GetCurrentLayout(document)));
+            }
+        }
+
+        public override SelectionManager SelectionManager
+        {
+            get
+            {
+                EnsureObject();
+                if (selectionManager == null)
+                {
+                    selectionManager = new SelectionManagerClass(this);
+                }
+                return selectionManager;
+            }
+        }
+
+        public override UndoManager UndoManager
+        {
+            get
+            {
+                EnsureObject();
+                if (undoManager == null)
+                {
+                    undoManager = new UndoManagerClass(this);
+                }
+                return undoManager;
             }
         }
 

@@ -5,7 +5,6 @@ using DJ2Command;
 using ObleTia.WelnoRex;
 using ObleTia.WelnoRex.Geometry;
 using ObleTia.WelnoRex.Command;
-using Module1 = ObleTia.WelnoRex.LibraryModule.Module1;
 
 
 namespace VallaTra

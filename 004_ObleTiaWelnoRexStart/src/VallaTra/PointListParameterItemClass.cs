@@ -5,7 +5,6 @@ using ObleTia.WelnoRex.Geometry;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using Module1 = ObleTia.WelnoRex.LibraryModule.Module1;
 
 namespace VallaTra
 {

@@ -1,5 +1,4 @@
 using DJ2Command;
-using Module1 = ObleTia.WelnoRex.LibraryModule.Module1;
 using ObleTia.WelnoRex;
 using ObleTia.WelnoRex.Command;
 using ObleTia.WelnoRex.Geometry;

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex.Command
+{
+    public delegate void CommandDrawEventHandler(object sender, CommandDrawEventArgs e);
+}

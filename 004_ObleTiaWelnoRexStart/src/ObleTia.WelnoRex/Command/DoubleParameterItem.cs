@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.Command
+{
+    /// <summary>A parameter item that asks for a double.</summary>
+    public abstract class DoubleParameterItem : ParameterItem
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex.Command
+{
+    /// <summary>A parameter item that asks for a integer.</summary>
+    public abstract class IntegerParameterItem : ParameterItem
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Which shapes a selection takes.</summary>
+    public abstract class SelectionFilter
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace VallaTra
+{
+    // The shape list parameter item, on the command parameter adapter.
+    internal class ShapeListParameterItemClass : CommandParameterAdapter
+    {
+        public ShapeListParameterItemClass()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace VallaTra
+{
+    // The shape multi list parameter item, on the command parameter adapter.
+    internal class ShapeMultiListParameterItemClass : CommandParameterAdapter
+    {
+        public ShapeMultiListParameterItemClass()
+        {
+        }
+    }
+}
