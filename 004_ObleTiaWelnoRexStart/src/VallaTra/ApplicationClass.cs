@@ -13,6 +13,8 @@ namespace VallaTra
         protected DocumentClass activeDocument;
         protected WindowClass activeWindow;
         protected CommandManagerClass commandManager;
+        protected DockingBarCollectionClass dockingBars;
+        protected AddInManagerClass addInManager;
 
         public unsafe ApplicationClass()
         {
@@ -80,16 +82,16 @@ namespace VallaTra
         public override DrawingBar DrawingBar { get { return null; } }
         public override DrawComponentBar DrawComponentBar { get { return null; } }
         public override StatusBar StatusBar { get { return null; } }
-        public override DockingBarCollection DockingBars { get { return null; } }
-        public override PropertiesBar PropertiesBar { get { return null; } }
-        public override CommandBar CommandBar { get { return null; } }
-        public override ViewControllerBar ViewControllerBar { get { return null; } }
-        public override ScriptBar ScriptBar { get { return null; } }
-        public override SearchBar SearchBar { get { return null; } }
+        public override DockingBarCollection DockingBars { get { return dockingBars ?? (dockingBars = new DockingBarCollectionClass()); } }
+        public override PropertiesBar PropertiesBar { get { return (PropertiesBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.PropertiesBarId); } }
+        public override CommandBar CommandBar { get { return (CommandBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.CommandBarId); } }
+        public override ViewControllerBar ViewControllerBar { get { return (ViewControllerBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ViewControllerBarId); } }
+        public override ScriptBar ScriptBar { get { return (ScriptBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ScriptBarId); } }
+        public override SearchBar SearchBar { get { return (SearchBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.SearchBarId); } }
         public override ShapeFillet ShapeFillet { get { return null; } }
         public override ShapeChamfer ShapeChamfer { get { return null; } }
         public override NumericTextConverter NumericTextConverter { get { return null; } }
-        public override AddInManager AddInManager { get { return null; } }
+        public override AddInManager AddInManager { get { return addInManager ?? (addInManager = new AddInManagerClass()); } }
         public override ScriptManager ScriptManager { get { return null; } }
 
         public bool HasQuit { get; private set; }

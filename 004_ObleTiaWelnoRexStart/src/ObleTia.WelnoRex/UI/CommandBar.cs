@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex.UI
 {
     /// <summary>The command bar.</summary>
-    public abstract class CommandBar
+    public abstract class CommandBar : DockingBar
     {
     }
 }

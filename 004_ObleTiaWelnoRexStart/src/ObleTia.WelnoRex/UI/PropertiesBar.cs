@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex.UI
 {
     /// <summary>The properties bar.</summary>
-    public abstract class PropertiesBar
+    public abstract class PropertiesBar : DockingBar
     {
     }
 }

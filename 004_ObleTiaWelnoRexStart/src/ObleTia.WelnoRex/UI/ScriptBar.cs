@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex.UI
 {
     /// <summary>The script bar.</summary>
-    public abstract class ScriptBar
+    public abstract class ScriptBar : DockingBar
     {
     }
 }

@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex.UI
 {
     /// <summary>The search bar.</summary>
-    public abstract class SearchBar
+    public abstract class SearchBar : DockingBar
     {
     }
 }

@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex.UI
 {
     /// <summary>The view controller bar.</summary>
-    public abstract class ViewControllerBar
+    public abstract class ViewControllerBar : DockingBar
     {
     }
 }

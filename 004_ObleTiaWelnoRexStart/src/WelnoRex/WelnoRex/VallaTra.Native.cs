@@ -1,0 +1,10 @@
+namespace VallaTra
+{
+    internal partial class AddInManagerClass
+    {
+        private unsafe SystemEnvironment* GetNativeSystemEnvironment()
+        {
+            return NativeMethods.GetSystemEnvironment();
+        }
+    }
+}
