@@ -65,10 +65,3 @@ namespace MFCMIFC80
     {
     }
 }
-
-namespace Library
-{
-    internal class Module1 : global::Module1
-    {
-    }
-}

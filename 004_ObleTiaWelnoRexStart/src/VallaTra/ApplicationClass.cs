@@ -15,6 +15,9 @@ namespace VallaTra
         protected JwLoadConverterSettingsClass jwLoadConverterSettings = new JwLoadConverterSettingsClass();
         protected JwSaveConverterSettingsClass jwSaveConverterSettings = new JwSaveConverterSettingsClass();
         protected NumericTextConverterClass numericTextConverter = new NumericTextConverterClass();
+        protected CommandManagerClass commandManager;
+        protected DockingBarCollectionClass dockingBars;
+        protected AddInManagerClass addInManager;
 
         public unsafe ApplicationClass()
         {
@@ -80,7 +83,7 @@ namespace VallaTra
         // Their classes are not in the build yet (the documents, windows, bars and managers of the absent
         // native frame, the settings and shape tools of other parts of the API).
         public override DocumentCollection Documents { get { return null; } }
-        public override CommandManager CommandManager { get { return null; } }
+        public override CommandManager CommandManager { get { return commandManager ?? (commandManager = new CommandManagerClass(this)); } }
         public override Geometry Geometry { get { return null; } }
         public override WindowCollection Windows { get { return null; } }
         public override ToolBarCollection ToolBars { get { return null; } }
@@ -95,15 +98,15 @@ namespace VallaTra
         public override DrawingBar DrawingBar { get { return null; } }
         public override DrawComponentBar DrawComponentBar { get { return null; } }
         public override StatusBar StatusBar { get { return null; } }
-        public override DockingBarCollection DockingBars { get { return null; } }
-        public override PropertiesBar PropertiesBar { get { return null; } }
-        public override CommandBar CommandBar { get { return null; } }
-        public override ViewControllerBar ViewControllerBar { get { return null; } }
-        public override ScriptBar ScriptBar { get { return null; } }
-        public override SearchBar SearchBar { get { return null; } }
+        public override DockingBarCollection DockingBars { get { return dockingBars ?? (dockingBars = new DockingBarCollectionClass()); } }
+        public override PropertiesBar PropertiesBar { get { return (PropertiesBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.PropertiesBarId); } }
+        public override CommandBar CommandBar { get { return (CommandBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.CommandBarId); } }
+        public override ViewControllerBar ViewControllerBar { get { return (ViewControllerBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ViewControllerBarId); } }
+        public override ScriptBar ScriptBar { get { return (ScriptBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ScriptBarId); } }
+        public override SearchBar SearchBar { get { return (SearchBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.SearchBarId); } }
         public override ShapeFillet ShapeFillet { get { return null; } }
         public override ShapeChamfer ShapeChamfer { get { return null; } }
-        public override AddInManager AddInManager { get { return null; } }
+        public override AddInManager AddInManager { get { return addInManager ?? (addInManager = new AddInManagerClass()); } }
         public override ScriptManager ScriptManager { get { return null; } }
 
         public bool HasQuit { get; private set; }
