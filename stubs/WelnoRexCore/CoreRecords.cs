@@ -94,7 +94,7 @@ internal class CoreLayout : CoreRecord
     internal double ScaleY { get { return EnableScaleY != 0 ? ScaleYNumerator / ScaleYDenominator : ScaleX; } }
 }
 
-internal class CoreFeature : CoreRecord
+internal partial class CoreFeature : CoreRecord
 {
     internal long RecordId;
     internal int Layer;
@@ -125,7 +125,7 @@ internal class CoreTable : CoreRecord
     internal CoreDocument Doc;
 }
 
-internal class CoreDocument : CoreRecord
+internal partial class CoreDocument : CoreRecord
 {
     internal CoreColor[] Colors = new CoreColor[257];
     internal List<CoreLinetype> Linetypes = new List<CoreLinetype>();

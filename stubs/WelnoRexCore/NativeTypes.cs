@@ -12,7 +12,13 @@ internal enum RcBool
 
 internal enum FeatureType
 {
-    Region = 9
+    Region = 9,
+    // The shapes (issue 5): one value under each spelling the copies of the shape template use.
+    Circle = 3,
+    DrawGroup = 70, RC_DRAW_GROUP = DrawGroup,
+    DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent,
+    Hatch = 90, RC_FILLED_POINT = Hatch,
+    LayoutRegion = 100, RC_COMPOSITE_DIMENSION = LayoutRegion
 }
 
 // One enum under two spellings: DealDrawing/Paper, PartDrawing/Part.
@@ -72,7 +78,7 @@ internal struct NativePoint2d
 }
 
 [NativeCppClass]
-internal struct Feature2dBase
+internal partial struct Feature2dBase
 {
 }
 

@@ -14,5 +14,7 @@ namespace ObleTia.WelnoRex
         public abstract DrawingCollection Drawings { get; }
 
         public abstract Layout CurrentLayout { get; }
+
+        public abstract MasterDrawComponentCollection MasterDrawComponents { get; }
     }
 }

@@ -4,7 +4,7 @@ using ObleTia.WelnoRex;
 namespace VallaTra
 {
     // A document of the program, on a document of the CAD core.
-    internal class DocumentClass : Document
+    internal partial class DocumentClass : Document
     {
         protected ApplicationClass app;
         protected unsafe Draw2dDocument* document;

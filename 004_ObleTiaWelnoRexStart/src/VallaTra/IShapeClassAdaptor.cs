@@ -6,7 +6,12 @@ internal interface IShapeClassAdaptor
     enum ShapeClassType
     {
         Document,
-        Temporary
+        Temporary,
+        Region,
+        MasterDrawComponent,
+        LayoutRegion,
+        HatchOuterRegion,
+        HatchInnerRegion
     }
 
     void EnsureObject();
@@ -15,5 +20,13 @@ internal interface IShapeClassAdaptor
 
     unsafe Feature2dBase* GetNativeFeature();
 
+    void SetDocumentShape(DocumentClass doc, long recordId);
+
     void SetLayoutRegionShape(DocumentClass doc, LayoutClass layout);
+
+    void SetMasterDrawComponentShape(DocumentClass doc, MasterDrawComponentClass master, long pos);
+
+    unsafe void SetTemporaryShape(Feature2dBase* feature);
+
+    unsafe DrawComponent2dFeatureDefine* GetNativeDrawComponentDefine();
 }

@@ -1,14 +1,39 @@
+using System;
+using System.Collections.Generic;
 using ObleTia.WelnoRex;
 
 namespace VallaTra
 {
-    // Creates the shape class of a feature type. The shape classes come with the shapes
-    // (a later part); until one is compiled in for a type, there is none to create.
+    // The shape classes of the feature types: creates the shape class of a feature type or of a
+    // native feature, and names the shape class type of a feature type (null for a type that has none).
     internal static class ShapeClass
     {
+        private static readonly Dictionary<FeatureType, Type> types = new Dictionary<FeatureType, Type>
+        {
+            { FeatureType.Circle, typeof(CircleShapeClass) },
+        };
+
+        public static Type GetShapeClassType(FeatureType type)
+        {
+            Type shapeType;
+            return types.TryGetValue(type, out shapeType) ? shapeType : null;
+        }
+
         public static Shape CreateShape(FeatureType type)
         {
-            return null;
+            Type shapeType = GetShapeClassType(type);
+            return shapeType == null ? null : (Shape)Activator.CreateInstance(shapeType);
+        }
+
+        // A temporary shape holding a copy of the feature.
+        public static unsafe Shape CreateShape(Feature2dBase* feature)
+        {
+            Shape shape = CreateShape(Module1.bwya(feature));
+            if (shape != null)
+            {
+                ((IShapeClassAdaptor)shape).SetTemporaryShape(NativeMethods.CopyFeature(feature));
+            }
+            return shape;
         }
     }
 }

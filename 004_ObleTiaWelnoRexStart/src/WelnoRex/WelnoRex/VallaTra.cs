@@ -26,7 +26,7 @@ namespace VallaTra
 
 namespace VallaTra
 {
-    internal class ShapeAttributeClass : ShapeAttribute
+    internal partial class ShapeAttributeClass : ShapeAttribute
     {
         public enum AttributeClassType
         {

@@ -41,7 +41,7 @@ namespace VallaTra
 			}
 			set
 			{
-				this.Radius = value * 0.5;
+				this.Scale(this.Center, value / this.Diameter, value / this.Diameter);
 			}
 		}
 

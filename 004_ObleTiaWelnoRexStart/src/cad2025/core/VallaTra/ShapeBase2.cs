@@ -225,7 +225,7 @@ namespace VallaTra
 			}
 		}
 
-		public abstract override bool IsComposite
+		public override bool IsComposite
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get;

@@ -107,16 +107,16 @@ namespace VallaTra
 			}
 		}
 
-		public abstract override double StartParameter { get; }
+		public override double StartParameter { get; }
 
-		public abstract override double EndParameter { get; }
+		public override double EndParameter { get; }
 
-		public abstract override bool IsPeriodic
+		public override bool IsPeriodic
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get;
 		}
 
-		public abstract override double Period { get; }
+		public override double Period { get; }
 	}
 }

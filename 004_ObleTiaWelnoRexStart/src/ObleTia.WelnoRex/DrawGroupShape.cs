@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A draw group: shapes grouped into one.</summary>
+    public abstract class DrawGroupShape : Shape
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A hatch: a pattern filling a region, less its inner regions.</summary>
+    public abstract class HatchShape : Shape
+    {
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the part of ObleTia WelnoRex that the absent UI played: drawing a feature of a kind
+// with its geometry on a drawing, on the current layer in the layer's style (ByLayer: 0). It gives
+// back the shape, as the API finds it by its record id. For tests, the example and typed scripts.
+using System.Collections.Generic;
+using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Geometry;
+using VallaTra;
+
+public static class CoreHost
+{
+    public static Shape DrawCircle(Drawing drawing, Point2d center, double radius)
+    {
+        return Draw(drawing, FeatureType.Circle, new[] { center }, new[] { radius });
+    }
+
+    internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, CoreFeature feature = null)
+    {
+        DocumentClass doc = (DocumentClass)drawing.Document;
+        CoreDocument d = CoreRecord.Of<CoreDocument>(doc.GetNativeDrawDocument());
+        CoreDrawing target = CoreRecord.Of<CoreDrawing>(((IDrawingClassAdaptor)drawing).GetNativeDrawingFeature());
+        feature = feature ?? new CoreFeature();
+        feature.Type = type;
+        feature.RecordId = d.NextRecordId++;
+        feature.Number = target.Features.Count + 1;
+        feature.DrawingId = target.Id;
+        feature.Layer = d.CurrentLayerId;
+        feature.Points = new List<Point2d>(points).ConvertAll(p => new CorePoint { X = p.X, Y = p.Y });
+        feature.Lengths = new List<double>(lengths);
+        feature.Angles = new List<double>(angles ?? new double[0]);
+        target.Features.Add(feature);
+        return doc.FindShapeByRecordId(feature.RecordId);
+    }
+}

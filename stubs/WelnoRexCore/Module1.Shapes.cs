@@ -1,0 +1,152 @@
+// Stand-in for the native CAD core of ObleTia WelnoRex: the shape functions the managed code calls as
+// Module1.xxxx (obfuscated names; the meaning, read off the callers and the parallel copies of the
+// shape template, is in the comment above each). They act on the feature records of CoreShapes.cs.
+using System;
+using ObleTia.WelnoRex.Start.Active;
+
+internal partial class Module1
+{
+    private static unsafe CoreFeature F(void* feature)
+    {
+        return CoreRecord.Of<CoreFeature>(feature);
+    }
+
+    // GetFeatureType
+    internal static unsafe FeatureType bwya(Feature2dBase* feature) => F(feature).Type;
+
+    // GetNumber
+    internal static unsafe int bxnr(Feature2dBase* feature) => F(feature).Number;
+
+    // GetRecordId
+    internal static unsafe long bwyb(Feature2dBase* feature) => F(feature).RecordId;
+
+    // GetLayerId
+    internal static unsafe int bxko(Feature2dBase* feature) => F(feature).Layer;
+
+    // GetColorNumber, GetLinetypeNumber, GetLinewidthNumber
+    internal static unsafe short bxns(Feature2dBase* feature) => F(feature).Color;
+    internal static unsafe short bxnt(Feature2dBase* feature) => F(feature).Linetype;
+    internal static unsafe short bxnu(Feature2dBase* feature) => F(feature).Linewidth;
+
+    // GetPointX, GetPointY
+    internal static unsafe double bxao(NativePoint2d* point) => CoreRecord.Of<CorePoint>(point).X;
+    internal static unsafe double bxam(NativePoint2d* point) => CoreRecord.Of<CorePoint>(point).Y;
+
+    // GetDrawingFeature(doc, recordId): the drawing that holds the shape
+    internal static unsafe DrawingFeatureBase* bwyk(Draw2dDocument* doc, long recordId)
+    {
+        Doc(doc).FindFeature(recordId, out CoreDrawing drawing);
+        return drawing == null ? null : drawing.Ptr<DrawingFeatureBase>();
+    }
+
+    // GetDrawGroupId: the record id of the draw group that holds the shape, 0 for none
+    internal static unsafe long bxnv(Feature2dBase* feature) => F(feature).DrawGroupId;
+
+    // FindDrawGroup(feature, doc)
+    internal static unsafe DrawGroup2dFeature* bxpv(Feature2dBase* feature, Draw2dDocument* doc)
+    {
+        CoreFeature group = Doc(doc).FindFeature(F(feature).DrawGroupId, out CoreDrawing drawing);
+        return group == null ? null : group.Ptr<DrawGroup2dFeature>();
+    }
+
+    // CopyFeature(doc, recordId, drawingId (0: the same), notify): the copy's record id, -1 on failure
+    internal static unsafe long bxpg(Draw2dDocument* doc, long recordId, long drawingId, int notify)
+    {
+        CoreDocument d = Doc(doc);
+        CoreFeature feature = d.FindFeature(recordId, out CoreDrawing drawing);
+        if (feature == null)
+        {
+            return -1;
+        }
+        CoreFeature copy = feature.Copy();
+        copy.RecordId = d.NextRecordId++;
+        copy.Number = drawing.Features.Count + 1;
+        copy.DrawGroupId = 0;
+        drawing.Features.Add(copy);
+        return copy.RecordId;
+    }
+
+    // DeleteFeature(doc, recordId, notify): 0 when no shape has the record id
+    internal static unsafe int bxph(Draw2dDocument* doc, long recordId, int notify)
+    {
+        CoreFeature feature = Doc(doc).FindFeature(recordId, out CoreDrawing drawing);
+        if (feature == null)
+        {
+            return 0;
+        }
+        drawing.Features.Remove(feature);
+        return 1;
+    }
+
+    // GetLayerTable, GetLayerFeature(table, id), IsLayerDeleted: those of VallaTra.Module
+    internal static unsafe LayerFeatureTable* bxjw(Draw2dDocument* doc) => (LayerFeatureTable*)VallaTra.Module.bxjw((VallaTra.Module.Draw2dDocument*)doc);
+    internal static unsafe LayerFeature* bxol(LayerFeatureTable* table, int id) => (LayerFeature*)VallaTra.Module.bxol((VallaTra.Module.LayerFeatureTable*)table, id);
+    internal static unsafe int bxok(LayerFeature* layer) => VallaTra.Module.bxok((VallaTra.Module.LayerFeature*)layer);
+
+    // GetRegionShape(region, index): a shape of a region's outline
+    internal static unsafe Feature2dBase* bwyg(Region2dFeature* region, int index)
+    {
+        CoreFeature r = F(region);
+        return index >= 0 && index < r.Children.Count ? r.Children[index].Ptr<Feature2dBase>() : null;
+    }
+
+    // GetComponentShape(define, pos): a shape of a master draw component at a position
+    internal static unsafe Feature2dBase* bxoj(DrawingFeatureBase* define, long pos)
+    {
+        CoreDrawing m = CoreRecord.Of<CoreDrawing>(define);
+        return pos >= 0 && pos < m.Features.Count ? m.Features[(int)pos].Ptr<Feature2dBase>() : null;
+    }
+
+    // GetLayoutRegion(layout): null while the layout has no region
+    internal static unsafe Region2dFeature* bxoh(PartDrawingLayout* layout)
+    {
+        CoreRecord region = CoreRecord.Of<CoreLayout>(layout).Region;
+        return region == null ? null : region.Ptr<Region2dFeature>();
+    }
+
+    // GetHatchOuterRegion, GetHatchInnerRegionCount, GetHatchInnerRegion(hatch, index): the first child is the outer one
+    internal static unsafe Region2dFeature* bwyn(Hatch2dFeature* hatch) => F(hatch).Children[0].Ptr<Region2dFeature>();
+    internal static unsafe long bwyp(Hatch2dFeature* hatch) => F(hatch).Children.Count - 1;
+    internal static unsafe Region2dFeature* bwyq(Hatch2dFeature* hatch, int index) => F(hatch).Children[index + 1].Ptr<Region2dFeature>();
+
+    // CircleGetCenter, CircleGetRadius
+    internal static unsafe NativePoint2d* bxtb(Circle2dFeature* circle) => F(circle).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxtc(Circle2dFeature* circle) => F(circle).Lengths[0];
+
+    // GetArea: of a circle from its radius
+    internal static unsafe double byws(Feature2dBase* feature)
+    {
+        CoreFeature f = F(feature);
+        return f.Type == FeatureType.Circle ? Math.PI * f.Lengths[0] * f.Lengths[0] : 0;
+    }
+}
+
+internal static partial class NativeMethods
+{
+    private static readonly CoreTable systemEnvironment = new CoreTable();
+
+    // The program's system environment (add-in paths and the like): one for the process.
+    internal static unsafe void* GetSystemEnvironment() => systemEnvironment.Ptr<Feature2dBase>();
+
+    // Transforms a feature of a document, or a temporary one (doc null).
+    internal static unsafe void TransformFeature(Draw2dDocument* doc, Feature2dBase* feature, double px, double py, double scaleX, double scaleY, double angle, double bx, double by)
+    {
+        CoreRecord.Of<CoreFeature>(feature).Transform(px, py, scaleX, scaleY, angle, bx, by);
+    }
+
+    // A copy of a feature that belongs to no document.
+    internal static unsafe Feature2dBase* CopyFeature(Feature2dBase* feature) => CoreRecord.Of<CoreFeature>(feature).Copy().Ptr<Feature2dBase>();
+
+    // Gives a feature of a document the geometry and style of another.
+    internal static unsafe void UpdateFeature(Draw2dDocument* doc, Feature2dBase* feature, Feature2dBase* from)
+    {
+        CoreFeature f = CoreRecord.Of<CoreFeature>(feature), g = CoreRecord.Of<CoreFeature>(from).Copy();
+        f.Points = g.Points;
+        f.Lengths = g.Lengths;
+        f.Angles = g.Angles;
+        f.Children = g.Children;
+        f.Color = g.Color;
+        f.Linetype = g.Linetype;
+        f.Linewidth = g.Linewidth;
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for RcLib, the CAD core's SWIG binding library: XDatabase/VallaTra/AttributeCollections.cs
+// names its types namespace (and uses none of its types).
+namespace RcLib.SWIG.TYPES
+{
+}

@@ -1,0 +1,58 @@
+using System;
+using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Geometry;
+using VallaTra;
+using Xunit;
+
+namespace WelnoRex.Tests.Shapes
+{
+    // 004 jobs 5 and 6: shapes drawn through the stand-in's host part, found by record id; the common
+    // properties and operations, and each kind's geometry.
+    public class ShapeTests
+    {
+        private readonly ApplicationClass app = new ApplicationClass();
+
+        private Drawing Paper => app.ActiveDocument.Drawings[0];
+
+        [Fact]
+        public void CommonPropertiesAndOperations()
+        {
+            CircleShape circle = (CircleShape)CoreHost.DrawCircle(Paper, new Point2d(10, 20), 5);
+            DocumentClass doc = (DocumentClass)app.ActiveDocument;
+            Assert.Same(circle, doc.FindShapeByRecordId((long)circle.RecordID));
+            Assert.Equal(1, circle.Number);
+            Assert.Same(Paper, circle.Drawing);
+            Assert.Same(doc, circle.Document);
+            Assert.Same(app.ActiveDocument.LayerTable.CurrentLayer, circle.Layer);
+            Assert.Equal(0, circle.ColorNumber);
+            Assert.Null(circle.DrawGroup);
+            Assert.False(circle.IsTemporary);
+
+            circle.Move(new Point2d(10, 20), new Point2d(0, 0));
+            circle.Rotate(new Point2d(10, 0), 90);
+            circle.Scale(new Point2d(10, 0), 2, 2);
+            Assert.Equal(10, circle.Center.X, 9);
+            Assert.Equal(-20, circle.Center.Y, 9);
+            circle.Diameter = 30;
+            Assert.Equal(15, circle.Radius, 9);
+            Assert.Equal(Math.PI * 225, circle.Area, 9);
+
+            CircleShape copy = (CircleShape)circle.Copy();
+            Assert.NotEqual(circle.RecordID, copy.RecordID);
+            Assert.Equal(2, Paper.Shapes.Count);
+            CircleShape clone = (CircleShape)circle.Clone();
+            Assert.True(clone.IsTemporary);
+            Assert.Null(clone.Document);
+            Assert.Null(clone.Color);
+            clone.Move(new Point2d(0, 0), new Point2d(1, 1));
+            Assert.Equal(10, circle.Center.X, 9);
+            Assert.Equal(11, clone.Center.X, 9);
+
+            long copyId = (long)copy.RecordID;
+            copy.Delete();
+            Assert.Equal(1, Paper.Shapes.Count);
+            Assert.Throws<ObjectDisposedException>(() => copy.Radius);
+            Assert.Null(doc.FindShapeByRecordId(copyId));
+        }
+    }
+}
