@@ -13,6 +13,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.Circle, new[] { center }, new[] { radius });
     }
 
+    public static Shape DrawBSplineCurve(Drawing drawing, params Point2d[] controlPoints)
+    {
+        return Draw(drawing, FeatureType.BSplineCurve, controlPoints, new double[0]);
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -158,3 +158,8 @@ internal unsafe struct DrawComponent2dFeatureDefine
     public static long cdlv(DrawingFeatureBase* define, long pos, int reserved) => pos + 1 < cabs(define) ? pos + 1 : -1;
     public static Feature2dBase* bxoj(DrawingFeatureBase* define, long pos) => Module1.bxoj(define, pos);
 }
+
+[NativeCppClass]
+internal struct BSplineCurve2dFeature
+{
+}

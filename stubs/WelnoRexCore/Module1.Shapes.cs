@@ -113,6 +113,9 @@ internal partial class Module1
     internal static unsafe NativePoint2d* bxtb(Circle2dFeature* circle) => F(circle).Points[0].Ptr<NativePoint2d>();
     internal static unsafe double bxtc(Circle2dFeature* circle) => F(circle).Lengths[0];
 
+    // BSplineGetControlPointCount
+    internal static unsafe int bwyr(BSplineCurve2dFeature* curve) => F(curve).Points.Count;
+
     // GetArea: of a circle from its radius
     internal static unsafe double byws(Feature2dBase* feature)
     {

@@ -14,7 +14,7 @@ internal enum FeatureType
 {
     Region = 9,
     // The shapes (issue 5): one value under each spelling the copies of the shape template use.
-    Circle = 3,
+    Circle = 3, BSplineCurve = 11,
     DrawGroup = 70, RC_DRAW_GROUP = DrawGroup,
     DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent,
     Hatch = 90, RC_FILLED_POINT = Hatch,

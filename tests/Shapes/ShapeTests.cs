@@ -54,5 +54,12 @@ namespace WelnoRex.Tests.Shapes
             Assert.Throws<ObjectDisposedException>(() => copy.Radius);
             Assert.Null(doc.FindShapeByRecordId(copyId));
         }
+
+        [Fact]
+        public void GeometryOfEachKind()
+        {
+            BSplineCurveShape curve = (BSplineCurveShape)CoreHost.DrawBSplineCurve(Paper, new Point2d(0, 0), new Point2d(1, 2), new Point2d(3, 0));
+            Assert.Equal(3, curve.ControlPointCount);
+        }
     }
 }

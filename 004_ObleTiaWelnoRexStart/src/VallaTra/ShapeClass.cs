@@ -11,6 +11,7 @@ namespace VallaTra
         private static readonly Dictionary<FeatureType, Type> types = new Dictionary<FeatureType, Type>
         {
             { FeatureType.Circle, typeof(CircleShapeClass) },
+            { FeatureType.BSplineCurve, typeof(BSplineCurveShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
