@@ -18,7 +18,12 @@ public static class CoreHost
         return Draw(drawing, FeatureType.BSplineCurve, controlPoints, new double[0]);
     }
 
-    internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, CoreFeature feature = null)
+    public static Shape DrawEllipseArc(Drawing drawing, Point2d center, double majorRadius, double minorRadius, double rotationAngle, double startAngle, double endAngle, bool counterClockwise)
+    {
+        return Draw(drawing, FeatureType.EllipseArc, new[] { center }, new[] { majorRadius, minorRadius }, new[] { rotationAngle }, new[] { startAngle, endAngle, counterClockwise ? 1 : 0 });
+    }
+
+    internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;
         CoreDocument d = CoreRecord.Of<CoreDocument>(doc.GetNativeDrawDocument());
@@ -32,6 +37,7 @@ public static class CoreHost
         feature.Points = new List<Point2d>(points).ConvertAll(p => new CorePoint { X = p.X, Y = p.Y });
         feature.Lengths = new List<double>(lengths);
         feature.Angles = new List<double>(angles ?? new double[0]);
+        feature.Values = new List<double>(values ?? new double[0]);
         target.Features.Add(feature);
         return doc.FindShapeByRecordId(feature.RecordId);
     }

@@ -14,7 +14,8 @@ internal partial class CoreFeature
     internal long DrawGroupId;
     // Points are transformed; lengths scale with the x scale; angles (degrees) turn with a rotation.
     internal List<CorePoint> Points = new List<CorePoint>();
-    internal List<double> Lengths = new List<double>(), Angles = new List<double>();
+    // Values stay as they are (an arc's start and end angles and direction).
+    internal List<double> Lengths = new List<double>(), Angles = new List<double>(), Values = new List<double>();
     internal List<CoreFeature> Children = new List<CoreFeature>();
     internal CoreAttributes Attributes = new CoreAttributes();
 
@@ -31,6 +32,7 @@ internal partial class CoreFeature
         copy.Points = Points.ConvertAll(p => new CorePoint { X = p.X, Y = p.Y });
         copy.Lengths = new List<double>(Lengths);
         copy.Angles = new List<double>(Angles);
+        copy.Values = new List<double>(Values);
         copy.Children = Children.ConvertAll(c => c.Copy());
         copy.Attributes = new CoreAttributes();
         Attributes.Items.ForEach(a => copy.Attributes.Add(a.Name, a.Value));
@@ -162,4 +164,15 @@ internal unsafe struct DrawComponent2dFeatureDefine
 [NativeCppClass]
 internal struct BSplineCurve2dFeature
 {
+}
+
+[NativeCppClass]
+internal struct EllipseArc2dFeature
+{
+}
+
+internal enum ArcDirection
+{
+    Clockwise,
+    CounterClockwise
 }

@@ -40,7 +40,7 @@ internal partial class Module1
     }
 
     // GetDrawGroupId: the record id of the draw group that holds the shape, 0 for none
-    internal static unsafe long bxnv(Feature2dBase* feature) => F(feature).DrawGroupId;
+    internal static unsafe int bxnv(Feature2dBase* feature) => (int)F(feature).DrawGroupId;
 
     // FindDrawGroup(feature, doc)
     internal static unsafe DrawGroup2dFeature* bxpv(Feature2dBase* feature, Draw2dDocument* doc)
@@ -106,7 +106,7 @@ internal partial class Module1
 
     // GetHatchOuterRegion, GetHatchInnerRegionCount, GetHatchInnerRegion(hatch, index): the first child is the outer one
     internal static unsafe Region2dFeature* bwyn(Hatch2dFeature* hatch) => F(hatch).Children[0].Ptr<Region2dFeature>();
-    internal static unsafe long bwyp(Hatch2dFeature* hatch) => F(hatch).Children.Count - 1;
+    internal static unsafe int bwyp(Hatch2dFeature* hatch) => F(hatch).Children.Count - 1;
     internal static unsafe Region2dFeature* bwyq(Hatch2dFeature* hatch, int index) => F(hatch).Children[index + 1].Ptr<Region2dFeature>();
 
     // CircleGetCenter, CircleGetRadius
@@ -115,6 +115,15 @@ internal partial class Module1
 
     // BSplineGetControlPointCount
     internal static unsafe int bwyr(BSplineCurve2dFeature* curve) => F(curve).Points.Count;
+
+    // EllipseArcGetCenter, -MajorRadius, -MinorRadius, -RotationAngle, -StartAngle, -EndAngle, -Direction
+    internal static unsafe NativePoint2d* bxth(EllipseArc2dFeature* arc) => F(arc).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxti(EllipseArc2dFeature* arc) => F(arc).Lengths[0];
+    internal static unsafe double bxtj(EllipseArc2dFeature* arc) => F(arc).Lengths[1];
+    internal static unsafe double bxtk(EllipseArc2dFeature* arc) => F(arc).Angles[0];
+    internal static unsafe double bxtm(EllipseArc2dFeature* arc) => F(arc).Values[0];
+    internal static unsafe double bxtn(EllipseArc2dFeature* arc) => F(arc).Values[1];
+    internal static unsafe ArcDirection bxtl(EllipseArc2dFeature* arc) => (ArcDirection)F(arc).Values[2];
 
     // GetArea: of a circle from its radius
     internal static unsafe double byws(Feature2dBase* feature)

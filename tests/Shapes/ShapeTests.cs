@@ -60,6 +60,10 @@ namespace WelnoRex.Tests.Shapes
         {
             BSplineCurveShape curve = (BSplineCurveShape)CoreHost.DrawBSplineCurve(Paper, new Point2d(0, 0), new Point2d(1, 2), new Point2d(3, 0));
             Assert.Equal(3, curve.ControlPointCount);
+            EllipseArcShape arc = (EllipseArcShape)CoreHost.DrawEllipseArc(Paper, new Point2d(1, 1), 4, 2, 30, 0, 90, true);
+            arc.Rotate(new Point2d(1, 1), 15);
+            Assert.Equal(new object[] { 1.0, 1.0, 4.0, 2.0, 45.0, 0.0, 90.0, true, 0.5 },
+                new object[] { arc.Center.X, arc.Center.Y, arc.MajorRadius, arc.MinorRadius, arc.RotationAngle, arc.StartAngle, arc.EndAngle, arc.CounterClockwise, arc.RadiusRatio });
         }
     }
 }

@@ -12,6 +12,7 @@ namespace VallaTra
         {
             { FeatureType.Circle, typeof(CircleShapeClass) },
             { FeatureType.BSplineCurve, typeof(BSplineCurveShapeClass) },
+            { FeatureType.EllipseArc, typeof(EllipseArcShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

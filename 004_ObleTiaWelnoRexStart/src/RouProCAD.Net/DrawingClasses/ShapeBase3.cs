@@ -627,7 +627,7 @@ namespace VallaTra
             bool result = false;
             if (this.shapeClassType != IShapeClassAdaptor.ShapeClassType.Temporary)
             {
-                DrawingFeatureBase* doc;
+                LayerFeatureTable* doc;
                 { doc = Module1.bxjw(this.GetNativeDrawDocument()); }
                 LayerFeature* layer;
                 { layer = Module1.bxol(doc, layerId); }
