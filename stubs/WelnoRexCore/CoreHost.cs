@@ -23,6 +23,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.EllipseArc, new[] { center }, new[] { majorRadius, minorRadius }, new[] { rotationAngle }, new[] { startAngle, endAngle, counterClockwise ? 1 : 0 });
     }
 
+    public static Shape DrawEllipse(Drawing drawing, Point2d center, double majorRadius, double minorRadius, double rotationAngle)
+    {
+        return Draw(drawing, FeatureType.Ellipse, new[] { center }, new[] { majorRadius, minorRadius }, new[] { rotationAngle });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

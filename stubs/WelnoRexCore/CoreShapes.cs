@@ -176,3 +176,8 @@ internal enum ArcDirection
     Clockwise,
     CounterClockwise
 }
+
+[NativeCppClass]
+internal struct Ellipse2dFeature
+{
+}

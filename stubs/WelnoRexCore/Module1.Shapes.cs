@@ -125,11 +125,17 @@ internal partial class Module1
     internal static unsafe double bxtn(EllipseArc2dFeature* arc) => F(arc).Values[1];
     internal static unsafe ArcDirection bxtl(EllipseArc2dFeature* arc) => (ArcDirection)F(arc).Values[2];
 
-    // GetArea: of a circle from its radius
+    // EllipseGetCenter, -MajorRadius, -MinorRadius, -RotationAngle
+    internal static unsafe NativePoint2d* bxtd(Ellipse2dFeature* ellipse) => F(ellipse).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxte(Ellipse2dFeature* ellipse) => F(ellipse).Lengths[0];
+    internal static unsafe double bxtf(Ellipse2dFeature* ellipse) => F(ellipse).Lengths[1];
+    internal static unsafe double bxtg(Ellipse2dFeature* ellipse) => F(ellipse).Angles[0];
+
+    // GetArea: of a circle or an ellipse from its radii
     internal static unsafe double byws(Feature2dBase* feature)
     {
         CoreFeature f = F(feature);
-        return f.Type == FeatureType.Circle ? Math.PI * f.Lengths[0] * f.Lengths[0] : 0;
+        return f.Type == FeatureType.Circle || f.Type == FeatureType.Ellipse ? Math.PI * f.Lengths[0] * f.Lengths[f.Lengths.Count - 1] : 0;
     }
 }
 

@@ -64,6 +64,10 @@ namespace WelnoRex.Tests.Shapes
             arc.Rotate(new Point2d(1, 1), 15);
             Assert.Equal(new object[] { 1.0, 1.0, 4.0, 2.0, 45.0, 0.0, 90.0, true, 0.5 },
                 new object[] { arc.Center.X, arc.Center.Y, arc.MajorRadius, arc.MinorRadius, arc.RotationAngle, arc.StartAngle, arc.EndAngle, arc.CounterClockwise, arc.RadiusRatio });
+            EllipseShape ellipse = (EllipseShape)CoreHost.DrawEllipse(Paper, new Point2d(0, 0), 4, 1, 0);
+            ellipse.Scale(new Point2d(0, 0), 0.5, 0.5);
+            Assert.Equal(new object[] { 2.0, 0.5, 0.0, 0.25, Math.PI },
+                new object[] { ellipse.MajorRadius, ellipse.MinorRadius, ellipse.RotationAngle, ellipse.RadiusRatio, ellipse.Area });
         }
     }
 }

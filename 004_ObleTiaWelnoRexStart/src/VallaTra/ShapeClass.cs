@@ -13,6 +13,7 @@ namespace VallaTra
             { FeatureType.Circle, typeof(CircleShapeClass) },
             { FeatureType.BSplineCurve, typeof(BSplineCurveShapeClass) },
             { FeatureType.EllipseArc, typeof(EllipseArcShapeClass) },
+            { FeatureType.Ellipse, typeof(EllipseShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
