@@ -28,6 +28,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.Ellipse, new[] { center }, new[] { majorRadius, minorRadius }, new[] { rotationAngle });
     }
 
+    public static Shape DrawHalfInfiniteLine(Drawing drawing, Point2d point, double angle)
+    {
+        return Draw(drawing, FeatureType.HalfInfiniteLine, new[] { point }, new double[0], new[] { angle });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -181,3 +181,13 @@ internal enum ArcDirection
 internal struct Ellipse2dFeature
 {
 }
+
+[NativeCppClass]
+internal struct SemiInfiniteLine2dFeature
+{
+}
+
+[NativeCppClass]
+internal struct NativeVector2d
+{
+}

@@ -131,6 +131,20 @@ internal partial class Module1
     internal static unsafe double bxtf(Ellipse2dFeature* ellipse) => F(ellipse).Lengths[1];
     internal static unsafe double bxtg(Ellipse2dFeature* ellipse) => F(ellipse).Angles[0];
 
+    // HalfInfiniteLineGetPoint, -Direction (a unit vector)
+    internal static unsafe NativePoint2d* bxtq(SemiInfiniteLine2dFeature* line) => F(line).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe NativeVector2d* bxtr(SemiInfiniteLine2dFeature* line) => Vector(F(line).Angles[0] * Math.PI / 180);
+
+    // XAxis, AngleBetween(v1, v2) (radians, counter-clockwise), NormalizeAngle (into 0..2pi), RadiansToDegrees
+    internal static unsafe NativeVector2d* bxvt() => Vector(0);
+    internal static unsafe double bxvu(NativeVector2d* v1, NativeVector2d* v2) => Math.Atan2(V(v2).Y, V(v2).X) - Math.Atan2(V(v1).Y, V(v1).X);
+    internal static double bxvv(double angle) => angle - 2 * Math.PI * Math.Floor(angle / (2 * Math.PI));
+    internal static double bxxs(double radians) => radians * 180 / Math.PI;
+
+    private static unsafe NativeVector2d* Vector(double radians) => new CorePoint { X = Math.Cos(radians), Y = Math.Sin(radians) }.Ptr<NativeVector2d>();
+
+    private static unsafe CorePoint V(NativeVector2d* v) => CoreRecord.Of<CorePoint>(v);
+
     // GetArea: of a circle or an ellipse from its radii
     internal static unsafe double byws(Feature2dBase* feature)
     {

@@ -68,6 +68,10 @@ namespace WelnoRex.Tests.Shapes
             ellipse.Scale(new Point2d(0, 0), 0.5, 0.5);
             Assert.Equal(new object[] { 2.0, 0.5, 0.0, 0.25, Math.PI },
                 new object[] { ellipse.MajorRadius, ellipse.MinorRadius, ellipse.RotationAngle, ellipse.RadiusRatio, ellipse.Area });
+            HalfInfiniteLineShape line = (HalfInfiniteLineShape)CoreHost.DrawHalfInfiniteLine(Paper, new Point2d(1, 2), 300);
+            line.Rotate(new Point2d(0, 0), 90);
+            Assert.Equal(-2, line.Point.X, 9);
+            Assert.Equal(30, line.Angle, 9);
         }
     }
 }

@@ -2,8 +2,8 @@ using ObleTia.WelnoRex;
 
 namespace VallaTra
 {
-    // The hatch shape class; so far the type the shape template's copies name.
-    internal abstract partial class HatchShapeClass : HatchShape
+    // The hatch shape class.
+    internal partial class HatchShapeClass : HatchShape
     {
     }
 }

@@ -14,6 +14,7 @@ namespace VallaTra
             { FeatureType.BSplineCurve, typeof(BSplineCurveShapeClass) },
             { FeatureType.EllipseArc, typeof(EllipseArcShapeClass) },
             { FeatureType.Ellipse, typeof(EllipseShapeClass) },
+            { FeatureType.HalfInfiniteLine, typeof(HalfInfiniteLineShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

@@ -226,7 +226,7 @@ namespace VallaTra
 			}
 		}
 
-		public abstract override bool IsComposite
+		public override bool IsComposite
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get;
@@ -664,23 +664,23 @@ namespace VallaTra
 			}
 		}
 
-		public abstract override double StartParameter
+		public override double StartParameter
 		{
 			get;
 		}
 
-		public abstract override double EndParameter
+		public override double EndParameter
 		{
 			get;
 		}
 
-		public abstract override bool IsPeriodic
+		public override bool IsPeriodic
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
 			get;
 		}
 
-		public abstract override double Period
+		public override double Period
 		{
 			get;
 		}
