@@ -33,6 +33,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.HalfInfiniteLine, new[] { point }, new double[0], new[] { angle });
     }
 
+    public static Shape DrawPointMarker(Drawing drawing, Point2d point, double angle, double size, PointMarkerType type)
+    {
+        return Draw(drawing, FeatureType.PointMarker, new[] { point }, new double[0], new[] { angle }, new[] { size, (double)type });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

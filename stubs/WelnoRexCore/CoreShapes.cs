@@ -191,3 +191,8 @@ internal struct SemiInfiniteLine2dFeature
 internal struct NativeVector2d
 {
 }
+
+[NativeCppClass]
+internal struct PointMarker2dFeature
+{
+}

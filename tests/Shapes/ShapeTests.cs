@@ -72,6 +72,10 @@ namespace WelnoRex.Tests.Shapes
             line.Rotate(new Point2d(0, 0), 90);
             Assert.Equal(-2, line.Point.X, 9);
             Assert.Equal(30, line.Angle, 9);
+            PointMarkerShape marker = (PointMarkerShape)CoreHost.DrawPointMarker(Paper, new Point2d(3, 4), 10, 2, PointMarkerType.Cross);
+            marker.Scale(new Point2d(0, 0), 2, 2);
+            Assert.Equal(new object[] { 6.0, 8.0, 10.0, 2.0, PointMarkerType.Cross, null },
+                new object[] { marker.Point.X, marker.Point.Y, marker.Angle, marker.Size, marker.MarkerType, marker.Linetype });
         }
     }
 }

@@ -15,6 +15,7 @@ namespace VallaTra
             { FeatureType.EllipseArc, typeof(EllipseArcShapeClass) },
             { FeatureType.Ellipse, typeof(EllipseShapeClass) },
             { FeatureType.HalfInfiniteLine, typeof(HalfInfiniteLineShapeClass) },
+            { FeatureType.PointMarker, typeof(PointMarkerShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
