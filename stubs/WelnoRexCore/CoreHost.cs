@@ -2,6 +2,7 @@
 // with its geometry on a drawing, on the current layer in the layer's style (ByLayer: 0). It gives
 // back the shape, as the API finds it by its record id. For tests, the example and typed scripts.
 using System.Collections.Generic;
+using System.Linq;
 using ObleTia.WelnoRex;
 using ObleTia.WelnoRex.Geometry;
 using VallaTra;
@@ -36,6 +37,14 @@ public static class CoreHost
     public static Shape DrawPointMarker(Drawing drawing, Point2d point, double angle, double size, PointMarkerType type)
     {
         return Draw(drawing, FeatureType.PointMarker, new[] { point }, new double[0], new[] { angle }, new[] { size, (double)type });
+    }
+
+    // style: arrow type, arrow size, pointed arrow size position, use pointed arrow user angle, its angle, arrow size equal
+    // balloon size, use text colour, text colour, bold, slant, use lead colour, lead colour, use lead linetype, lead linetype,
+    // use lead linewidth, lead linewidth (flags 0 or 1).
+    public static Shape DrawBalloon(Drawing drawing, Point2d point, Point2d leadPoint, BalloonType type, double size, BalloonTextAngleType textAngleType, double textAngle, params double[] style)
+    {
+        return Draw(drawing, FeatureType.Balloon, new[] { point, leadPoint }, new double[0], new[] { textAngle }, new List<double> { (double)type, size, (double)textAngleType }.Concat(style).ToArray());
     }
 
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)

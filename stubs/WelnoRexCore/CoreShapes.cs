@@ -196,3 +196,8 @@ internal struct NativeVector2d
 internal struct PointMarker2dFeature
 {
 }
+
+[NativeCppClass]
+internal struct Balloon2dFeature
+{
+}

@@ -145,6 +145,29 @@ internal partial class Module1
 
     private static unsafe CorePoint V(NativeVector2d* v) => CoreRecord.Of<CorePoint>(v);
 
+    // The balloon's style, kept in its values in the order of CoreHost.DrawBalloon; its text angle turns with it.
+    private static unsafe double B(Balloon2dFeature* balloon, int i) => i < F(balloon).Values.Count ? F(balloon).Values[i] : 0;
+    internal static unsafe int ccqr(Balloon2dFeature* balloon) => (int)B(balloon, 0);
+    internal static unsafe double ccqs(Balloon2dFeature* balloon) => B(balloon, 1);
+    internal static unsafe int ccqu(Balloon2dFeature* balloon) => (int)B(balloon, 2);
+    internal static unsafe double ccqv(Balloon2dFeature* balloon) => F(balloon).Angles[0];
+    internal static unsafe int ccqw(Balloon2dFeature* balloon) => (int)B(balloon, 3);
+    internal static unsafe double ccqx(Balloon2dFeature* balloon) => B(balloon, 4);
+    internal static unsafe int ccqy(Balloon2dFeature* balloon) => (int)B(balloon, 5);
+    internal static unsafe int ccra(Balloon2dFeature* balloon) => (int)B(balloon, 6);
+    internal static unsafe double ccrb(Balloon2dFeature* balloon) => B(balloon, 7);
+    internal static unsafe int ccrd(Balloon2dFeature* balloon) => (int)B(balloon, 8);
+    internal static unsafe int ccqt(Balloon2dFeature* balloon) => (int)B(balloon, 9);
+    internal static unsafe int ccrw(Balloon2dFeature* balloon) => (int)B(balloon, 10);
+    internal static unsafe int ccrt(Balloon2dFeature* balloon) => (int)B(balloon, 11);
+    internal static unsafe double ccrp(Balloon2dFeature* balloon) => B(balloon, 12);
+    internal static unsafe int ccre(Balloon2dFeature* balloon) => (int)B(balloon, 13);
+    internal static unsafe int ccrf(Balloon2dFeature* balloon) => (int)B(balloon, 14);
+    internal static unsafe int ccrg(Balloon2dFeature* balloon) => (int)B(balloon, 15);
+    internal static unsafe int ccrh(Balloon2dFeature* balloon) => (int)B(balloon, 16);
+    internal static unsafe int ccri(Balloon2dFeature* balloon) => (int)B(balloon, 17);
+    internal static unsafe int ccrj(Balloon2dFeature* balloon) => (int)B(balloon, 18);
+
     // GetArea: of a circle or an ellipse from its radii
     internal static unsafe double byws(Feature2dBase* feature)
     {

@@ -76,6 +76,14 @@ namespace WelnoRex.Tests.Shapes
             marker.Scale(new Point2d(0, 0), 2, 2);
             Assert.Equal(new object[] { 6.0, 8.0, 10.0, 2.0, PointMarkerType.Cross, null },
                 new object[] { marker.Point.X, marker.Point.Y, marker.Angle, marker.Size, marker.MarkerType, marker.Linetype });
+            BalloonShape balloon = (BalloonShape)CoreHost.DrawBalloon(Paper, new Point2d(5, 5), new Point2d(0, 0), BalloonType.Hexagon, 8, BalloonTextAngleType.Free, 10,
+                (double)ArrowType.ARROW_OPEN, 2.5, 0, 1, 30, 0, 1, 5, 1, 15, 1, 6, 1, 2, 1, 3);
+            balloon.Rotate(new Point2d(0, 0), 20);
+            Assert.Equal(new object[] { BalloonType.Hexagon, 8.0, BalloonTextAngleType.Free, 30.0, ArrowType.ARROW_OPEN, 2.5, true, 30.0, false, true, 5, true, 15.0, true, 6, true, 2, true, 3 },
+                new object[] { balloon.BalloonType, balloon.Size, balloon.TextAngleType, balloon.TextAngle, balloon.ArrowType, balloon.ArrowSize, balloon.UsePointedArrowUserAngle,
+                    balloon.PointedArrowUserAngle, balloon.ArrowSizeEqualBalloonSize, balloon.UseTextColor, balloon.TextColorNumber, balloon.Bold, balloon.Slant,
+                    balloon.UseLeadColor, balloon.LeadColorNumber, balloon.UseLeadLinetype, balloon.LeadLinetypeNumber, balloon.UseLeadLinewidth, balloon.LeadLinewidthNumber });
+            Assert.Same(app.ActiveDocument.Colors.GetColorByNumber(5), balloon.TextColor);
         }
     }
 }

@@ -16,6 +16,7 @@ namespace VallaTra
             { FeatureType.Ellipse, typeof(EllipseShapeClass) },
             { FeatureType.HalfInfiniteLine, typeof(HalfInfiniteLineShapeClass) },
             { FeatureType.PointMarker, typeof(PointMarkerShapeClass) },
+            { FeatureType.Balloon, typeof(BalloonShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
