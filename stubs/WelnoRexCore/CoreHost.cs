@@ -47,6 +47,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.Balloon, new[] { point, leadPoint }, new double[0], new[] { textAngle }, new List<double> { (double)type, size, (double)textAngleType }.Concat(style).ToArray());
     }
 
+    public static Shape DrawPolyline(Drawing drawing, params Point2d[] points)
+    {
+        return Draw(drawing, FeatureType.Polyline, points, new double[0]);
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -84,6 +84,8 @@ namespace WelnoRex.Tests.Shapes
                     balloon.PointedArrowUserAngle, balloon.ArrowSizeEqualBalloonSize, balloon.UseTextColor, balloon.TextColorNumber, balloon.Bold, balloon.Slant,
                     balloon.UseLeadColor, balloon.LeadColorNumber, balloon.UseLeadLinetype, balloon.LeadLinetypeNumber, balloon.UseLeadLinewidth, balloon.LeadLinewidthNumber });
             Assert.Same(app.ActiveDocument.Colors.GetColorByNumber(5), balloon.TextColor);
+            PolylineShape polyline = (PolylineShape)CoreHost.DrawPolyline(Paper, new Point2d(0, 0), new Point2d(1, 0), new Point2d(1, 1));
+            Assert.False(polyline.IsPeriodic);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace VallaTra
             { FeatureType.HalfInfiniteLine, typeof(HalfInfiniteLineShapeClass) },
             { FeatureType.PointMarker, typeof(PointMarkerShapeClass) },
             { FeatureType.Balloon, typeof(BalloonShapeClass) },
+            { FeatureType.Polyline, typeof(PolylineShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A polyline: connected straight segments.</summary>
+    public abstract class PolylineShape : CurveShape
+    {
+    }
+}
