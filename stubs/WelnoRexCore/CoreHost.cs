@@ -52,6 +52,12 @@ public static class CoreHost
         return Draw(drawing, FeatureType.Polyline, points, new double[0]);
     }
 
+    // The region of a layout, placed at a point of the drawing.
+    public static Shape DrawLayoutShape(Drawing drawing, Layout layout, Point2d point)
+    {
+        return Draw(drawing, FeatureType.LayoutShape, new[] { point }, new double[0], null, new double[] { layout.ID });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -168,6 +168,12 @@ internal partial class Module1
     internal static unsafe int ccri(Balloon2dFeature* balloon) => (int)B(balloon, 17);
     internal static unsafe int ccrj(Balloon2dFeature* balloon) => (int)B(balloon, 18);
 
+    // LayoutShapeGetLayoutId (kept in its values); LayoutGetRegionColor, -Linetype, -Linewidth
+    internal static unsafe int bxoo(LayoutRegion2dFeature* shape) => (int)F(shape).Values[0];
+    internal static unsafe int bxoe(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionColor(layout);
+    internal static unsafe int bxof(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionLinetype(layout);
+    internal static unsafe int bxog(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionLinewidth(layout);
+
     // GetArea: of a circle or an ellipse from its radii
     internal static unsafe double byws(Feature2dBase* feature)
     {

@@ -86,6 +86,12 @@ namespace WelnoRex.Tests.Shapes
             Assert.Same(app.ActiveDocument.Colors.GetColorByNumber(5), balloon.TextColor);
             PolylineShape polyline = (PolylineShape)CoreHost.DrawPolyline(Paper, new Point2d(0, 0), new Point2d(1, 0), new Point2d(1, 1));
             Assert.False(polyline.IsPeriodic);
+            Layout layout = Paper.Layouts[0];
+            LayoutShape layoutShape = (LayoutShape)CoreHost.DrawLayoutShape(Paper, layout, new Point2d(0, 0));
+            Assert.Same(layout, layoutShape.Layout);
+            layoutShape.RegionColor = app.ActiveDocument.Colors.GetColorByNumber(3);
+            Assert.Same(layout.RegionColor, layoutShape.RegionColor);
+            Assert.Equal(3, layout.RegionColor.Number);
         }
     }
 }

@@ -38,7 +38,7 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			this.EnsureObject();
 			if (null == value) throw new ArgumentNullException();
 			var number = value.Number;
-			this.RegionColorNumber = number;
+			this.Layout.RegionColor = value;
 		}
 	}
 
@@ -57,7 +57,7 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			switch (this.shapeClassType) {
 			case IShapeClassAdaptor.ShapeClassType.Temporary: {
 				short number = (short) value.Number;
-				this.RegionLinetypeNumber = (int) number;
+				this.Layout.RegionLinetype = value;
 				break;
 			}
 			default: {
@@ -82,7 +82,7 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			this.EnsureObject();
 			if (null == value) throw new ArgumentNullException();
 			short number = (short) value.Number;
-			this.RegionLinewidthNumber = (int) number;
+			this.Layout.RegionLinewidth = value;
 		}
 	}
 

@@ -27,7 +27,7 @@ internal abstract partial class NativeShapeBase10: LayoutShape, IShapeClassAdapt
 	public override nint RecordID { get
 	{
 		this.EnsureObject();
-		var nint1 = (this.shapeClassType == IShapeClassAdaptor.ShapeClassType.Document) ? new nint(this.recordId) : new nint(-1L);
+		var nint1 = (this.shapeClassType == IShapeClassAdaptor.ShapeClassType.Document) ? (nint)this.recordId : (nint)(-1L);
 		GC.KeepAlive((object) this);
 		return nint1;
 	}}

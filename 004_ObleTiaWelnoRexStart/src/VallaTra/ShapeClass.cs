@@ -18,6 +18,7 @@ namespace VallaTra
             { FeatureType.PointMarker, typeof(PointMarkerShapeClass) },
             { FeatureType.Balloon, typeof(BalloonShapeClass) },
             { FeatureType.Polyline, typeof(PolylineShapeClass) },
+            { FeatureType.LayoutShape, typeof(LayoutShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
