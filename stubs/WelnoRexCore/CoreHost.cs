@@ -58,6 +58,11 @@ public static class CoreHost
         return Draw(drawing, FeatureType.LayoutShape, new[] { point }, new double[0], null, new double[] { layout.ID });
     }
 
+    public static Shape DrawOleObject(Drawing drawing, Point2d point, double width, double height, bool fillBackground, int backgroundColorNumber)
+    {
+        return Draw(drawing, FeatureType.OleFrame, new[] { point }, new[] { width, height }, null, new double[] { fillBackground ? 1 : 0, backgroundColorNumber });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

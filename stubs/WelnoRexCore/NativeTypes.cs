@@ -14,11 +14,11 @@ internal enum FeatureType
 {
     Region = 9,
     // The shapes (issue 5): one value under each spelling the copies of the shape template use.
-    Circle = 3, Ellipse = 4, EllipseArc = 5, Polyline = 6, HalfInfiniteLine = 7, BSplineCurve = 11, PointMarker = 13, Balloon = 21, LayoutShape = 23,
-    DrawGroup = 70, RC_DRAW_GROUP = DrawGroup, FEATURE2D_DRAW_GROUP = DrawGroup, InsertSymbol = DrawGroup, HatchAreaList = DrawGroup, DRAW_COMPONENT1_FEATURE = DrawGroup, Symbol = DrawGroup,
-    DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent, FEATURE2D_DRAW_COMPONENT = DrawComponent, TrueTypeFont = DrawComponent, HatchLineList = DrawComponent, CHILD_DRAW_COMPONENT1_FEATURE = DrawComponent, MasterSymbol = DrawComponent,
-    Hatch = 90, RC_FILLED_POINT = Hatch, FEATURE2D_MAX = Hatch, OleObject = Hatch, Vie = Hatch, BlHgRsvrEnd = Hatch, PREVIEW_EMPTY_RECORD = Hatch, BlockRef = Hatch,
-    LayoutRegion = 100, RC_COMPOSITE_DIMENSION = LayoutRegion, FEATURE2D_BLOCK_INSERT = LayoutRegion, CommandLine = LayoutRegion, WtvBlock = LayoutRegion, WellDepthMark = LayoutRegion, DRAWING_EMPTY_RECORD = LayoutRegion, Root = LayoutRegion
+    Circle = 3, Ellipse = 4, EllipseArc = 5, Polyline = 6, HalfInfiniteLine = 7, BSplineCurve = 11, PointMarker = 13, Balloon = 21, OleFrame = 22, LayoutShape = 23,
+    DrawGroup = 70, RC_DRAW_GROUP = DrawGroup, FEATURE2D_DRAW_GROUP = DrawGroup, InsertSymbol = DrawGroup, HatchAreaList = DrawGroup, DRAW_COMPONENT1_FEATURE = DrawGroup, Symbol = DrawGroup, FT_TEXT = DrawGroup,
+    DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent, FEATURE2D_DRAW_COMPONENT = DrawComponent, TrueTypeFont = DrawComponent, HatchLineList = DrawComponent, CHILD_DRAW_COMPONENT1_FEATURE = DrawComponent, MasterSymbol = DrawComponent, FT_DIMENSION = DrawComponent,
+    Hatch = 90, RC_FILLED_POINT = Hatch, FEATURE2D_MAX = Hatch, OleObject = Hatch, Vie = Hatch, BlHgRsvrEnd = Hatch, PREVIEW_EMPTY_RECORD = Hatch, BlockRef = Hatch, FT_DOCUMENT = Hatch,
+    LayoutRegion = 100, RC_COMPOSITE_DIMENSION = LayoutRegion, FEATURE2D_BLOCK_INSERT = LayoutRegion, CommandLine = LayoutRegion, WtvBlock = LayoutRegion, WellDepthMark = LayoutRegion, DRAWING_EMPTY_RECORD = LayoutRegion, Root = LayoutRegion, FT_TOLERENCE = LayoutRegion
 }
 
 // One enum under two spellings: DealDrawing/Paper, PartDrawing/Part.
@@ -73,7 +73,7 @@ namespace ObleTia.WelnoRex.Internal
 }
 
 [NativeCppClass]
-internal struct NativePoint2d
+internal partial struct NativePoint2d
 {
 }
 
@@ -83,7 +83,7 @@ internal partial struct Feature2dBase
 }
 
 [NativeCppClass]
-internal struct Region2dFeature
+internal partial struct Region2dFeature
 {
 }
 
@@ -110,12 +110,12 @@ internal struct LineWidthFeatureTable
 }
 
 [NativeCppClass]
-internal struct PartDrawingLayout
+internal partial struct PartDrawingLayout
 {
 }
 
 [NativeCppClass]
-internal unsafe struct DrawingFeatureBase
+internal unsafe partial struct DrawingFeatureBase
 {
     private CoreDrawing Record
     {
@@ -190,7 +190,7 @@ internal unsafe struct Paper2dFeature
 }
 
 [NativeCppClass]
-internal unsafe struct Draw2dDocument
+internal unsafe partial struct Draw2dDocument
 {
     private CoreDocument Record
     {

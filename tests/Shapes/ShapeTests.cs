@@ -92,6 +92,9 @@ namespace WelnoRex.Tests.Shapes
             layoutShape.RegionColor = app.ActiveDocument.Colors.GetColorByNumber(3);
             Assert.Same(layout.RegionColor, layoutShape.RegionColor);
             Assert.Equal(3, layout.RegionColor.Number);
+            OleObjectShape ole = (OleObjectShape)CoreHost.DrawOleObject(Paper, new Point2d(1, 1), 40, 30, true, 8);
+            ole.Scale(new Point2d(1, 1), 0.5, 0.5);
+            Assert.Equal(new object[] { 1.0, 20.0, 15.0, true, 8 }, new object[] { ole.Point.X, ole.Width, ole.Height, ole.FillBackground, ole.BackgroundColorNumber });
         }
     }
 }

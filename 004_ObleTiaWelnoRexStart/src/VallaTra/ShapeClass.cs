@@ -19,6 +19,7 @@ namespace VallaTra
             { FeatureType.Balloon, typeof(BalloonShapeClass) },
             { FeatureType.Polyline, typeof(PolylineShapeClass) },
             { FeatureType.LayoutShape, typeof(LayoutShapeClass) },
+            { FeatureType.OleFrame, typeof(OleObjectShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

@@ -5,7 +5,7 @@ namespace ObleTia.WelnoRex.Start.Active
 {
     [StructLayout(LayoutKind.Sequential, Size = 128)]
     [NativeCppClass]
-    internal struct LayerFeature
+    internal partial struct LayerFeature
     {
     }
 }

@@ -5,7 +5,7 @@ namespace ObleTia.WelnoRex.Start.Active
 {
     [StructLayout(LayoutKind.Sequential, Size = 104)]
     [NativeCppClass]
-    internal struct LayerFeatureTable
+    internal partial struct LayerFeatureTable
     {
     }
 }

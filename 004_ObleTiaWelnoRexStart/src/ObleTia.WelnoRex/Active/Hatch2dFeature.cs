@@ -5,7 +5,7 @@ namespace ObleTia.WelnoRex.Start.Active
 {
     [StructLayout(LayoutKind.Sequential, Size = 272)]
     [NativeCppClass]
-    internal struct Hatch2dFeature
+    internal partial struct Hatch2dFeature
     {
     }
 }
