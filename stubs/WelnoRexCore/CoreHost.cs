@@ -63,6 +63,15 @@ public static class CoreHost
         return Draw(drawing, FeatureType.OleFrame, new[] { point }, new[] { width, height }, null, new double[] { fillBackground ? 1 : 0, backgroundColorNumber });
     }
 
+    // A lead through its points, with its text at textPoint.
+    public static Shape DrawLead(Drawing drawing, Point2d[] points, Point2d textPoint, double fontHeight, double slant, double spacing)
+    {
+        CoreLead lead = new CoreLead { FontHeight = fontHeight, Slant = slant, Spacing = spacing, TextPositionFree = true };
+        Shape shape = Draw(drawing, FeatureType.Lead, points.Concat(new[] { textPoint }).ToArray(), new double[0], null, null, lead);
+        lead.TextPoint = lead.Points[points.Length];
+        return shape;
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

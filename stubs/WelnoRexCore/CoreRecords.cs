@@ -101,7 +101,7 @@ internal partial class CoreFeature : CoreRecord
     internal short Color, Linetype, Linewidth;
 }
 
-internal class CoreLead : CoreFeature
+internal partial class CoreLead : CoreFeature
 {
     internal CorePoint TextPoint = new CorePoint();
     internal bool TextPositionFree, UsePointedArrowUserAngle, ArrowSizeEqualTextHeight, UseTextColor, Bold, TextUnderline;

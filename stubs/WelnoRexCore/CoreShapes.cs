@@ -30,6 +30,17 @@ internal partial class CoreFeature
             }
         }
         copy.Points = Points.ConvertAll(p => new CorePoint { X = p.X, Y = p.Y });
+        // A point field that is one of the points (a lead's text point) is the copy's own.
+        for (Type t = GetType(); t != typeof(CoreRecord); t = t.BaseType)
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.GetValue(this) is CorePoint p && Points.Contains(p))
+                {
+                    f.SetValue(copy, copy.Points[Points.IndexOf(p)]);
+                }
+            }
+        }
         copy.Lengths = new List<double>(Lengths);
         copy.Angles = new List<double>(Angles);
         copy.Values = new List<double>(Values);
@@ -53,6 +64,11 @@ internal partial class CoreFeature
         for (int i = 0; i < Angles.Count; i++) Angles[i] += angle;
         Children.ForEach(f => f.Transform(px, py, sx, sy, angle, bx, by));
     }
+}
+
+internal partial class CoreLead
+{
+    internal double Spacing;
 }
 
 internal class CoreAttributes : CoreRecord

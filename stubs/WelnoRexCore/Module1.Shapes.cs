@@ -211,3 +211,8 @@ internal static partial class NativeMethods
         f.Linewidth = g.Linewidth;
     }
 }
+
+internal static partial class NativeMethods
+{
+    internal static unsafe double LeadGetSpacing(Lead2dFeature* lead) => CoreRecord.Of<CoreLead>(lead).Spacing;
+}

@@ -215,7 +215,7 @@ namespace VallaTra
             get
             {
                 EnsureObject();
-                double result = NativeMethods.LeadGetSlant((Lead2dFeature*)GetNativeFeature());
+                double result = NativeMethods.LeadGetSpacing((Lead2dFeature*)GetNativeFeature());
                 GC.KeepAlive(this);
                 return result;
             }

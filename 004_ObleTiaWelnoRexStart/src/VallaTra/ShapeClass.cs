@@ -20,6 +20,7 @@ namespace VallaTra
             { FeatureType.Polyline, typeof(PolylineShapeClass) },
             { FeatureType.LayoutShape, typeof(LayoutShapeClass) },
             { FeatureType.OleFrame, typeof(OleObjectShapeClass) },
+            { FeatureType.Lead, typeof(LeadShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
