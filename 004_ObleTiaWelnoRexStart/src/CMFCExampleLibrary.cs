@@ -1027,20 +1027,6 @@ internal partial class Module1
     #endregion
 
     #region DrawGroupShape
-    internal static unsafe DrawGroupShape FindDrawGroupShape(Shape shape, int groupID)
-    {
-        if (shape != null && groupID != -1)
-        {
-            DocumentClass pShapeDoc = (DocumentClass)shape.Document;
-            if (pShapeDoc == null)
-                throw new ObjectDisposedException("The instance of ShapeClass");
-            DrawGroup2dFeature* feature = FindDrawGroupFeature(pShapeDoc.GetNativeDrawDocument(), groupID);
-            return feature == null ? null :
-                (DrawGroupShape)pShapeDoc.FindShapeByRecordId(GetRecordId((Feature2dBase*)feature));
-        }
-        throw new ObjectDisposedException("Shape is null or invalid.");
-    }
-
     internal static void SyncDrawDefault()
     {
         drawSetting = drawSettingDefault;

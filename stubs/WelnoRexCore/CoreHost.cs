@@ -72,6 +72,36 @@ public static class CoreHost
         return shape;
     }
 
+    // Groups shapes of a drawing into a new draw group; each reports that it was grouped.
+    public static unsafe Shape Group(Drawing drawing, params Shape[] shapes)
+    {
+        CoreFeature group = new CoreFeature();
+        group.Children = new List<Shape>(shapes).ConvertAll(s => CoreRecord.Of<CoreFeature>(((IShapeClassAdaptor)s).GetNativeFeature()));
+        Shape shape = Draw(drawing, FeatureType.DrawGroup, new Point2d[0], new double[0], null, null, group);
+        CoreDocument d = CoreRecord.Of<CoreDocument>(((DocumentClass)drawing.Document).GetNativeDrawDocument());
+        d.ChangedGroupId = group.RecordId;
+        foreach (CoreFeature member in group.Children)
+        {
+            member.DrawGroupId = group.RecordId;
+            d.Report(CoreChange.ShapeGrouped, (int)member.RecordId, 1);
+        }
+        return shape;
+    }
+
+    // Ungroups a draw group: each shape reports that it was ungrouped, then the group goes.
+    public static unsafe void Ungroup(Shape drawGroup)
+    {
+        CoreFeature group = CoreRecord.Of<CoreFeature>(((IShapeClassAdaptor)drawGroup).GetNativeFeature());
+        Draw2dDocument* doc = ((DocumentClass)drawGroup.Document).GetNativeDrawDocument();
+        CoreRecord.Of<CoreDocument>(doc).ChangedGroupId = group.RecordId;
+        foreach (CoreFeature member in group.Children)
+        {
+            CoreRecord.Of<CoreDocument>(doc).Report(CoreChange.ShapeUngrouped, (int)member.RecordId, 1);
+            member.DrawGroupId = 0;
+        }
+        Module1.bxph(doc, group.RecordId, 1);
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -17,7 +17,10 @@ internal enum CoreChange
     DrawingDeleting,
     Layout,
     LayoutOrder,
-    LayoutDeleting
+    LayoutDeleting,
+    Shape,
+    ShapeGrouped,
+    ShapeUngrouped
 }
 
 internal delegate void CoreChangeHandler(CoreChange change, int id);

@@ -104,6 +104,9 @@ internal partial class CoreDocument
     internal long NextRecordId = 1;
     internal List<CoreMaster> Masters = new List<CoreMaster>();
     internal CoreTable MasterTable;
+    // What the last shape change reported: the feature as it was, the draw group a shape left or joined.
+    internal CoreFeature OldFeature;
+    internal long ChangedGroupId;
 
     internal CoreFeature FindFeature(long recordId, out CoreDrawing drawing)
     {

@@ -42,6 +42,15 @@ internal partial class Module1
     // GetDrawGroupId: the record id of the draw group that holds the shape, 0 for none
     internal static unsafe int bxnv(Feature2dBase* feature) => (int)F(feature).DrawGroupId;
 
+    // FindDrawGroupFeature(doc, id), GetRecordId: the readable names CMFCExampleLibrary's FindDrawGroupShape calls
+    internal static unsafe DrawGroup2dFeature* FindDrawGroupFeature(Draw2dDocument* doc, int id)
+    {
+        CoreFeature group = Doc(doc).FindFeature(id, out CoreDrawing drawing);
+        return group == null ? null : group.Ptr<DrawGroup2dFeature>();
+    }
+
+    internal static unsafe long GetRecordId(Feature2dBase* feature) => bwyb(feature);
+
     // FindDrawGroup(feature, doc)
     internal static unsafe DrawGroup2dFeature* bxpv(Feature2dBase* feature, Draw2dDocument* doc)
     {
@@ -192,8 +201,19 @@ internal static partial class NativeMethods
     // Transforms a feature of a document, or a temporary one (doc null).
     internal static unsafe void TransformFeature(Draw2dDocument* doc, Feature2dBase* feature, double px, double py, double scaleX, double scaleY, double angle, double bx, double by)
     {
-        CoreRecord.Of<CoreFeature>(feature).Transform(px, py, scaleX, scaleY, angle, bx, by);
+        CoreFeature f = CoreRecord.Of<CoreFeature>(feature);
+        CoreFeature old = f.Copy();
+        f.Transform(px, py, scaleX, scaleY, angle, bx, by);
+        if (doc != null)
+        {
+            Doc(doc).OldFeature = old;
+            Doc(doc).Report(CoreChange.Shape, (int)f.RecordId, 1);
+        }
     }
+
+    internal static unsafe Feature2dBase* GetChangedShapeOldFeature(Draw2dDocument* doc) => Doc(doc).OldFeature.Ptr<Feature2dBase>();
+
+    internal static unsafe int GetChangedShapeGroupId(Draw2dDocument* doc) => (int)Doc(doc).ChangedGroupId;
 
     // A copy of a feature that belongs to no document.
     internal static unsafe Feature2dBase* CopyFeature(Feature2dBase* feature) => CoreRecord.Of<CoreFeature>(feature).Copy().Ptr<Feature2dBase>();

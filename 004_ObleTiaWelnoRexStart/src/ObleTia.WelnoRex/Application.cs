@@ -113,5 +113,11 @@ namespace ObleTia.WelnoRex
         public abstract event LayoutChangedEventHandler LayoutChanged;
         public abstract event LayoutOrderChangedEventHandler LayoutOrderChanged;
         public abstract event LayoutDeletingEventHandler LayoutDeleting;
+
+        public abstract event ShapeChangedEventHandler ShapeChanged;
+
+        public abstract event ShapeGroupedEventHandler ShapeGrouped;
+
+        public abstract event ShapeUngroupedEventHandler ShapeUngrouped;
     }
 }

@@ -8,7 +8,7 @@ namespace VallaTra
 {
     // The running program: it opens the first document on the CAD core and raises the API's events
     // when the core reports a change.
-    internal class ApplicationClass : Application
+    internal partial class ApplicationClass : Application
     {
         protected DocumentClass activeDocument;
         protected WindowClass activeWindow;
@@ -160,6 +160,9 @@ namespace VallaTra
                     Layout layout = doc.GetLayoutByID(id);
                     LayoutDeleting?.Invoke(this, new LayoutDeletingEventArgs(doc, layout));
                     ((LayoutCollectionClass)layout.ParentDrawing.Layouts).RemoveLayout(id);
+                    break;
+                default:
+                    OnShapeCoreChange(doc, change, id);
                     break;
             }
         }

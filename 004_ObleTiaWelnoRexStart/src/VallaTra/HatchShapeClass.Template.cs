@@ -43,6 +43,9 @@ namespace VallaTra
         public void SetDocumentShape(DocumentClass doc, long recordId) => Template.SetDocumentShape(doc, recordId);
         public unsafe void SetTemporaryShape(Feature2dBase* feature) => Template.SetTemporaryShape(feature);
         public void SetLayoutRegionShape(DocumentClass doc, LayoutClass layout) => Template.SetLayoutRegionShape(doc, layout);
+        public void SetRegionShape(DocumentClass doc, RegionShapeClass regionShape, long index) => Template.SetRegionShape(doc, regionShape, index);
+        public void SetHatchOuterRegionShape(DocumentClass doc, HatchShapeClass hatchShape) => Template.SetHatchOuterRegionShape(doc, hatchShape);
+        public void SetHatchInnerRegionShape(DocumentClass doc, HatchShapeClass hatchShape, long index) => Template.SetHatchInnerRegionShape(doc, hatchShape, index);
         public void SetMasterDrawComponentShape(DocumentClass doc, MasterDrawComponentClass master, long pos) => Template.SetMasterDrawComponentShape(doc, master, pos);
     }
 }

@@ -24,6 +24,12 @@ internal interface IShapeClassAdaptor
 
     void SetLayoutRegionShape(DocumentClass doc, LayoutClass layout);
 
+    void SetRegionShape(DocumentClass doc, RegionShapeClass regionShape, long index);
+
+    void SetHatchOuterRegionShape(DocumentClass doc, HatchShapeClass hatchShape);
+
+    void SetHatchInnerRegionShape(DocumentClass doc, HatchShapeClass hatchShape, long index);
+
     void SetMasterDrawComponentShape(DocumentClass doc, MasterDrawComponentClass master, long pos);
 
     unsafe void SetTemporaryShape(Feature2dBase* feature);

@@ -21,6 +21,7 @@ namespace VallaTra
             { FeatureType.LayoutShape, typeof(LayoutShapeClass) },
             { FeatureType.OleFrame, typeof(OleObjectShapeClass) },
             { FeatureType.Lead, typeof(LeadShapeClass) },
+            { FeatureType.DrawGroup, typeof(DrawGroupShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void ShapeChangedEventHandler(object sender, ShapeChangedEventArgs e);
+}

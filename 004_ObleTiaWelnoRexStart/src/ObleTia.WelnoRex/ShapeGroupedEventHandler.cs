@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void ShapeGroupedEventHandler(object sender, ShapeGroupedEventArgs e);
+}

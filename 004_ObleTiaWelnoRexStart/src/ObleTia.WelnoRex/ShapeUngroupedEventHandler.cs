@@ -1,0 +1,4 @@
+namespace ObleTia.WelnoRex
+{
+    public delegate void ShapeUngroupedEventHandler(object sender, ShapeUngroupedEventArgs e);
+}
