@@ -102,6 +102,15 @@ public static class CoreHost
         Module1.bxph(doc, group.RecordId, 1);
     }
 
+    // A new master draw component, empty: its shapes are drawn on its drawing in edit.
+    public static unsafe MasterDrawComponent DrawMasterDrawComponent(Document document, string name)
+    {
+        CoreDocument d = CoreRecord.Of<CoreDocument>(((DocumentClass)document).GetNativeDrawDocument());
+        CoreMaster master = new CoreMaster { Id = d.NextId++, MasterId = d.NextId++, Type = (int)DrawingType.MasterPic, Name = name };
+        d.Masters.Add(master);
+        return ((MasterDrawComponentCollectionClass)document.MasterDrawComponents).GetMasterDrawComponentByID(master.MasterId);
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -4,6 +4,7 @@
 // and scaling a feature act on all kinds alike.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -110,7 +111,7 @@ internal partial class CoreDocument
 
     internal CoreFeature FindFeature(long recordId, out CoreDrawing drawing)
     {
-        foreach (CoreDrawing d in Drawings)
+        foreach (CoreDrawing d in Drawings.Concat(Masters))
         {
             CoreFeature feature = d.Features.Find(f => f.RecordId == recordId);
             if (feature != null)

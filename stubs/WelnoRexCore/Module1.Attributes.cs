@@ -56,14 +56,14 @@ internal partial class Module1
     internal static unsafe int cdlu(DrawComponent2dFeatureDefineTable* table, int id) => casq(table, id) >= 0 ? 1 : 0;
 
     // GetComponentMasterId(component): the master a draw component places
-    internal static unsafe int bycq(DrawComponent2dFeature* component) => (int)F(component).Lengths[0];
+    internal static unsafe int bycq(DrawComponent2dFeature* component) => (int)F(component).Values[0];
 
     // IsMasterInUse(doc, id): a draw component places it
     internal static unsafe int cata(Draw2dDocument* doc, int id)
     {
         foreach (CoreDrawing drawing in Doc(doc).Drawings)
         {
-            if (drawing.Features.Exists(f => f.Type == FeatureType.DrawComponent && (int)f.Lengths[0] == id)) return 1;
+            if (drawing.Features.Exists(f => f.Type == FeatureType.DrawComponent && (int)f.Values[0] == id)) return 1;
         }
         return 0;
     }

@@ -2,6 +2,7 @@
 // Module1.xxxx (obfuscated names; the meaning, read off the callers, is in the comment above each).
 // They act on the records of CoreRecords.cs; a change with notify set is reported to the listener.
 using System;
+using System.Linq;
 using ObleTia.WelnoRex.Start.Active;
 
 internal partial class Module1
@@ -25,7 +26,7 @@ internal partial class Module1
     // GetFeature(doc, recordId): null when no shape has the record id
     internal static unsafe Feature2dBase* bxal(Draw2dDocument* doc, long recordId)
     {
-        foreach (CoreDrawing drawing in Doc(doc).Drawings)
+        foreach (CoreDrawing drawing in Doc(doc).Drawings.Concat(Doc(doc).Masters))
         {
             CoreFeature feature = drawing.Features.Find(f => f.RecordId == recordId);
             if (feature != null)
@@ -166,7 +167,7 @@ internal partial class Module1
     // GetDrawingFeature(doc, id): null when no drawing has the id
     internal static unsafe DrawingFeatureBase* bxry(Draw2dDocument* doc, int id)
     {
-        CoreDrawing drawing = Doc(doc).FindDrawing(id);
+        CoreDrawing drawing = Doc(doc).FindDrawing(id) ?? Doc(doc).Masters.Find(m => m.Id == id);
         return drawing == null ? null : drawing.Ptr<DrawingFeatureBase>();
     }
 
