@@ -1,7 +1,7 @@
 namespace ObleTia.WelnoRex
 {
     /// <summary>A shape that is a curve, with its parameter range.</summary>
-    public abstract class CurveShape : Shape
+    public abstract class CurveShape : BasicShape
     {
         public abstract double StartParameter { get; }
 

@@ -63,7 +63,7 @@ namespace VallaTra
         // native frame, the settings and shape tools of other parts of the API).
         public override DocumentCollection Documents { get { return null; } }
         public override CommandManager CommandManager { get { return null; } }
-        public override Geometry Geometry { get { return null; } }
+        public override Geometry Geometry { get; } = new GeometryClass();
         public override WindowCollection Windows { get { return null; } }
         public override ToolBarCollection ToolBars { get { return null; } }
         public override ShapeFactory ShapeFactory { get { return null; } }
