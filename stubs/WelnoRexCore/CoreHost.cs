@@ -111,6 +111,18 @@ public static class CoreHost
         return ((MasterDrawComponentCollectionClass)document.MasterDrawComponents).GetMasterDrawComponentByID(master.MasterId);
     }
 
+    // A hatch whose outer region and inner regions are outlined by copies of the shapes given.
+    public static Shape DrawHatch(Drawing drawing, Shape[] outerRegion, params Shape[][] innerRegions)
+    {
+        CoreFeature hatch = new CoreFeature { Children = new[] { outerRegion }.Concat(innerRegions).Select(Region).ToList() };
+        return Draw(drawing, FeatureType.Hatch, new Point2d[0], new double[0], null, null, hatch);
+    }
+
+    private static unsafe CoreFeature Region(Shape[] shapes)
+    {
+        return new CoreFeature { Type = FeatureType.Region, Children = shapes.Select(s => CoreRecord.Of<CoreFeature>(((IShapeClassAdaptor)s).GetNativeFeature()).Copy()).ToList() };
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -234,5 +234,9 @@ internal static partial class NativeMethods
 
 internal static partial class NativeMethods
 {
+    internal static unsafe long GetFeatureRecordId(DrawingFeatureBase* drawing, int index) => CoreRecord.Of<CoreDrawing>(drawing).Features[index].RecordId;
+
+    internal static unsafe int RegionGetShapeCount(Region2dFeature* region) => CoreRecord.Of<CoreFeature>(region).Children.Count;
+
     internal static unsafe double LeadGetSpacing(Lead2dFeature* lead) => CoreRecord.Of<CoreLead>(lead).Spacing;
 }

@@ -100,5 +100,28 @@ namespace WelnoRex.Tests.Shapes
             leadCopy.Move(new Point2d(0, 0), new Point2d(10, 0));
             Assert.Equal(new object[] { 6.0, 16.0, 3.5, 15.0, 0.5, true }, new object[] { lead.TextPoint.X, leadCopy.TextPoint.X, lead.FontHeight, lead.Slant, lead.Spacing, lead.TextPositionFree });
         }
+
+        [Fact]
+        public void HatchRegionsAndTheirShapes()
+        {
+            Shape outer = CoreHost.DrawCircle(Paper, new Point2d(0, 0), 10), hole = CoreHost.DrawCircle(Paper, new Point2d(3, 0), 2);
+            HatchShape hatch = (HatchShape)CoreHost.DrawHatch(Paper, new[] { outer }, new[] { hole });
+            Assert.Same(hatch, Paper.Shapes[2]);
+            RegionShape inner = hatch.InnerRegions[0];
+            CircleShape innerCircle = (CircleShape)inner.Shapes[0];
+            Assert.Equal(new object[] { 1, 10.0, 1, 2.0 }, new object[] { hatch.OuterRegion.Shapes.Count, ((CircleShape)hatch.OuterRegion.Shapes[0]).Radius, hatch.InnerRegions.Count, innerCircle.Radius });
+            hatch.Move(new Point2d(0, 0), new Point2d(0, 5));
+            Assert.Equal(5, innerCircle.Center.Y);
+            Assert.Equal(3, ((CircleShape)hole).Center.X);
+
+            // A region's shapes have no layer and belong to the hatch's drawing; they are not shapes of the document.
+            Assert.Null(innerCircle.Layer);
+            Assert.Equal(-1, innerCircle.LayerID);
+            Assert.Same(Paper, innerCircle.Drawing);
+            Assert.Throws<NotSupportedException>(() => innerCircle.Copy());
+            Assert.Throws<NotSupportedException>(() => hatch.Clone());
+            Assert.Throws<ArgumentOutOfRangeException>(() => hatch.InnerRegions[1]);
+            Assert.Throws<ArgumentOutOfRangeException>(() => Paper.Shapes[3]);
+        }
     }
 }

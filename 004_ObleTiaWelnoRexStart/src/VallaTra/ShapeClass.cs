@@ -22,6 +22,8 @@ namespace VallaTra
             { FeatureType.OleFrame, typeof(OleObjectShapeClass) },
             { FeatureType.Lead, typeof(LeadShapeClass) },
             { FeatureType.DrawGroup, typeof(DrawGroupShapeClass) },
+            { FeatureType.Region, typeof(RegionShapeClass) },
+            { FeatureType.Hatch, typeof(HatchShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

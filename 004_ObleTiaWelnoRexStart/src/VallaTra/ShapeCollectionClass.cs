@@ -24,6 +24,20 @@ namespace VallaTra
             }
         }
 
+        public override unsafe Shape this[int index]
+        {
+            get
+            {
+                EnsureObject();
+                DrawingFeatureBase* nativeDrawing = ((IDrawingClassAdaptor)drawing).GetNativeDrawingFeature();
+                if (index < 0 || index >= Module1.GetFeatureCount(nativeDrawing))
+                {
+                    throw new ArgumentOutOfRangeException();
+                }
+                return ((DocumentClass)drawing.Document).FindShapeByRecordId(NativeMethods.GetFeatureRecordId(nativeDrawing, index));
+            }
+        }
+
         protected void EnsureObject()
         {
             if (drawing == null)

@@ -15,6 +15,8 @@ namespace VallaTra
             this.shape = shape;
         }
 
+        public DocumentClass Doc => doc;
+
         public override unsafe void EnsureObject()
         {
             if (shapeClassType != IShapeClassAdaptor.ShapeClassType.Temporary && GetNativeDrawDocument() == null || GetNativeFeature() == null
