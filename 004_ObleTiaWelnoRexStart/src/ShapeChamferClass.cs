@@ -50,7 +50,7 @@ namespace VallaTra
                 }
                 finally
                 {
-                    base.Finalize();
+                    // base.Finalize(): the base finalizer runs by itself (C# forbids the call)
                 }
             }
         }

@@ -9,6 +9,11 @@ using VallaTra;
 
 public static class CoreHost
 {
+    public static Shape DrawLine(Drawing drawing, Point2d startPoint, Point2d endPoint)
+    {
+        return Draw(drawing, FeatureType.Line, new[] { startPoint, endPoint }, new double[0]);
+    }
+
     public static Shape DrawCircle(Drawing drawing, Point2d center, double radius)
     {
         return Draw(drawing, FeatureType.Circle, new[] { center }, new[] { radius });

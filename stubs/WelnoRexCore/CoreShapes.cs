@@ -221,3 +221,8 @@ internal struct PointMarker2dFeature
 internal struct Balloon2dFeature
 {
 }
+
+[NativeCppClass]
+internal struct FeatureChamfering
+{
+}

@@ -30,6 +30,8 @@ internal partial class CoreFeature
                 return new[] { start, end > start ? end : end + 2 * Math.PI };
             case FeatureType.HalfInfiniteLine:
                 return new[] { 0, 1e6 };
+            case FeatureType.Line:
+                return new[] { 0, Math.Sqrt(Math.Pow(Points[1].X - Points[0].X, 2) + Math.Pow(Points[1].Y - Points[0].Y, 2)) };
             case FeatureType.Polyline:
                 return new double[] { 0, Points.Count - 1 };
             default:
@@ -50,6 +52,9 @@ internal partial class CoreFeature
             case FeatureType.HalfInfiniteLine:
                 double a = Module1.DegreeToRadian(Angles[0]);
                 return new[] { Points[0].X + t * Math.Cos(a), Points[0].Y + t * Math.Sin(a) };
+            case FeatureType.Line:
+                double l = ParameterRange()[1];
+                return new[] { Points[0].X + t / l * (Points[1].X - Points[0].X), Points[0].Y + t / l * (Points[1].Y - Points[0].Y) };
             case FeatureType.Polyline:
                 int i = Math.Max(0, Math.Min((int)Math.Floor(t), Points.Count - 2));
                 return new[] { Points[i].X + (t - i) * (Points[i + 1].X - Points[i].X), Points[i].Y + (t - i) * (Points[i + 1].Y - Points[i].Y) };

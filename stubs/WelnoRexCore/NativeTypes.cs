@@ -14,7 +14,7 @@ internal enum FeatureType
 {
     Region = 9,
     // The shapes (issue 5): one value under each spelling the copies of the shape template use.
-    Circle = 3, Ellipse = 4, EllipseArc = 5, Polyline = 6, HalfInfiniteLine = 7, BSplineCurve = 11, PointMarker = 13, Balloon = 21, OleFrame = 22, LayoutShape = 23, Lead = 24,
+    Line = 2, Circle = 3, Ellipse = 4, EllipseArc = 5, Polyline = 6, HalfInfiniteLine = 7, BSplineCurve = 11, PointMarker = 13, Balloon = 21, OleFrame = 22, LayoutShape = 23, Lead = 24,
     DrawGroup = 70, RC_DRAW_GROUP = DrawGroup, FEATURE2D_DRAW_GROUP = DrawGroup, InsertSymbol = DrawGroup, HatchAreaList = DrawGroup, DRAW_COMPONENT1_FEATURE = DrawGroup, Symbol = DrawGroup, FT_TEXT = DrawGroup,
     DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent, FEATURE2D_DRAW_COMPONENT = DrawComponent, TrueTypeFont = DrawComponent, HatchLineList = DrawComponent, CHILD_DRAW_COMPONENT1_FEATURE = DrawComponent, MasterSymbol = DrawComponent, FT_DIMENSION = DrawComponent,
     Hatch = 90, RC_FILLED_POINT = Hatch, FEATURE2D_MAX = Hatch, OleObject = Hatch, Vie = Hatch, BlHgRsvrEnd = Hatch, PREVIEW_EMPTY_RECORD = Hatch, BlockRef = Hatch, FT_DOCUMENT = Hatch,

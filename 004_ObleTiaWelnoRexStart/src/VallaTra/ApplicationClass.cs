@@ -86,7 +86,7 @@ namespace VallaTra
         public override ScriptBar ScriptBar { get { return null; } }
         public override SearchBar SearchBar { get { return null; } }
         public override ShapeFillet ShapeFillet { get { return null; } }
-        public override ShapeChamfer ShapeChamfer { get { return null; } }
+        public override ShapeChamfer ShapeChamfer { get { return new ShapeChamferClass(); } }
         public override NumericTextConverter NumericTextConverter { get { return null; } }
         public override AddInManager AddInManager { get { return null; } }
         public override ScriptManager ScriptManager { get { return null; } }

@@ -24,6 +24,7 @@ namespace VallaTra
             { FeatureType.DrawGroup, typeof(DrawGroupShapeClass) },
             { FeatureType.Region, typeof(RegionShapeClass) },
             { FeatureType.Hatch, typeof(HatchShapeClass) },
+            { FeatureType.Line, typeof(LineShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
