@@ -226,3 +226,8 @@ internal struct Balloon2dFeature
 internal struct FeatureChamfering
 {
 }
+
+[NativeCppClass]
+internal struct RegionSearcher
+{
+}

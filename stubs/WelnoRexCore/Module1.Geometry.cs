@@ -127,3 +127,45 @@ internal static partial class NativeMethods
         }
     }
 }
+
+internal static partial class NativeMethods
+{
+    // The smallest closed shape of the drawing (a circle, an ellipse, a polyline ending where it starts)
+    // around a point, as a new region feature outlined by a copy of it; null when none is around it.
+    internal static unsafe Feature2dBase* SearchRegion(DrawingFeatureBase* drawing, double x, double y)
+    {
+        CoreFeature best = null;
+        double bestArea = double.MaxValue;
+        foreach (CoreFeature f in CoreRecord.Of<CoreDrawing>(drawing).Features)
+        {
+            bool closed = f.Type == FeatureType.Circle || f.Type == FeatureType.Ellipse
+                || f.Type == FeatureType.Polyline && f.Points.Count > 3 && f.Points[0].X == f.Points[f.Points.Count - 1].X && f.Points[0].Y == f.Points[f.Points.Count - 1].Y;
+            if (!closed)
+            {
+                continue;
+            }
+            // The outline as a polygon: its area and whether it winds around the point.
+            double[] range = f.ParameterRange();
+            double area = 0, winding = 0;
+            int n = f.Type == FeatureType.Polyline ? f.Points.Count - 1 : 256;
+            for (int i = 0; i < n; i++)
+            {
+                double[] p = f.PointAt(range[0] + (range[1] - range[0]) * i / n), q = f.PointAt(range[0] + (range[1] - range[0]) * (i + 1) / n);
+                area += (p[0] * q[1] - q[0] * p[1]) / 2;
+                winding += Math.Atan2((p[0] - x) * (q[1] - y) - (p[1] - y) * (q[0] - x), (p[0] - x) * (q[0] - x) + (p[1] - y) * (q[1] - y));
+            }
+            if (Math.Abs(winding) > Math.PI && Math.Abs(area) < bestArea)
+            {
+                best = f;
+                bestArea = Math.Abs(area);
+            }
+        }
+        if (best == null)
+        {
+            return null;
+        }
+        CoreFeature region = new CoreFeature { Type = FeatureType.Region };
+        region.Children.Add(best.Copy());
+        return region.Ptr<Feature2dBase>();
+    }
+}

@@ -16,5 +16,7 @@ namespace ObleTia.WelnoRex
         public abstract Layout CurrentLayout { get; }
 
         public abstract MasterDrawComponentCollection MasterDrawComponents { get; }
+
+        public abstract Geometry.RegionSearcher CreateRegionSearcher();
     }
 }

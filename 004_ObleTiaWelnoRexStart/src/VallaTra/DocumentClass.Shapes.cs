@@ -23,6 +23,12 @@ namespace VallaTra
             }
         }
 
+        public override ObleTia.WelnoRex.Geometry.RegionSearcher CreateRegionSearcher()
+        {
+            EnsureObject();
+            return new RegionSearcherClass(this);
+        }
+
         // The shape of a record id, the same object while its feature stays of one kind; null when no shape has the id.
         public unsafe Shape FindShapeByRecordId(long recordId)
         {
