@@ -128,6 +128,12 @@ public static class CoreHost
         return new CoreFeature { Type = FeatureType.Region, Children = shapes.Select(s => CoreRecord.Of<CoreFeature>(((IShapeClassAdaptor)s).GetNativeFeature()).Copy()).ToList() };
     }
 
+    // A placement of a master draw component at a point.
+    public static Shape DrawComponent(Drawing drawing, MasterDrawComponent master, Point2d point)
+    {
+        return Draw(drawing, FeatureType.DrawComponent, new[] { point }, new double[0], null, new double[] { master.ID });
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

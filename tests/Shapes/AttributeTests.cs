@@ -56,6 +56,13 @@ namespace WelnoRex.Tests.Shapes
             Assert.Throws<ArgumentOutOfRangeException>(() => master.Shapes[1]);
             Assert.Throws<ArgumentOutOfRangeException>(() => master.Index = 1);
 
+            // A draw component places it: it reads its master's attributes and cannot change them; a master in use stays.
+            Shape component = CoreHost.DrawComponent(doc.Drawings[0], master, new Point2d(10, 10));
+            Assert.True(master.IsInUse);
+            Assert.Equal(new object[] { 1, "Size", "M8", 0 }, new object[] { component.Attributes.Count, component.Attributes[0].Name, component.Attributes[0].Value, component.Attributes.IndexOfName("Size") });
+            Assert.Throws<NotSupportedException>(() => component.Attributes.Add("Note", "x"));
+            Assert.Throws<InvalidOperationException>(() => doc.MasterDrawComponents.RemoveAt(0));
+            component.Delete();
             doc.MasterDrawComponents.Remove(master);
             Assert.Equal(0, doc.MasterDrawComponents.Count);
             Assert.Throws<ObjectDisposedException>(() => master.ID);

@@ -22,6 +22,7 @@ namespace VallaTra
             { FeatureType.OleFrame, typeof(OleObjectShapeClass) },
             { FeatureType.Lead, typeof(LeadShapeClass) },
             { FeatureType.DrawGroup, typeof(DrawGroupShapeClass) },
+            { FeatureType.DrawComponent, typeof(DrawComponentShapeClass) },
             { FeatureType.Region, typeof(RegionShapeClass) },
             { FeatureType.Hatch, typeof(HatchShapeClass) },
             { FeatureType.Line, typeof(LineShapeClass) },
