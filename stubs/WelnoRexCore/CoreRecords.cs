@@ -17,7 +17,10 @@ internal enum CoreChange
     DrawingDeleting,
     Layout,
     LayoutOrder,
-    LayoutDeleting
+    LayoutDeleting,
+    Shape,
+    ShapeGrouped,
+    ShapeUngrouped
 }
 
 internal delegate void CoreChangeHandler(CoreChange change, int id);
@@ -94,14 +97,14 @@ internal class CoreLayout : CoreRecord
     internal double ScaleY { get { return EnableScaleY != 0 ? ScaleYNumerator / ScaleYDenominator : ScaleX; } }
 }
 
-internal class CoreFeature : CoreRecord
+internal partial class CoreFeature : CoreRecord
 {
     internal long RecordId;
     internal int Layer;
     internal short Color, Linetype, Linewidth;
 }
 
-internal class CoreLead : CoreFeature
+internal partial class CoreLead : CoreFeature
 {
     internal CorePoint TextPoint = new CorePoint();
     internal bool TextPositionFree, UsePointedArrowUserAngle, ArrowSizeEqualTextHeight, UseTextColor, Bold, TextUnderline;
@@ -125,7 +128,7 @@ internal class CoreTable : CoreRecord
     internal CoreDocument Doc;
 }
 
-internal class CoreDocument : CoreRecord
+internal partial class CoreDocument : CoreRecord
 {
     internal CoreColor[] Colors = new CoreColor[257];
     internal List<CoreLinetype> Linetypes = new List<CoreLinetype>();

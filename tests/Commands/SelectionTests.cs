@@ -1,5 +1,6 @@
 using System;
 using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Geometry;
 using VallaTra;
 using Xunit;
 
@@ -10,46 +11,12 @@ namespace WelnoRex.Tests.Commands
     {
         private readonly ApplicationClass app = new ApplicationClass();
 
-        // A shape of the core, until the shape classes (a later part) draw real ones.
-        private class FeatureShape : Shape, IShapeClassAdaptor
-        {
-            private readonly CoreFeature feature = new CoreFeature();
-
-            public override ColorItem Color => null;
-            public override LinetypeItem Linetype => null;
-            public override LinewidthItem Linewidth => null;
-            public override int ColorNumber => 0;
-            public override int LinetypeNumber => 0;
-            public override int LinewidthNumber => 0;
-
-            public void EnsureObject()
-            {
-            }
-
-            public IShapeClassAdaptor.ShapeClassType GetClassType()
-            {
-                return IShapeClassAdaptor.ShapeClassType.Document;
-            }
-
-            public unsafe Feature2dBase* GetNativeFeature()
-            {
-                return feature.Ptr<Feature2dBase>();
-            }
-
-            public void SetLayoutRegionShape(DocumentClass doc, LayoutClass layout)
-            {
-            }
-
-            public void CopyFromSettings(ShapeSettings settings)
-            {
-            }
-        }
-
         [Fact]
         public void SelectShapesInGroupsAndClearThem()
         {
             SelectionManager selection = app.ActiveDocument.SelectionManager;
-            Shape a = new FeatureShape(), b = new FeatureShape();
+            Drawing drawing = app.ActiveDocument.Drawings[0];
+            Shape a = CoreHost.DrawCircle(drawing, new Point2d(0, 0), 1), b = CoreHost.DrawCircle(drawing, new Point2d(5, 0), 1);
             Assert.Equal(0, selection.SelectionGroups.Count);
 
             selection.SelectShape(a, SelectionCombineMode.New);

@@ -20,6 +20,11 @@ namespace WelnoRex.Tests.Settings
             settings.Styles[0].Settings.CopyTo(settings);
             Assert.Equal(0.5, doc.BasicShapeSettings.Linewidth.Width);
             Assert.Equal(1, settings.Color.Number);
+
+            Shape circle = CoreHost.DrawCircle(doc.Drawings[0], new ObleTia.WelnoRex.Geometry.Point2d(0, 0), 1);
+            settings.CopyToShape(circle);
+            Assert.Equal(settings.Linewidth.Number, circle.LinewidthNumber);
+            Assert.Throws<ArgumentNullException>(() => settings.CopyToShape(null));
         }
 
         [Fact]
