@@ -3,6 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build WelnoRex.sln -nologo -v q || exit 1
+rm -f test-results.xml
 export MONO_REGISTRY_PATH=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/WelnoRex.Tests.dll -noshadow -xml test-results.xml
