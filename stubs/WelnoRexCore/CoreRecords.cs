@@ -142,8 +142,10 @@ internal class CoreDocument : CoreRecord
     internal CoreDocument()
     {
         ColorTable.Doc = LinetypeTable.Doc = LinewidthTable.Doc = LayerTable.Doc = this;
-        uint[] system = { 0x000000, 0x0000FF, 0x00FF00, 0x00FFFF, 0xFF0000, 0xFF00FF, 0xFFFF00, 0xFFFFFF,
-                          0x808080, 0x000080, 0x008000, 0x008080, 0x800000, 0x800080, 0x808000, 0xC0C0C0 };
+        // The system colours 1 to 16 (0x00BBGGRR): black, red, green, blue, yellow, magenta, cyan, white,
+        // deep pink, brown, orange, light green, light blue, lavender, light gray, dark gray.
+        uint[] system = { 0x000000, 0x0000FF, 0x00FF00, 0xFF0000, 0x00FFFF, 0xFF00FF, 0xFFFF00, 0xFFFFFF,
+                          0x9314FF, 0x2A2AA5, 0x00A5FF, 0x90EE90, 0xE6D8AD, 0xFAE6E6, 0xD3D3D3, 0xA9A9A9 };
         for (int i = 0; i < Colors.Length; i++)
         {
             Colors[i] = new CoreColor { Rgb = i >= 1 && i <= 16 ? system[i - 1] : 0xFFFFFF };

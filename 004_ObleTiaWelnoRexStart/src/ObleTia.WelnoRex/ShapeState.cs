@@ -1,16 +1,17 @@
 namespace ObleTia.WelnoRex
 {
-    /// <summary>The state of a layer (On, Off, Fix; also named Edit, Undisplay, Lock) or of a drawing (selectable, partShown, disabled).</summary>
+    /// <summary>The state of a layer (On, Off, Fix; also named Edit, Undisplay, Lock) or of a drawing (selectable, partShown, disabled),
+    /// one value each: the UI controls read a drawing's state as Edit, Lock or Undisplay.</summary>
     public enum ShapeState
     {
         On,
         Off,
         Fix,
-        selectable,
-        partShown,
-        disabled,
         Edit = On,
         Undisplay = Off,
-        Lock = Fix
+        Lock = Fix,
+        selectable = Edit,
+        partShown = Lock,
+        disabled = Undisplay
     }
 }

@@ -48,6 +48,12 @@ namespace VallaTra
             get { return numericTextConverter; }
         }
 
+        // The program's window brings its document to the front, as the absent frame does when the window is activated.
+        internal void ActivateDocument()
+        {
+            DocumentActivated?.Invoke(this, new DocumentEventArgs(activeDocument));
+        }
+
         public override event DocumentEventHandler NewDocument;
         public override event DocumentEventHandler DocumentOpened;
         public override event DocumentEventHandler DocumentActivated;
