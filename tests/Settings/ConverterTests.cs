@@ -1,5 +1,6 @@
 using System;
 using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Geometry;
 using VallaTra;
 using Xunit;
 

@@ -24,5 +24,9 @@ namespace ObleTia.WelnoRex
         public abstract LeadSettings LeadSettings { get; }
 
         public abstract HatchSettings HatchSettings { get; }
+
+        public abstract SelectionManager SelectionManager { get; }
+
+        public abstract UndoManager UndoManager { get; }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using ObleTia.WelnoRex;
+using ObleTia.WelnoRex.Command;
+using ObleTia.WelnoRex.Geometry;
 using ObleTia.WelnoRex.UI;
 
 namespace VallaTra
@@ -13,6 +15,9 @@ namespace VallaTra
         protected JwLoadConverterSettingsClass jwLoadConverterSettings = new JwLoadConverterSettingsClass();
         protected JwSaveConverterSettingsClass jwSaveConverterSettings = new JwSaveConverterSettingsClass();
         protected NumericTextConverterClass numericTextConverter = new NumericTextConverterClass();
+        protected CommandManagerClass commandManager;
+        protected DockingBarCollectionClass dockingBars;
+        protected AddInManagerClass addInManager;
 
         public unsafe ApplicationClass()
         {
@@ -46,6 +51,72 @@ namespace VallaTra
         public override NumericTextConverter NumericTextConverter
         {
             get { return numericTextConverter; }
+        }
+
+        public override TabView ActiveTabView
+        {
+            get { return activeWindow.ActiveTabView; }
+        }
+
+        public override DrawingView ActiveDrawingView
+        {
+            get { return ActiveTabView as DrawingView; }
+        }
+
+        public override nint WindowHandle
+        {
+            get { return 0; }
+        }
+
+        public override string ProductVersion
+        {
+            get { return typeof(Application).Assembly.GetName().Version.ToString(); }
+        }
+
+        public override bool ShowDxfConverterSettingsDialog { get; set; }
+        public override bool ShowSxfConverterSettingsDialog { get; set; }
+        public override bool ShowPdfConverterSettingsDialog { get; set; }
+        public override bool ShowJwConverterSettingsDialog { get; set; }
+        public override bool ViewerMode { get; set; }
+        public override bool FullScreen { get; set; }
+
+        // Their classes are not in the build yet (the documents, windows, bars and managers of the absent
+        // native frame, the settings and shape tools of other parts of the API).
+        public override DocumentCollection Documents { get { return null; } }
+        public override CommandManager CommandManager { get { return commandManager ?? (commandManager = new CommandManagerClass(this)); } }
+        public override Geometry Geometry { get { return null; } }
+        public override WindowCollection Windows { get { return null; } }
+        public override ToolBarCollection ToolBars { get { return null; } }
+        public override ShapeFactory ShapeFactory { get { return null; } }
+        public override ApplicationSettings Settings { get { return null; } }
+        public override DxfLoadConverterSettings DxfLoadConverterSettings { get { return null; } }
+        public override DxfSaveConverterSettings DxfSaveConverterSettings { get { return null; } }
+        public override SxfLoadConverterSettings SxfLoadConverterSettings { get { return null; } }
+        public override SxfSaveConverterSettings SxfSaveConverterSettings { get { return null; } }
+        public override PdfSaveConverterSettings PdfSaveConverterSettings { get { return null; } }
+        public override LayerBar LayerBar { get { return null; } }
+        public override DrawingBar DrawingBar { get { return null; } }
+        public override DrawComponentBar DrawComponentBar { get { return null; } }
+        public override StatusBar StatusBar { get { return null; } }
+        public override DockingBarCollection DockingBars { get { return dockingBars ?? (dockingBars = new DockingBarCollectionClass()); } }
+        public override PropertiesBar PropertiesBar { get { return (PropertiesBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.PropertiesBarId); } }
+        public override CommandBar CommandBar { get { return (CommandBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.CommandBarId); } }
+        public override ViewControllerBar ViewControllerBar { get { return (ViewControllerBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ViewControllerBarId); } }
+        public override ScriptBar ScriptBar { get { return (ScriptBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ScriptBarId); } }
+        public override SearchBar SearchBar { get { return (SearchBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.SearchBarId); } }
+        public override ShapeFillet ShapeFillet { get { return null; } }
+        public override ShapeChamfer ShapeChamfer { get { return null; } }
+        public override AddInManager AddInManager { get { return addInManager ?? (addInManager = new AddInManagerClass()); } }
+        public override ScriptManager ScriptManager { get { return null; } }
+
+        public bool HasQuit { get; private set; }
+
+        // Ends the program unless a handler of ApplicationQuit (an event script) cancels it.
+        public override void Quit()
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            ApplicationQuit?.Invoke(this, e);
+            HasQuit = !e.Cancel;
         }
 
         // The program's window brings its document to the front, as the absent frame does when the window is activated.

@@ -21,6 +21,8 @@ namespace VallaTra
         protected LeadSettingsClass leadSettings;
         protected HatchSettingsClass hatchSettings;
         protected Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass> shapeSettingsStyles = new Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass>();
+        protected SelectionManagerClass selectionManager;
+        protected UndoManagerClass undoManager;
 
         public unsafe DocumentClass(ApplicationClass app, Draw2dDocument* document)
         {
@@ -178,6 +180,32 @@ namespace VallaTra
                 shapeSettingsStyles.Add(type, styles);
             }
             return styles;
+        }
+
+        public override SelectionManager SelectionManager
+        {
+            get
+            {
+                EnsureObject();
+                if (selectionManager == null)
+                {
+                    selectionManager = new SelectionManagerClass(this);
+                }
+                return selectionManager;
+            }
+        }
+
+        public override UndoManager UndoManager
+        {
+            get
+            {
+                EnsureObject();
+                if (undoManager == null)
+                {
+                    undoManager = new UndoManagerClass(this);
+                }
+                return undoManager;
+            }
         }
 
         public Drawing GetDrawingByID(int id)

@@ -1,4 +1,4 @@
-namespace ObleTia.WelnoRex
+namespace ObleTia.WelnoRex.Geometry
 {
     /// <summary>Converts angles to texts and back.</summary>
     public abstract class NumericTextConverter
