@@ -28,5 +28,9 @@ namespace ObleTia.WelnoRex
         public abstract SelectionManager SelectionManager { get; }
 
         public abstract UndoManager UndoManager { get; }
+
+        public abstract MasterDrawComponentCollection MasterDrawComponents { get; }
+
+        public abstract Geometry.RegionSearcher CreateRegionSearcher();
     }
 }

@@ -1,8 +1,12 @@
 namespace ObleTia.WelnoRex
 {
-    /// <summary>An attribute of a shape (declared here only as far as VallaTra.cs's ShapeAttributeClass needs it to compile; the shapes bring the rest).</summary>
+    /// <summary>A named text value kept with a shape or a master draw component.</summary>
     public abstract class ShapeAttribute
     {
+        public abstract string Name { get; }
+
+        public abstract string Value { get; }
+
         public abstract bool IsTemporary { get; }
     }
 }

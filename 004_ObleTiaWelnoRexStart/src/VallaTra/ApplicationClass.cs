@@ -8,7 +8,7 @@ namespace VallaTra
 {
     // The running program: it opens the first document on the CAD core and raises the API's events
     // when the core reports a change.
-    internal class ApplicationClass : Application
+    internal partial class ApplicationClass : Application
     {
         protected DocumentClass activeDocument;
         protected WindowClass activeWindow;
@@ -84,7 +84,7 @@ namespace VallaTra
         // native frame, the settings and shape tools of other parts of the API).
         public override DocumentCollection Documents { get { return null; } }
         public override CommandManager CommandManager { get { return commandManager ?? (commandManager = new CommandManagerClass(this)); } }
-        public override Geometry Geometry { get { return null; } }
+        public override Geometry Geometry { get; } = new GeometryClass();
         public override WindowCollection Windows { get { return null; } }
         public override ToolBarCollection ToolBars { get { return null; } }
         public override ShapeFactory ShapeFactory { get { return null; } }
@@ -105,7 +105,7 @@ namespace VallaTra
         public override ScriptBar ScriptBar { get { return (ScriptBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ScriptBarId); } }
         public override SearchBar SearchBar { get { return (SearchBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.SearchBarId); } }
         public override ShapeFillet ShapeFillet { get { return null; } }
-        public override ShapeChamfer ShapeChamfer { get { return null; } }
+        public override ShapeChamfer ShapeChamfer { get { return new ShapeChamferClass(); } }
         public override AddInManager AddInManager { get { return addInManager ?? (addInManager = new AddInManagerClass()); } }
         public override ScriptManager ScriptManager { get { return null; } }
 
@@ -186,6 +186,9 @@ namespace VallaTra
                     Layout layout = doc.GetLayoutByID(id);
                     LayoutDeleting?.Invoke(this, new LayoutDeletingEventArgs(doc, layout));
                     ((LayoutCollectionClass)layout.ParentDrawing.Layouts).RemoveLayout(id);
+                    break;
+                default:
+                    OnShapeCoreChange(doc, change, id);
                     break;
             }
         }

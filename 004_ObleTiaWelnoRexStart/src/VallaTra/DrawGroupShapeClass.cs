@@ -1,0 +1,9 @@
+using ObleTia.WelnoRex;
+
+namespace VallaTra
+{
+    // The draw group shape class.
+    internal partial class DrawGroupShapeClass : DrawGroupShape
+    {
+    }
+}
