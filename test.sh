@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
 # Builds everything and runs every test under Mono (WinForms under Xvfb); ends with "N passed, N failed".
+# -noshadow: the UI controls find their user32 stand-in (libuser32.so) beside their dll.
 set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build WelnoRex.sln -nologo -v q || exit 1

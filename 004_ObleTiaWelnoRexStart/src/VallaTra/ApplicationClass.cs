@@ -119,6 +119,12 @@ namespace VallaTra
             HasQuit = !e.Cancel;
         }
 
+        // The program's window brings its document to the front, as the absent frame does when the window is activated.
+        internal void ActivateDocument()
+        {
+            DocumentActivated?.Invoke(this, new DocumentEventArgs(activeDocument));
+        }
+
         public override event DocumentEventHandler NewDocument;
         public override event DocumentEventHandler DocumentOpened;
         public override event DocumentEventHandler DocumentActivated;
