@@ -21,6 +21,7 @@ namespace ObleTia.WelnoRex.Start
         {
             ApplicationClass application = new ApplicationClass();
             VstaRunTimeIntegration integration = Connect(application, ConfiguredPaths("AddInPaths"), ConfiguredPaths("ScriptPaths"));
+            application.ActivateDocument();
 
             if (args.Length > 0)
             {
