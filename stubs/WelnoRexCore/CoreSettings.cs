@@ -107,7 +107,7 @@ internal class CoreStyles : CoreRecord
     internal List<string> Names = new List<string>();
     internal List<CoreSetting> Settings = new List<CoreSetting>();
 
-    // The styles a new document has: one for each type but balloons and dimensions.
+    // The styles a new document has: one for each type but balloons.
     internal static CoreStyles New(FeatureSettingType type)
     {
         CoreStyles styles = new CoreStyles { Type = type };
@@ -118,6 +118,7 @@ internal class CoreStyles : CoreRecord
             case FeatureSettingType.PointMarker: styles.Add("Large", new CorePointMarkerSetting { Size = 5 }); break;
             case FeatureSettingType.Lead: styles.Add("Note", new CoreLeadSetting { ArrowSize = 4, TextUnderline = true }); break;
             case FeatureSettingType.Hatch: styles.Add("Gradient", new CoreHatchSetting { HatchType = 2, GradientType = 1, ShowRegion = false }); break;
+            case FeatureSettingType.Dimension: styles.Add("Tolerance", new CoreDimensionSetting { DimToleranceType = 1, DimensionTolerance1 = 0.1, DimensionTolerance2 = -0.2, LengthPrecision = 2 }); break;
         }
         return styles;
     }

@@ -25,6 +25,8 @@ namespace ObleTia.WelnoRex
 
         public abstract HatchSettings HatchSettings { get; }
 
+        public abstract DimensionSettings DimensionSettings { get; }
+
         public abstract SelectionManager SelectionManager { get; }
 
         public abstract UndoManager UndoManager { get; }

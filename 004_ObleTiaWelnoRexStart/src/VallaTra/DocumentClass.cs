@@ -20,6 +20,7 @@ namespace VallaTra
         protected PointMarkerSettingsClass pointMarkerSettings;
         protected LeadSettingsClass leadSettings;
         protected HatchSettingsClass hatchSettings;
+        protected DimensionSettingsClass dimensionSettings;
         protected Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass> shapeSettingsStyles = new Dictionary<FeatureSettingType, ShapeSettingsStyleCollectionClass>();
         protected SelectionManagerClass selectionManager;
         protected UndoManagerClass undoManager;
@@ -166,6 +167,19 @@ namespace VallaTra
                     hatchSettings = new HatchSettingsClass(this);
                 }
                 return hatchSettings;
+            }
+        }
+
+        public override DimensionSettings DimensionSettings
+        {
+            get
+            {
+                EnsureObject();
+                if (dimensionSettings == null)
+                {
+                    dimensionSettings = new DimensionSettingsClass(this);
+                }
+                return dimensionSettings;
             }
         }
 
