@@ -134,6 +134,27 @@ public static class CoreHost
         return Draw(drawing, FeatureType.DrawComponent, new[] { point }, new double[0], null, new double[] { master.ID });
     }
 
+    // A linear dimension of two points: its dimension line at projectionLineLength from them, at dimensionAngle;
+    // the projection lines at projectionAngle (degrees).
+    public static Shape DrawLinearDimension(Drawing drawing, Point2d startPoint, Point2d endPoint, double projectionLineLength, double dimensionAngle, double projectionAngle)
+    {
+        return Draw(drawing, FeatureType.LinearDimension, new[] { startPoint, endPoint }, new[] { projectionLineLength }, new[] { dimensionAngle, projectionAngle }, null, Dimension(drawing));
+    }
+
+    // A parallel dimension: its dimension line along the two points, at projectionLineLength to their left.
+    public static Shape DrawParallelDimension(Drawing drawing, Point2d startPoint, Point2d endPoint, double projectionLineLength)
+    {
+        double angle = System.Math.Atan2(endPoint.Y - startPoint.Y, endPoint.X - startPoint.X) * 180 / System.Math.PI;
+        return Draw(drawing, FeatureType.ParallelDimension, new[] { startPoint, endPoint }, new[] { projectionLineLength }, new[] { angle, angle + 90 }, null, Dimension(drawing));
+    }
+
+    // A dimension drawn in the document's dimension settings.
+    private static unsafe CoreDimension Dimension(Drawing drawing)
+    {
+        FeatureSettingBase* setting = Module1.bxhq(((DocumentClass)drawing.Document).GetNativeDrawDocument(), FeatureSettingType.Dimension);
+        return new CoreDimension { Setting = (CoreDimensionSetting)CoreRecord.Of<CoreSetting>(setting).Clone() };
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

@@ -27,7 +27,7 @@ internal partial class CoreFeature
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                f.SetValue(copy, f.GetValue(this));
+                f.SetValue(copy, f.GetValue(this) is CoreSetting s ? s.Clone() : f.GetValue(this));
             }
         }
         copy.Points = Points.ConvertAll(p => new CorePoint { X = p.X, Y = p.Y });

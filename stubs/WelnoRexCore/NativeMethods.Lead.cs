@@ -18,7 +18,7 @@ internal static partial class NativeMethods
 
     internal static unsafe int LeadGetTextPositionFree(Lead2dFeature* lead) => Lead(lead).TextPositionFree ? 1 : 0;
     internal static unsafe NativePoint2d* LeadGetTextPoint(Lead2dFeature* lead) => Lead(lead).TextPoint.Ptr<NativePoint2d>();
-    internal static unsafe ArrowType LeadGetArrowType(Lead2dFeature* lead) => (ArrowType)Lead(lead).ArrowType;
+    internal static unsafe ObleTia.WelnoRex.Internal.ArrowType LeadGetArrowType(Lead2dFeature* lead) => (ObleTia.WelnoRex.Internal.ArrowType)Lead(lead).ArrowType;
     internal static unsafe double LeadGetArrowSize(Lead2dFeature* lead) => Lead(lead).ArrowSize;
     internal static unsafe PointedArrowSizePositionType LeadGetPointedArrowSizePosition(Lead2dFeature* lead) => (PointedArrowSizePositionType)Lead(lead).PointedArrowSizePosition;
     internal static unsafe int LeadGetUsePointedArrowUserAngle(Lead2dFeature* lead) => Lead(lead).UsePointedArrowUserAngle ? 1 : 0;

@@ -1,12 +1,13 @@
 // Stand-in for the native CAD core of ObleTia WelnoRex: a shape takes the values of shape settings
-// (CopyToShape): each value of the settings record that the shape's record holds under the same name.
+// (CopyToShape): each value of the settings record that the shape's record (a dimension's: its settings)
+// holds under the same name.
 using System.Reflection;
 
 internal static partial class NativeMethods
 {
     internal static unsafe void CopySettingToFeature(Feature2dBase* feature, FeatureSettingBase* setting)
     {
-        CoreFeature to = CoreRecord.Of<CoreFeature>(feature);
+        CoreRecord to = CoreRecord.Of<CoreFeature>(feature) is CoreDimension d ? d.Setting : (CoreRecord)CoreRecord.Of<CoreFeature>(feature);
         CoreSetting from = CoreRecord.Of<CoreSetting>(setting);
         foreach (FieldInfo value in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
         {

@@ -26,6 +26,8 @@ namespace VallaTra
             { FeatureType.Region, typeof(RegionShapeClass) },
             { FeatureType.Hatch, typeof(HatchShapeClass) },
             { FeatureType.Line, typeof(LineShapeClass) },
+            { FeatureType.LinearDimension, typeof(LinearDimensionShapeClass) },
+            { FeatureType.ParallelDimension, typeof(ParallelDimensionShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)

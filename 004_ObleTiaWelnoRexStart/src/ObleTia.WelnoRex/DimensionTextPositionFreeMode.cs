@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>Of dimensions: how freely the dimension text is placed.</summary>
+    public enum DimensionTextPositionFreeMode
+    {
+    }
+}

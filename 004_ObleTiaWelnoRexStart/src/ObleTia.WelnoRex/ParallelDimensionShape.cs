@@ -1,0 +1,7 @@
+namespace ObleTia.WelnoRex
+{
+    /// <summary>A parallel dimension: a linear dimension along the line of its two points.</summary>
+    public abstract class ParallelDimensionShape : LinearDimensionShape
+    {
+    }
+}

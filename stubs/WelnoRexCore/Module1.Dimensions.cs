@@ -1,0 +1,182 @@
+// Stand-in for the native CAD core of ObleTia WelnoRex: the dimension functions the managed code calls as
+// Module1.xxxx (obfuscated names; the meaning, read off the property that makes the call, is in
+// the comment above each). They read the dimension records of CoreDimension.cs: the geometry, and the
+// dimension settings the dimension took.
+internal partial class Module1
+{
+    private static unsafe CoreDimension D(void* feature) => CoreRecord.Of<CoreDimension>(feature);
+
+    private static unsafe CoreDimensionSetting S(void* feature) => D(feature).Setting;
+
+    // The dimension template (every copy): the text, its position and the tolerance; the arrows' placement.
+    // AutoDimensionText: 1 when the text is the user's
+    internal static unsafe int bxvs(Dimension2dFeatureBase* f) => D(f).UserText ? 1 : 0;
+    // DimensionTextPositionFreeMode
+    internal static unsafe DimTextPosFreeMode bxvr(Dimension2dFeatureBase* f) => (DimTextPosFreeMode)D(f).TextPositionFreeMode;
+    // ExtendDimensionLine
+    internal static unsafe int ccsp(Dimension2dFeatureBase* f) => S(f).ExtendDimensionLine ? 1 : 0;
+    // AlwaysDimensionLineInside
+    internal static unsafe int ccsq(Dimension2dFeatureBase* f) => S(f).AlwaysDimensionLineInside ? 1 : 0;
+    // UseTextColor
+    internal static unsafe int cdbj(Dimension2dFeatureBase* f) => S(f).UseTextColor ? 1 : 0;
+    // TextColorNumber
+    internal static unsafe short cdbh(Dimension2dFeatureBase* f) => D(f).TextColor;
+    // Bold
+    internal static unsafe int cdbf(Dimension2dFeatureBase* f) => D(f).Bold ? 1 : 0;
+    // Slant
+    internal static unsafe double cdbd(Dimension2dFeatureBase* f) => D(f).Slant;
+    // FontHeight
+    internal static unsafe double cdfa(Dimension2dFeatureBase* f) => D(f).FontHeight;
+    // WidthScale
+    internal static unsafe double cdba(Dimension2dFeatureBase* f) => D(f).WidthScale;
+    // Precision
+    internal static unsafe short cdax(Dimension2dFeatureBase* f) => (short)S(f).LengthPrecision;
+    // ShowZero
+    internal static unsafe int ccst(Dimension2dFeatureBase* f) => S(f).ShowZero ? 1 : 0;
+    // ShowAboveZero
+    internal static unsafe int ccss(Dimension2dFeatureBase* f) => S(f).ShowAboveZero ? 1 : 0;
+    // ShowUnitZero1 (feet)
+    internal static unsafe int ccsu(Dimension2dFeatureBase* f) => S(f).ShowFeetZero ? 1 : 0;
+    // ShowUnitZero2 (inch)
+    internal static unsafe int ccsv(Dimension2dFeatureBase* f) => S(f).ShowInchZero ? 1 : 0;
+    // DimensionTextVerticalPosition
+    internal static unsafe DimValueVerticalPos cdaw(Dimension2dFeatureBase* f) => (DimValueVerticalPos)S(f).DimValueVerticalPos;
+    // DimensionTextHorizontalPosition
+    internal static unsafe DimValuePosHorizonPos cdav(Dimension2dFeatureBase* f) => (DimValuePosHorizonPos)S(f).DimValuePosHorizonPos;
+    // DimensionTextDistance
+    internal static unsafe double cdau(Dimension2dFeatureBase* f) => S(f).DimensionTextDistance;
+    // DimensionTextAngleType
+    internal static unsafe DimValuePosAngleType cdat(Dimension2dFeatureBase* f) => (DimValuePosAngleType)S(f).DimValuePosAngleType;
+    // DimensionTextAngle
+    internal static unsafe double cdas(Dimension2dFeatureBase* f) => S(f).DimensionTextAngle;
+    // DimensionTextFullWidth
+    internal static unsafe int cdar(Dimension2dFeatureBase* f) => S(f).DimensionTextFullWidth ? 1 : 0;
+    // ToleranceType
+    internal static unsafe DimToleranceType cdaq(Dimension2dFeatureBase* f) => (DimToleranceType)S(f).DimToleranceType;
+    // Tolerance1
+    internal static unsafe double cdap(Dimension2dFeatureBase* f) => S(f).DimensionTolerance1;
+    // Tolerance2
+    internal static unsafe double cdao(Dimension2dFeatureBase* f) => S(f).DimensionTolerance2;
+    // ShowDimensionTextToleranceLimits
+    internal static unsafe int cdan(Dimension2dFeatureBase* f) => S(f).ShowDimensionTextToleranceLimits ? 1 : 0;
+    // TolerancePrecision
+    internal static unsafe short cdam(Dimension2dFeatureBase* f) => (short)S(f).TolerancePrecision;
+    // ShowToleranceZero
+    internal static unsafe int ccsx(Dimension2dFeatureBase* f) => S(f).ShowToleranceZero ? 1 : 0;
+    // ShowToleranceAboveZero
+    internal static unsafe int ccsw(Dimension2dFeatureBase* f) => S(f).ShowToleranceAboveZero ? 1 : 0;
+    // ShowToleranceUnitZero1
+    internal static unsafe int ccsy(Dimension2dFeatureBase* f) => S(f).ShowToleranceFeetZero ? 1 : 0;
+    // ShowToleranceUnitZero2
+    internal static unsafe int ccsz(Dimension2dFeatureBase* f) => S(f).ShowToleranceInchZero ? 1 : 0;
+    // ShowToleranceMinusZeroMark
+    internal static unsafe int ccta(Dimension2dFeatureBase* f) => S(f).ShowToleranceMinusZeroMark ? 1 : 0;
+    // ToleranceTextSizeRatio
+    internal static unsafe double cdal(Dimension2dFeatureBase* f) => S(f).ToleranceTextSizeRatio;
+    // ToleranceVerticalArrangeType
+    internal static unsafe TextVerticalArrangeType cdak(Dimension2dFeatureBase* f) => (TextVerticalArrangeType)S(f).ToleranceVerticalArrangeType;
+    // ToleranceHorizontalArrangeType
+    internal static unsafe TextHorizonArrangeType cdaj(Dimension2dFeatureBase* f) => (TextHorizonArrangeType)S(f).ToleranceHorizontalArrangeType;
+    // ToleranceAddParenthesis
+    internal static unsafe int cdai(Dimension2dFeatureBase* f) => S(f).ToleranceAddParenthesis ? 1 : 0;
+    // InsideTextType
+    internal static unsafe DimAddTextStepType cdah(Dimension2dFeatureBase* f) => (DimAddTextStepType)S(f).InsideTextType;
+    // InsideTextSizeRatio
+    internal static unsafe double cdae(Dimension2dFeatureBase* f) => S(f).InsideTextSizeRatio;
+    // InsideTextVerticalArrangeType
+    internal static unsafe TextVerticalArrangeType cdad(Dimension2dFeatureBase* f) => (TextVerticalArrangeType)S(f).InsideTextVerticalArrangeType;
+    // InsideTextHorizontalArrangeType
+    internal static unsafe TextHorizonArrangeType cdac(Dimension2dFeatureBase* f) => (TextHorizonArrangeType)S(f).InsideTextHorizontalArrangeType;
+    // PostTextType
+    internal static unsafe DimAddTextStepType cdab(Dimension2dFeatureBase* f) => (DimAddTextStepType)S(f).PostTextType;
+    // PostTextSizeRatio
+    internal static unsafe double cdaa(Dimension2dFeatureBase* f) => S(f).PostTextSizeRatio;
+    // PostTextVerticalArrangeType
+    internal static unsafe TextVerticalArrangeType cczz(Dimension2dFeatureBase* f) => (TextVerticalArrangeType)S(f).PostTextVerticalArrangeType;
+    // PostTextHorizontalArrangeType
+    internal static unsafe TextHorizonArrangeType cczy(Dimension2dFeatureBase* f) => (TextHorizonArrangeType)S(f).PostTextHorizontalArrangeType;
+    // AutoArrowPosition
+    internal static unsafe int cczx(Dimension2dFeatureBase* f) => S(f).AutoArrowPosition ? 1 : 0;
+    // NotSettledArrowPositionMode
+    internal static unsafe NotSettledArrowPosMode cczw(Dimension2dFeatureBase* f) => (NotSettledArrowPosMode)S(f).NotSettledArrowPosMode;
+
+    // Linear dimensions: the points measured, the height of the dimension line over them and its angles; arrows and projection lines.
+    // StartPoint
+    internal static unsafe NativePoint2d* bxtz(LinearDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
+    // EndPoint
+    internal static unsafe NativePoint2d* bxua(LinearDimension2dFeature* f) => D(f).Points[1].Ptr<NativePoint2d>();
+    // ProjectionLineLength (height)
+    internal static unsafe double bxvp(LinearDimension2dFeature* f) => D(f).Lengths[0];
+    // ProjectionAngle (height angle)
+    internal static unsafe double bxvo(LinearDimension2dFeature* f) => D(f).Angles[1];
+    // DimensionAngle (base angle)
+    internal static unsafe double bxvn(LinearDimension2dFeature* f) => D(f).Angles[0];
+    // ShowStartDimensionLine
+    internal static unsafe int cctf(LinearDimension2dFeature* f) => S(f).ShowStartDimensionLineFlag ? 1 : 0;
+    // ShowEndDimensionLine
+    internal static unsafe int ccth(LinearDimension2dFeature* f) => S(f).ShowEndDimensionLineFlag ? 1 : 0;
+    // StartArrowType
+    internal static unsafe ArrowType cczu(LinearDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
+    // EndArrowType
+    internal static unsafe ArrowType cczs(LinearDimension2dFeature* f) => (ArrowType)S(f).EndArrowType;
+    // StartArrowSize
+    internal static unsafe double cczq(LinearDimension2dFeature* f) => S(f).StartArrowSize;
+    // EndArrowSize
+    internal static unsafe double cczo(LinearDimension2dFeature* f) => S(f).EndArrowSize;
+    // StartPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccti(LinearDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).StartPointedArrowSizePosition;
+    // EndPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType cctj(LinearDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).EndPointedArrowSizePosition;
+    // UseStartPointedArrowUserAngle
+    internal static unsafe int cctm(LinearDimension2dFeature* f) => S(f).UseStartPointedArrowUserAngle ? 1 : 0;
+    // UseEndPointedArrowUserAngle
+    internal static unsafe int cctn(LinearDimension2dFeature* f) => S(f).UseEndPointedArrowUserAngle ? 1 : 0;
+    // StartPointedArrowUserAngle
+    internal static unsafe double ccto(LinearDimension2dFeature* f) => S(f).StartPointedArrowUserAngle;
+    // EndPointedArrowUserAngle
+    internal static unsafe double cctp(LinearDimension2dFeature* f) => S(f).EndPointedArrowUserAngle;
+    // StartArrowSizeEqualTextHeight
+    internal static unsafe int ccts(LinearDimension2dFeature* f) => S(f).StartArrowSizeEqualTextHeight ? 1 : 0;
+    // EndArrowSizeEqualTextHeight
+    internal static unsafe int cctt(LinearDimension2dFeature* f) => S(f).EndArrowSizeEqualTextHeight ? 1 : 0;
+    // StartOutsideLength
+    internal static unsafe double cczi(LinearDimension2dFeature* f) => S(f).StartOutsideLength;
+    // EndOutsideLength
+    internal static unsafe double cczg(LinearDimension2dFeature* f) => S(f).EndOutsideLength;
+    // ProjectionLineMode
+    internal static unsafe DimProjectionLineMode ccze(LinearDimension2dFeature* f) => (DimProjectionLineMode)S(f).DimProjectionLineMode;
+    // StartProjectionLineOffset
+    internal static unsafe double cczc(LinearDimension2dFeature* f) => S(f).StartProjectionLineLength;
+    // EndProjectionLineOffset
+    internal static unsafe double ccza(LinearDimension2dFeature* f) => S(f).EndProjectionLineLength;
+    // StartProjectionLineExtension
+    internal static unsafe double ccyy(LinearDimension2dFeature* f) => S(f).StartProjectionLineExtension;
+    // EndProjectionLineExtension
+    internal static unsafe double ccyw(LinearDimension2dFeature* f) => S(f).EndProjectionLineExtension;
+    // ShowStartProjectionLine
+    internal static unsafe int ccyu(LinearDimension2dFeature* f) => S(f).ShowStartProjectionLine ? 1 : 0;
+    // ShowEndProjectionLine
+    internal static unsafe int ccys(LinearDimension2dFeature* f) => S(f).ShowEndProjectionLine ? 1 : 0;
+    // LengthUnitFormatType
+    internal static unsafe LengthUnitFormatType cctv(LinearDimension2dFeature* f) => (LengthUnitFormatType)S(f).LengthUnitFormatType;
+    // LengthScale
+    internal static unsafe double ccyq(LinearDimension2dFeature* f) => S(f).LengthScale;
+    // LengthRound
+    internal static unsafe double ccyo(LinearDimension2dFeature* f) => S(f).LengthRound;
+    // SeparateText
+    internal static unsafe DimSeparateTextType ccym(LinearDimension2dFeature* f) => (DimSeparateTextType)S(f).DimSeparateTextType;
+    // UseProjectionLineColor
+    internal static unsafe int ccyk(LinearDimension2dFeature* f) => S(f).UseProjectionLineColor ? 1 : 0;
+    // ProjectionLineColorNumber
+    internal static unsafe short ccyi(LinearDimension2dFeature* f) => (short)S(f).ProjectionLineColorNumber;
+    // UseProjectionLineLinetype
+    internal static unsafe int ccyg(LinearDimension2dFeature* f) => S(f).UseProjectionLineLinetype ? 1 : 0;
+    // ProjectionLineLinetypeNumber
+    internal static unsafe short ccye(LinearDimension2dFeature* f) => (short)S(f).ProjectionLineLinetypeNumber;
+    // UseProjectionLineLinewidth
+    internal static unsafe int ccyc(LinearDimension2dFeature* f) => S(f).UseProjectionLineLinewidth ? 1 : 0;
+    // ProjectionLineLinewidthNumber
+    internal static unsafe short ccya(LinearDimension2dFeature* f) => (short)S(f).ProjectionLineLinewidthNumber;
+
+}
+
