@@ -4,7 +4,7 @@ using ObleTia.WelnoRex.Library.RcLibraryCLR;
 using ObleTia.WelnoRex.Library.RcLibraryCLR.Native;
 using ObleTia.WelnoRex.Geometry;
 using ObleTia.WelnoRex.IO;
-using ObleTia.WelnoRex.Drawing;
+using static ObleTia.WelnoRex.Drawing;
 using MFCMIFC80;
 using ObleTia.WelnoRex.Library;
 

@@ -148,6 +148,24 @@ public static class CoreHost
         return Draw(drawing, FeatureType.ParallelDimension, new[] { startPoint, endPoint }, new[] { projectionLineLength }, new[] { angle, angle + 90 }, null, Dimension(drawing));
     }
 
+    // An angular dimension at a center between the sides through two points; its arc of the radius given.
+    public static Shape DrawAngularDimension(Drawing drawing, Point2d center, Point2d startPoint, Point2d endPoint, double radius)
+    {
+        return Draw(drawing, FeatureType.AngularDimension, new[] { center, startPoint, endPoint }, new[] { radius }, null, null, Dimension(drawing));
+    }
+
+    // A diameter dimension between the two ends of a diameter.
+    public static Shape DrawDiameterDimension(Drawing drawing, Point2d startPoint, Point2d endPoint)
+    {
+        return Draw(drawing, FeatureType.DiameterDimension, new[] { startPoint, endPoint }, new double[0], null, null, Dimension(drawing));
+    }
+
+    // A radius dimension from a circle's center to a point on it.
+    public static Shape DrawRadiusDimension(Drawing drawing, Point2d center, Point2d point)
+    {
+        return Draw(drawing, FeatureType.RadiusDimension, new[] { center, point }, new double[0], null, null, Dimension(drawing));
+    }
+
     // A dimension drawn in the document's dimension settings.
     private static unsafe CoreDimension Dimension(Drawing drawing)
     {

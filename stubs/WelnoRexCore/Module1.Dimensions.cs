@@ -1,5 +1,5 @@
 // Stand-in for the native CAD core of ObleTia WelnoRex: the dimension functions the managed code calls as
-// Module1.xxxx (obfuscated names; the meaning, read off the property that makes the call, is in
+// Module1.xxxx and cf.xxxx (obfuscated names; the meaning, read off the property that makes the call, is in
 // the comment above each). They read the dimension records of CoreDimension.cs: the geometry, and the
 // dimension settings the dimension took.
 internal partial class Module1
@@ -178,5 +178,159 @@ internal partial class Module1
     // ProjectionLineLinewidthNumber
     internal static unsafe short ccya(LinearDimension2dFeature* f) => (short)S(f).ProjectionLineLinewidthNumber;
 
+    // Angular dimensions: the center, the points on the two sides and the radius of the dimension arc.
+    // CenterPoint
+    internal static unsafe NativePoint2d* bxuf(AngularDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
+    // StartPoint
+    internal static unsafe NativePoint2d* bxug(AngularDimension2dFeature* f) => D(f).Points[1].Ptr<NativePoint2d>();
+    // EndPoint
+    internal static unsafe NativePoint2d* bxuh(AngularDimension2dFeature* f) => D(f).Points[2].Ptr<NativePoint2d>();
+    // Radius
+    internal static unsafe double bxvm(AngularDimension2dFeature* f) => D(f).Lengths[0];
+    // ShowStartDimensionLine
+    internal static unsafe int ccwn(AngularDimension2dFeature* f) => S(f).ShowStartDimensionLineFlag ? 1 : 0;
+    // ShowEndDimensionLine
+    internal static unsafe int ccwp(AngularDimension2dFeature* f) => S(f).ShowEndDimensionLineFlag ? 1 : 0;
+    // StartPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccwq(AngularDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).StartPointedArrowSizePosition;
+    // EndPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccwr(AngularDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).EndPointedArrowSizePosition;
+    // UseStartPointedArrowUserAngle
+    internal static unsafe int ccwu(AngularDimension2dFeature* f) => S(f).UseStartPointedArrowUserAngle ? 1 : 0;
+    // UseEndPointedArrowUserAngle
+    internal static unsafe int ccwv(AngularDimension2dFeature* f) => S(f).UseEndPointedArrowUserAngle ? 1 : 0;
+    // StartPointedArrowUserAngle
+    internal static unsafe double ccww(AngularDimension2dFeature* f) => S(f).StartPointedArrowUserAngle;
+    // EndPointedArrowUserAngle
+    internal static unsafe double ccwx(AngularDimension2dFeature* f) => S(f).EndPointedArrowUserAngle;
+    // StartArrowSizeEqualTextHeight
+    internal static unsafe int ccxa(AngularDimension2dFeature* f) => S(f).StartArrowSizeEqualTextHeight ? 1 : 0;
+    // EndArrowSizeEqualTextHeight
+    internal static unsafe int ccxb(AngularDimension2dFeature* f) => S(f).EndArrowSizeEqualTextHeight ? 1 : 0;
+    // ProjectionLineLinewidthNumber
+    internal static unsafe short cddj(AngularDimension2dFeature* f) => (short)S(f).ProjectionLineLinewidthNumber;
+    // UseProjectionLineLinewidth
+    internal static unsafe int cddl(AngularDimension2dFeature* f) => S(f).UseProjectionLineLinewidth ? 1 : 0;
+    // ProjectionLineLinetypeNumber
+    internal static unsafe short cddn(AngularDimension2dFeature* f) => (short)S(f).ProjectionLineLinetypeNumber;
+    // UseProjectionLineLinetype
+    internal static unsafe int cddp(AngularDimension2dFeature* f) => S(f).UseProjectionLineLinetype ? 1 : 0;
+    // ProjectionLineColorNumber
+    internal static unsafe short cddr(AngularDimension2dFeature* f) => (short)S(f).ProjectionLineColorNumber;
+    // UseProjectionLineColor
+    internal static unsafe int cddt(AngularDimension2dFeature* f) => S(f).UseProjectionLineColor ? 1 : 0;
+    // AngleUnitFormatType
+    internal static unsafe AngleUnitFormatType cddv(AngularDimension2dFeature* f) => (AngleUnitFormatType)S(f).AngleUnitFormatType;
+    // ShowEndProjectionLine
+    internal static unsafe int cddx(AngularDimension2dFeature* f) => S(f).ShowEndProjectionLine ? 1 : 0;
+    // ShowStartProjectionLine
+    internal static unsafe int cddz(AngularDimension2dFeature* f) => S(f).ShowStartProjectionLine ? 1 : 0;
+    // EndProjectionLineExtension
+    internal static unsafe double cdeb(AngularDimension2dFeature* f) => S(f).EndProjectionLineExtension;
+    // StartProjectionLineExtension
+    internal static unsafe double cded(AngularDimension2dFeature* f) => S(f).StartProjectionLineExtension;
+    // EndProjectionLineOffset
+    internal static unsafe double cdef(AngularDimension2dFeature* f) => S(f).EndProjectionLineLength;
+    // StartProjectionLineOffset
+    internal static unsafe double cdeh(AngularDimension2dFeature* f) => S(f).StartProjectionLineLength;
+    // ProjectionLineMode
+    internal static unsafe DimProjectionLineMode cdej(AngularDimension2dFeature* f) => (DimProjectionLineMode)S(f).DimProjectionLineMode;
+    // EndOutsideLength
+    internal static unsafe double cdel(AngularDimension2dFeature* f) => S(f).EndOutsideLength;
+    // StartOutsideLength
+    internal static unsafe double cden(AngularDimension2dFeature* f) => S(f).StartOutsideLength;
+    // EndArrowSize
+    internal static unsafe double cdet(AngularDimension2dFeature* f) => S(f).EndArrowSize;
+    // StartArrowSize
+    internal static unsafe double cdev(AngularDimension2dFeature* f) => S(f).StartArrowSize;
+    // EndArrowType
+    internal static unsafe ArrowType cdex(AngularDimension2dFeature* f) => (ArrowType)S(f).EndArrowType;
+    // StartArrowType
+    internal static unsafe ArrowType cdez(AngularDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
+
+    // Diameter dimensions: the two ends of the diameter.
+    // StartPoint
+    internal static unsafe NativePoint2d* bxud(DiameterDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
+    // EndPoint
+    internal static unsafe NativePoint2d* bxue(DiameterDimension2dFeature* f) => D(f).Points[1].Ptr<NativePoint2d>();
+    // ShowStartDimensionLine
+    internal static unsafe int ccux(DiameterDimension2dFeature* f) => S(f).ShowStartDimensionLineFlag ? 1 : 0;
+    // ShowEndDimensionLine
+    internal static unsafe int ccuz(DiameterDimension2dFeature* f) => S(f).ShowEndDimensionLineFlag ? 1 : 0;
+    // StartArrowType
+    internal static unsafe ArrowType ccva(DiameterDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
+    // EndArrowType
+    internal static unsafe ArrowType ccvb(DiameterDimension2dFeature* f) => (ArrowType)S(f).EndArrowType;
+    // StartArrowSize
+    internal static unsafe double ccvc(DiameterDimension2dFeature* f) => S(f).StartArrowSize;
+    // EndArrowSize
+    internal static unsafe double ccvd(DiameterDimension2dFeature* f) => S(f).EndArrowSize;
+    // StartPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccve(DiameterDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).StartPointedArrowSizePosition;
+    // EndPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccvf(DiameterDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).EndPointedArrowSizePosition;
+    // UseStartPointedArrowUserAngle
+    internal static unsafe int ccvi(DiameterDimension2dFeature* f) => S(f).UseStartPointedArrowUserAngle ? 1 : 0;
+    // UseEndPointedArrowUserAngle
+    internal static unsafe int ccvj(DiameterDimension2dFeature* f) => S(f).UseEndPointedArrowUserAngle ? 1 : 0;
+    // StartPointedArrowUserAngle
+    internal static unsafe double ccvk(DiameterDimension2dFeature* f) => S(f).StartPointedArrowUserAngle;
+    // EndPointedArrowUserAngle
+    internal static unsafe double ccvl(DiameterDimension2dFeature* f) => S(f).EndPointedArrowUserAngle;
+    // StartArrowSizeEqualTextHeight
+    internal static unsafe int ccvo(DiameterDimension2dFeature* f) => S(f).StartArrowSizeEqualTextHeight ? 1 : 0;
+    // EndArrowSizeEqualTextHeight
+    internal static unsafe int ccvp(DiameterDimension2dFeature* f) => S(f).EndArrowSizeEqualTextHeight ? 1 : 0;
+    // StartOutsideLength
+    internal static unsafe double ccvq(DiameterDimension2dFeature* f) => S(f).StartOutsideLength;
+    // EndOutsideLength
+    internal static unsafe double ccvr(DiameterDimension2dFeature* f) => S(f).EndOutsideLength;
+    // LengthUnitFormatType
+    internal static unsafe LengthUnitFormatType ccvt(DiameterDimension2dFeature* f) => (LengthUnitFormatType)S(f).LengthUnitFormatType;
+    // LengthRound
+    internal static unsafe double ccvu(DiameterDimension2dFeature* f) => S(f).LengthRound;
+    // SeparateText
+    internal static unsafe DimSeparateTextType ccvv(DiameterDimension2dFeature* f) => (DimSeparateTextType)S(f).DimSeparateTextType;
+    // AddRPhi
+    internal static unsafe int ccvw(DiameterDimension2dFeature* f) => S(f).AddRPhi ? 1 : 0;
+    // LengthScale
+    internal static unsafe double ccwi(DiameterDimension2dFeature* f) => S(f).LengthScale;
+
+    // Radius dimensions: the center and the point on the circle; one arrow.
+    // StartPoint
+    internal static unsafe NativePoint2d* bxub(RadiusDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
+    // EndPoint
+    internal static unsafe NativePoint2d* bxuc(RadiusDimension2dFeature* f) => D(f).Points[1].Ptr<NativePoint2d>();
+    // ShowStartDimensionLine
+    internal static unsafe int cctx(RadiusDimension2dFeature* f) => S(f).ShowStartDimensionLineFlag ? 1 : 0;
+    // StartArrowType
+    internal static unsafe ArrowType ccty(RadiusDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
+    // StartArrowSize
+    internal static unsafe double cctz(RadiusDimension2dFeature* f) => S(f).StartArrowSize;
+    // StartPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccua(RadiusDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).StartPointedArrowSizePosition;
+    // UseStartPointedArrowUserAngle
+    internal static unsafe int ccuc(RadiusDimension2dFeature* f) => S(f).UseStartPointedArrowUserAngle ? 1 : 0;
+    // StartPointedArrowUserAngle
+    internal static unsafe double ccud(RadiusDimension2dFeature* f) => S(f).StartPointedArrowUserAngle;
+    // StartArrowSizeEqualTextHeight
+    internal static unsafe int ccuf(RadiusDimension2dFeature* f) => S(f).StartArrowSizeEqualTextHeight ? 1 : 0;
+    // StartOutsideLength
+    internal static unsafe double ccug(RadiusDimension2dFeature* f) => S(f).StartOutsideLength;
+    // LengthUnitFormatType
+    internal static unsafe LengthUnitFormatType ccui(RadiusDimension2dFeature* f) => (LengthUnitFormatType)S(f).LengthUnitFormatType;
+    // LengthScale
+    internal static unsafe double ccus(RadiusDimension2dFeature* f) => S(f).LengthScale;
+    // LengthRound
+    internal static unsafe double ccuj(RadiusDimension2dFeature* f) => S(f).LengthRound;
+    // SeparateText
+    internal static unsafe DimSeparateTextType ccuk(RadiusDimension2dFeature* f) => (DimSeparateTextType)S(f).DimSeparateTextType;
+    // AddRPhi
+    internal static unsafe int ccul(RadiusDimension2dFeature* f) => S(f).AddRPhi ? 1 : 0;
+
 }
 
+// The spelling cf.xxxx (ObleTia.WelnoRex/DimensionShapeBase2.cs, RadiusDimensionShapeClass.cs).
+internal class cf : Module1
+{
+}

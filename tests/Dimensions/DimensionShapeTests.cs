@@ -1,3 +1,4 @@
+using System;
 using ObleTia.WelnoRex;
 using ObleTia.WelnoRex.Geometry;
 using VallaTra;
@@ -54,6 +55,69 @@ namespace WelnoRex.Tests.Dimensions
                 new object[] { dimension.DimensionAngle, dimension.ProjectionAngle, dimension.ProjectionLineLength, dimension.ProjectionLineMode, dimension.StartProjectionLineExtension, dimension.ShowEndDimensionLine });
             dimension.Scale(new Point2d(0, 0), 2, 2);
             Assert.Equal(6, dimension.ProjectionLineLength, 9);
+        }
+
+        [Fact]
+        public void AngularDimension()
+        {
+            AngularDimensionShape dimension = (AngularDimensionShape)CoreHost.DrawAngularDimension(Paper, new Point2d(1, 1), new Point2d(5, 1), new Point2d(1, 5), 3);
+            AssertPoint(1, 1, dimension.CenterPoint);
+            AssertPoint(5, 1, dimension.StartPoint);
+            AssertPoint(1, 5, dimension.EndPoint);
+            Assert.Equal(new object[] { 3.0, (AngleUnitFormatType)0, 2.5, false, true, 1 },
+                new object[] { dimension.Radius, dimension.AngleUnitFormatType, dimension.EndArrowSize, dimension.UseProjectionLineLinetype, dimension.ShowStartProjectionLine, dimension.ProjectionLineLinewidth.Number });
+        }
+
+        [Fact]
+        public void DiameterDimension()
+        {
+            DiameterDimensionShape dimension = (DiameterDimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(-5, 0), new Point2d(5, 0));
+            AssertPoint(-5, 0, dimension.StartPoint);
+            AssertPoint(5, 0, dimension.EndPoint);
+            Assert.Equal(new object[] { false, (ArrowType)0, 2.5, false, 0.0 },
+                new object[] { dimension.AddRPhi, dimension.EndArrowType, dimension.StartArrowSize, dimension.UseEndPointedArrowUserAngle, dimension.LengthRound });
+        }
+
+        [Fact]
+        public void RadiusDimension()
+        {
+            RadiusDimensionShape dimension = (RadiusDimensionShape)CoreHost.DrawRadiusDimension(Paper, new Point2d(2, 2), new Point2d(2, 7));
+            AssertPoint(2, 2, dimension.StartPoint);
+            AssertPoint(2, 7, dimension.EndPoint);
+            Assert.Equal(new object[] { true, (ArrowType)0, 2.5, (PointedArrowSizePosition)0, false, 1.0 },
+                new object[] { dimension.ShowStartDimensionLine, dimension.StartArrowType, dimension.StartArrowSize, dimension.StartPointedArrowSizePosition, dimension.AddRPhi, dimension.LengthScale });
+        }
+
+        [Fact]
+        public void DimensionsTakeTheToleranceOfSettings()
+        {
+            DimensionSettings settings = Doc.DimensionSettings;
+            DimensionShape before = (DimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(0, 0), new Point2d(4, 0));
+            settings.Styles[0].Settings.CopyToShape(before);
+            Assert.Equal(new object[] { (DimensionToleranceType)1, 0.1, -0.2, 2, (DimensionToleranceType)0 },
+                new object[] { before.ToleranceType, before.Tolerance1, before.Tolerance2, before.Precision, settings.ToleranceType });
+
+            settings.Styles[0].Settings.CopyTo(settings);
+            DimensionShape after = (DimensionShape)CoreHost.DrawRadiusDimension(Paper, new Point2d(0, 0), new Point2d(4, 0));
+            Assert.Equal((DimensionToleranceType)1, after.ToleranceType);
+        }
+
+        [Fact]
+        public void ClonesAreTemporaryAndDeletedDimensionsGone()
+        {
+            LinearDimensionShape dimension = (LinearDimensionShape)CoreHost.DrawLinearDimension(Paper, new Point2d(0, 0), new Point2d(8, 0), 2, 0, 90);
+            LinearDimensionShape clone = (LinearDimensionShape)dimension.Clone();
+            Assert.True(clone.IsTemporary);
+            Assert.Null(clone.TextColor);
+            Assert.Null(clone.Color);
+            clone.Move(new Point2d(0, 0), new Point2d(0, 5));
+            AssertPoint(8, 5, clone.EndPoint);
+            AssertPoint(8, 0, dimension.EndPoint);
+
+            AngularDimensionShape copy = (AngularDimensionShape)CoreHost.DrawAngularDimension(Paper, new Point2d(0, 0), new Point2d(1, 0), new Point2d(0, 1), 1).Copy();
+            Assert.Equal(1, copy.Radius);
+            copy.Delete();
+            Assert.Throws<ObjectDisposedException>(() => copy.Radius);
         }
     }
 }

@@ -28,6 +28,9 @@ namespace VallaTra
             { FeatureType.Line, typeof(LineShapeClass) },
             { FeatureType.LinearDimension, typeof(LinearDimensionShapeClass) },
             { FeatureType.ParallelDimension, typeof(ParallelDimensionShapeClass) },
+            { FeatureType.AngularDimension, typeof(AngularDimensionShapeClass) },
+            { FeatureType.DiameterDimension, typeof(DiameterDimensionShapeClass) },
+            { FeatureType.RadiusDimension, typeof(RadiusDimensionShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
