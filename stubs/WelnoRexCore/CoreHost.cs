@@ -154,6 +154,12 @@ public static class CoreHost
         return Draw(drawing, FeatureType.AngularDimension, new[] { center, startPoint, endPoint }, new[] { radius }, null, null, Dimension(drawing));
     }
 
+    // An arc dimension of the arc from startAngle to endAngle (degrees), with projection lines of the length given.
+    public static Shape DrawArcDimension(Drawing drawing, Point2d center, double radius, double startAngle, double endAngle, double projectionLineLength)
+    {
+        return Draw(drawing, FeatureType.ArcDimension, new[] { center }, new[] { radius, projectionLineLength }, new[] { startAngle, endAngle }, null, Dimension(drawing));
+    }
+
     // A diameter dimension between the two ends of a diameter.
     public static Shape DrawDiameterDimension(Drawing drawing, Point2d startPoint, Point2d endPoint)
     {
@@ -164,6 +170,14 @@ public static class CoreHost
     public static Shape DrawRadiusDimension(Drawing drawing, Point2d center, Point2d point)
     {
         return Draw(drawing, FeatureType.RadiusDimension, new[] { center, point }, new double[0], null, null, Dimension(drawing));
+    }
+
+    // A tolerance frame with its text at a point.
+    public static Shape DrawTolerance(Drawing drawing, Point2d point, string text)
+    {
+        CoreDimension tolerance = Dimension(drawing);
+        tolerance.Text = text;
+        return Draw(drawing, FeatureType.Tolerance, new[] { point }, new double[0], null, null, tolerance);
     }
 
     // A dimension drawn in the document's dimension settings.

@@ -248,6 +248,88 @@ internal partial class Module1
     // StartArrowType
     internal static unsafe ArrowType cdez(AngularDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
 
+    // Arc dimensions: the arc's center, radius, start and end angles, and the length of the projection lines.
+    // CenterPoint
+    internal static unsafe NativePoint2d* bxui(ArcDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
+    // Radius
+    internal static unsafe double bxvl(ArcDimension2dFeature* f) => D(f).Lengths[0];
+    // ProjectionLineLength
+    internal static unsafe double bxvi(ArcDimension2dFeature* f) => D(f).Lengths[1];
+    // StartAngle
+    internal static unsafe double bxvk(ArcDimension2dFeature* f) => D(f).Angles[0];
+    // EndAngle
+    internal static unsafe double bxvj(ArcDimension2dFeature* f) => D(f).Angles[1];
+    // ShowStartDimensionLine
+    internal static unsafe int ccxd(ArcDimension2dFeature* f) => S(f).ShowStartDimensionLineFlag ? 1 : 0;
+    // ShowEndDimensionLine
+    internal static unsafe int ccxf(ArcDimension2dFeature* f) => S(f).ShowEndDimensionLineFlag ? 1 : 0;
+    // StartPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccxg(ArcDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).StartPointedArrowSizePosition;
+    // EndPointedArrowSizePosition
+    internal static unsafe PointedArrowSizePositionType ccxh(ArcDimension2dFeature* f) => (PointedArrowSizePositionType)S(f).EndPointedArrowSizePosition;
+    // UseStartPointedArrowUserAngle
+    internal static unsafe int ccxk(ArcDimension2dFeature* f) => S(f).UseStartPointedArrowUserAngle ? 1 : 0;
+    // UseEndPointedArrowUserAngle
+    internal static unsafe int ccxl(ArcDimension2dFeature* f) => S(f).UseEndPointedArrowUserAngle ? 1 : 0;
+    // StartPointedArrowUserAngle
+    internal static unsafe double ccxm(ArcDimension2dFeature* f) => S(f).StartPointedArrowUserAngle;
+    // EndPointedArrowUserAngle
+    internal static unsafe double ccxn(ArcDimension2dFeature* f) => S(f).EndPointedArrowUserAngle;
+    // StartArrowSizeEqualTextHeight
+    internal static unsafe int ccxq(ArcDimension2dFeature* f) => S(f).StartArrowSizeEqualTextHeight ? 1 : 0;
+    // EndArrowSizeEqualTextHeight
+    internal static unsafe int ccxr(ArcDimension2dFeature* f) => S(f).EndArrowSizeEqualTextHeight ? 1 : 0;
+    // ArcDimensionProjectionLineRadialMode
+    internal static unsafe ArcDimProjeLineRadialMode ccxt(ArcDimension2dFeature* f) => (ArcDimProjeLineRadialMode)S(f).ArcDimProjeLineRadialMode;
+    // LengthUnitFormatType
+    internal static unsafe LengthUnitFormatType ccxv(ArcDimension2dFeature* f) => (LengthUnitFormatType)S(f).LengthUnitFormatType;
+    // ArcSymbolPositionType
+    internal static unsafe ArcSymbolPosType ccxx(ArcDimension2dFeature* f) => (ArcSymbolPosType)S(f).ArcSymbolPosType;
+    // ProjectionLineLinewidthNumber
+    internal static unsafe short cdbn(ArcDimension2dFeature* f) => (short)S(f).ProjectionLineLinewidthNumber;
+    // UseProjectionLineLinewidth
+    internal static unsafe int cdbp(ArcDimension2dFeature* f) => S(f).UseProjectionLineLinewidth ? 1 : 0;
+    // ProjectionLineLinetypeNumber
+    internal static unsafe short cdbr(ArcDimension2dFeature* f) => (short)S(f).ProjectionLineLinetypeNumber;
+    // UseProjectionLineLinetype
+    internal static unsafe int cdbt(ArcDimension2dFeature* f) => S(f).UseProjectionLineLinetype ? 1 : 0;
+    // ProjectionLineColorNumber
+    internal static unsafe short cdbv(ArcDimension2dFeature* f) => (short)S(f).ProjectionLineColorNumber;
+    // UseProjectionLineColor
+    internal static unsafe int cdbx(ArcDimension2dFeature* f) => S(f).UseProjectionLineColor ? 1 : 0;
+    // SeparateText
+    internal static unsafe DimSeparateTextType cdbz(ArcDimension2dFeature* f) => (DimSeparateTextType)S(f).DimSeparateTextType;
+    // LengthRound
+    internal static unsafe double cdcb(ArcDimension2dFeature* f) => S(f).LengthRound;
+    // LengthScale
+    internal static unsafe double cdcd(ArcDimension2dFeature* f) => S(f).LengthScale;
+    // ShowEndProjectionLine
+    internal static unsafe int cdcf(ArcDimension2dFeature* f) => S(f).ShowEndProjectionLine ? 1 : 0;
+    // ShowStartProjectionLine
+    internal static unsafe int cdch(ArcDimension2dFeature* f) => S(f).ShowStartProjectionLine ? 1 : 0;
+    // EndProjectionLineExtension
+    internal static unsafe double cdcj(ArcDimension2dFeature* f) => S(f).EndProjectionLineExtension;
+    // StartProjectionLineExtension
+    internal static unsafe double cdcl(ArcDimension2dFeature* f) => S(f).StartProjectionLineExtension;
+    // EndProjectionLineOffset
+    internal static unsafe double cdcn(ArcDimension2dFeature* f) => S(f).EndProjectionLineLength;
+    // StartProjectionLineOffset
+    internal static unsafe double cdcp(ArcDimension2dFeature* f) => S(f).StartProjectionLineLength;
+    // ProjectionLineMode
+    internal static unsafe DimProjectionLineMode cdcr(ArcDimension2dFeature* f) => (DimProjectionLineMode)S(f).DimProjectionLineMode;
+    // EndOutsideLength
+    internal static unsafe double cdct(ArcDimension2dFeature* f) => S(f).EndOutsideLength;
+    // StartOutsideLength
+    internal static unsafe double cdcv(ArcDimension2dFeature* f) => S(f).StartOutsideLength;
+    // EndArrowSize
+    internal static unsafe double cddb(ArcDimension2dFeature* f) => S(f).EndArrowSize;
+    // StartArrowSize
+    internal static unsafe double cddd(ArcDimension2dFeature* f) => S(f).StartArrowSize;
+    // EndArrowType
+    internal static unsafe ArrowType cddf(ArcDimension2dFeature* f) => (ArrowType)S(f).EndArrowType;
+    // StartArrowType
+    internal static unsafe ArrowType cddh(ArcDimension2dFeature* f) => (ArrowType)S(f).StartArrowType;
+
     // Diameter dimensions: the two ends of the diameter.
     // StartPoint
     internal static unsafe NativePoint2d* bxud(DiameterDimension2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
@@ -328,6 +410,8 @@ internal partial class Module1
     // AddRPhi
     internal static unsafe int ccul(RadiusDimension2dFeature* f) => S(f).AddRPhi ? 1 : 0;
 
+    // Tolerances: the point of the frame.
+    internal static unsafe NativePoint2d* bxuj(Tolerance2dFeature* f) => D(f).Points[0].Ptr<NativePoint2d>();
 }
 
 // The spelling cf.xxxx (ObleTia.WelnoRex/DimensionShapeBase2.cs, RadiusDimensionShapeClass.cs).

@@ -69,6 +69,17 @@ namespace WelnoRex.Tests.Dimensions
         }
 
         [Fact]
+        public void ArcDimension()
+        {
+            ArcDimensionShape dimension = (ArcDimensionShape)CoreHost.DrawArcDimension(Paper, new Point2d(0, 0), 10, 0, 90, 4);
+            dimension.Rotate(new Point2d(0, 0), 30);
+            Assert.Equal(new object[] { 10.0, 30.0, 120.0, 4.0, (ArcSymbolPositionType)0, (ArcDimensionProjectionLineRadialMode)0, (DimensionSeparateTextType)0 },
+                new object[] { dimension.Radius, dimension.StartAngle, dimension.EndAngle, dimension.ProjectionLineLength, dimension.ArcSymbolPositionType,
+                    dimension.ArcDimensionProjectionLineRadialMode, dimension.SeparateText });
+            Assert.Equal(1, dimension.ProjectionLineColorNumber);
+        }
+
+        [Fact]
         public void DiameterDimension()
         {
             DiameterDimensionShape dimension = (DiameterDimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(-5, 0), new Point2d(5, 0));
@@ -86,6 +97,16 @@ namespace WelnoRex.Tests.Dimensions
             AssertPoint(2, 7, dimension.EndPoint);
             Assert.Equal(new object[] { true, (ArrowType)0, 2.5, (PointedArrowSizePosition)0, false, 1.0 },
                 new object[] { dimension.ShowStartDimensionLine, dimension.StartArrowType, dimension.StartArrowSize, dimension.StartPointedArrowSizePosition, dimension.AddRPhi, dimension.LengthScale });
+        }
+
+        [Fact]
+        public unsafe void ToleranceTakesATextAndRefusesNone()
+        {
+            ToleranceShape tolerance = (ToleranceShape)CoreHost.DrawTolerance(Paper, new Point2d(3, 4), "0.1 A");
+            AssertPoint(3, 4, tolerance.Point);
+            tolerance.Text = "0.2 B";
+            Assert.Throws<InvalidOperationException>(() => tolerance.Text = "");
+            Assert.Equal("0.2 B", CoreRecord.Of<CoreDimension>(((IShapeClassAdaptor)tolerance).GetNativeFeature()).Text);
         }
 
         [Fact]

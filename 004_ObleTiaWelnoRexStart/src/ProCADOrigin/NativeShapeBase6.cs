@@ -1,4 +1,5 @@
 using ObleTia.WelnoRex;
+using Geometry = ObleTia.WelnoRex.Geometry;
 using System;
 using System.Runtime.ExceptionServices;
 
@@ -81,8 +82,8 @@ namespace VallaTra
                 {
                     return null;
                 }
-                InternalEnums.FeatureType featureType = Module1.bwya(GetNativeFeature());
-                if (featureType == InternalEnums.FeatureType.ePolyLine2dFeature)
+                FeatureType featureType = Module1.bwya(GetNativeFeature());
+                if (featureType == FeatureType.ePolyLine2dFeature)
                 {
                     GC.KeepAlive(this);
                     return null;
@@ -154,7 +155,7 @@ namespace VallaTra
                 if (shapeClassType != IShapeClassAdaptor.ShapeClassType.Temporary && shapeClassType != IShapeClassAdaptor.ShapeClassType.Region && shapeClassType != IShapeClassAdaptor.ShapeClassType.LayoutRegion && shapeClassType != IShapeClassAdaptor.ShapeClassType.HatchOuterRegion && shapeClassType != IShapeClassAdaptor.ShapeClassType.HatchInnerRegion)
                 {
                     Feature2dBase* feature2dBase = GetNativeFeature();
-                    if (Module1.bwya(feature2dBase) == InternalEnums.FeatureType.ePolyLine2dFeature)
+                    if (Module1.bwya(feature2dBase) == FeatureType.ePolyLine2dFeature)
                     {
                         throw new NotSupportedException();
                     }
@@ -177,7 +178,7 @@ namespace VallaTra
                 if (shapeClassType != IShapeClassAdaptor.ShapeClassType.Region && shapeClassType != IShapeClassAdaptor.ShapeClassType.LayoutRegion && shapeClassType != IShapeClassAdaptor.ShapeClassType.HatchOuterRegion && shapeClassType != IShapeClassAdaptor.ShapeClassType.HatchInnerRegion)
                 {
                     Feature2dBase* feature2dBase = GetNativeFeature();
-                    if (Module1.bwya(feature2dBase) == InternalEnums.FeatureType.ePolyLine2dFeature)
+                    if (Module1.bwya(feature2dBase) == FeatureType.ePolyLine2dFeature)
                     {
                         GC.KeepAlive(this);
                         return -1;
@@ -252,7 +253,7 @@ namespace VallaTra
             {
                 throw new NotSupportedException();
             }
-            if (Module1.bwya(GetNativeFeature()) == InternalEnums.FeatureType.ePolyLine2dFeature)
+            if (Module1.bwya(GetNativeFeature()) == FeatureType.ePolyLine2dFeature)
             {
                 throw new NotSupportedException();
             }
@@ -273,7 +274,7 @@ namespace VallaTra
             {
                 throw new NotSupportedException();
             }
-            if (Module1.bwya(GetNativeFeature()) == InternalEnums.FeatureType.ePolyLine2dFeature)
+            if (Module1.bwya(GetNativeFeature()) == FeatureType.ePolyLine2dFeature)
             {
                 throw new NotSupportedException();
             }
@@ -288,13 +289,13 @@ namespace VallaTra
         {
             EnsureObject();
             Feature2dBase* feature = GetNativeFeature();
-            InternalEnums.FeatureType featureType =
+            FeatureType featureType =
                 Module1.bwya(feature);
             switch (featureType)
             {
-                case InternalEnums.FeatureType.eText2dFeature:
-                case InternalEnums.FeatureType.eRegion2dFeature:
-                case InternalEnums.FeatureType.ePolyLine2dFeature:
+                case FeatureType.eText2dFeature:
+                case FeatureType.eRegion2dFeature:
+                case FeatureType.ePolyLine2dFeature:
                     throw new NotSupportedException();
             }
             Shape result = ShapeClass.CreateShape(feature);
@@ -506,9 +507,9 @@ namespace VallaTra
 
         protected unsafe bool IsValidLayerID(int layerId)
         {
-            InternalEnums.FeatureType featureType =
+            FeatureType featureType =
                 Module1.bwya(GetNativeFeature());
-            if (featureType == InternalEnums.FeatureType.ePolyLine2dFeature)
+            if (featureType == FeatureType.ePolyLine2dFeature)
             {
                 GC.KeepAlive(this);
                 return false;
@@ -519,8 +520,8 @@ namespace VallaTra
                 LayerFeature* layer = Module1.bxol(Module1.bxjw(GetNativeDrawDocument()), layerId);
                 switch (featureType)
                 {
-                    case InternalEnums.FeatureType.eText2dFeature:
-                    case InternalEnums.FeatureType.eCapitalText2dFeature:
+                    case FeatureType.eText2dFeature:
+                    case FeatureType.eCapitalText2dFeature:
                         if (layerId == 0 || (layer != null && Module1.bxok(layer) == 0))
                         {
                             result = true;
@@ -538,8 +539,8 @@ namespace VallaTra
             {
                 switch (featureType)
                 {
-                    case InternalEnums.FeatureType.eText2dFeature:
-                    case InternalEnums.FeatureType.eCapitalText2dFeature:
+                    case FeatureType.eText2dFeature:
+                    case FeatureType.eCapitalText2dFeature:
                         if (layerId == 0 || layerId > 0)
                         {
                             result = true;

@@ -29,8 +29,10 @@ namespace VallaTra
             { FeatureType.LinearDimension, typeof(LinearDimensionShapeClass) },
             { FeatureType.ParallelDimension, typeof(ParallelDimensionShapeClass) },
             { FeatureType.AngularDimension, typeof(AngularDimensionShapeClass) },
+            { FeatureType.ArcDimension, typeof(ArcDimensionShapeClass) },
             { FeatureType.DiameterDimension, typeof(DiameterDimensionShapeClass) },
             { FeatureType.RadiusDimension, typeof(RadiusDimensionShapeClass) },
+            { FeatureType.Tolerance, typeof(ToleranceShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
