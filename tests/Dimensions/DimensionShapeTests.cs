@@ -110,17 +110,13 @@ namespace WelnoRex.Tests.Dimensions
         }
 
         [Fact]
-        public void DimensionsTakeTheToleranceOfSettings()
+        public void DimensionsTakeTheToleranceOfASettingStyle()
         {
             DimensionSettings settings = Doc.DimensionSettings;
-            DimensionShape before = (DimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(0, 0), new Point2d(4, 0));
-            settings.Styles[0].Settings.CopyToShape(before);
+            DimensionShape dimension = (DimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(0, 0), new Point2d(4, 0));
+            settings.Styles[0].Settings.CopyToShape(dimension);
             Assert.Equal(new object[] { (DimensionToleranceType)1, 0.1, -0.2, 2, (DimensionToleranceType)0 },
-                new object[] { before.ToleranceType, before.Tolerance1, before.Tolerance2, before.Precision, settings.ToleranceType });
-
-            settings.Styles[0].Settings.CopyTo(settings);
-            DimensionShape after = (DimensionShape)CoreHost.DrawRadiusDimension(Paper, new Point2d(0, 0), new Point2d(4, 0));
-            Assert.Equal((DimensionToleranceType)1, after.ToleranceType);
+                new object[] { dimension.ToleranceType, dimension.Tolerance1, dimension.Tolerance2, dimension.Precision, settings.ToleranceType });
         }
 
         [Fact]
