@@ -134,6 +134,59 @@ public static class CoreHost
         return Draw(drawing, FeatureType.DrawComponent, new[] { point }, new double[0], null, new double[] { master.ID });
     }
 
+    // A linear dimension of two points: its dimension line at projectionLineLength from them, at dimensionAngle;
+    // the projection lines at projectionAngle (degrees).
+    public static Shape DrawLinearDimension(Drawing drawing, Point2d startPoint, Point2d endPoint, double projectionLineLength, double dimensionAngle, double projectionAngle)
+    {
+        return Draw(drawing, FeatureType.LinearDimension, new[] { startPoint, endPoint }, new[] { projectionLineLength }, new[] { dimensionAngle, projectionAngle }, null, Dimension(drawing));
+    }
+
+    // A parallel dimension: its dimension line along the two points, at projectionLineLength to their left.
+    public static Shape DrawParallelDimension(Drawing drawing, Point2d startPoint, Point2d endPoint, double projectionLineLength)
+    {
+        double angle = System.Math.Atan2(endPoint.Y - startPoint.Y, endPoint.X - startPoint.X) * 180 / System.Math.PI;
+        return Draw(drawing, FeatureType.ParallelDimension, new[] { startPoint, endPoint }, new[] { projectionLineLength }, new[] { angle, angle + 90 }, null, Dimension(drawing));
+    }
+
+    // An angular dimension at a center between the sides through two points; its arc of the radius given.
+    public static Shape DrawAngularDimension(Drawing drawing, Point2d center, Point2d startPoint, Point2d endPoint, double radius)
+    {
+        return Draw(drawing, FeatureType.AngularDimension, new[] { center, startPoint, endPoint }, new[] { radius }, null, null, Dimension(drawing));
+    }
+
+    // An arc dimension of the arc from startAngle to endAngle (degrees), with projection lines of the length given.
+    public static Shape DrawArcDimension(Drawing drawing, Point2d center, double radius, double startAngle, double endAngle, double projectionLineLength)
+    {
+        return Draw(drawing, FeatureType.ArcDimension, new[] { center }, new[] { radius, projectionLineLength }, new[] { startAngle, endAngle }, null, Dimension(drawing));
+    }
+
+    // A diameter dimension between the two ends of a diameter.
+    public static Shape DrawDiameterDimension(Drawing drawing, Point2d startPoint, Point2d endPoint)
+    {
+        return Draw(drawing, FeatureType.DiameterDimension, new[] { startPoint, endPoint }, new double[0], null, null, Dimension(drawing));
+    }
+
+    // A radius dimension from a circle's center to a point on it.
+    public static Shape DrawRadiusDimension(Drawing drawing, Point2d center, Point2d point)
+    {
+        return Draw(drawing, FeatureType.RadiusDimension, new[] { center, point }, new double[0], null, null, Dimension(drawing));
+    }
+
+    // A tolerance frame with its text at a point.
+    public static Shape DrawTolerance(Drawing drawing, Point2d point, string text)
+    {
+        CoreDimension tolerance = Dimension(drawing);
+        tolerance.Text = text;
+        return Draw(drawing, FeatureType.Tolerance, new[] { point }, new double[0], null, null, tolerance);
+    }
+
+    // A dimension drawn in the document's dimension settings.
+    private static unsafe CoreDimension Dimension(Drawing drawing)
+    {
+        FeatureSettingBase* setting = Module1.bxhq(((DocumentClass)drawing.Document).GetNativeDrawDocument(), FeatureSettingType.Dimension);
+        return new CoreDimension { Setting = (CoreDimensionSetting)CoreRecord.Of<CoreSetting>(setting).Clone() };
+    }
+
     internal static unsafe Shape Draw(Drawing drawing, FeatureType type, Point2d[] points, double[] lengths, double[] angles = null, double[] values = null, CoreFeature feature = null)
     {
         DocumentClass doc = (DocumentClass)drawing.Document;

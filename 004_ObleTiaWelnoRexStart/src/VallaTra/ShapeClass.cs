@@ -26,6 +26,13 @@ namespace VallaTra
             { FeatureType.Region, typeof(RegionShapeClass) },
             { FeatureType.Hatch, typeof(HatchShapeClass) },
             { FeatureType.Line, typeof(LineShapeClass) },
+            { FeatureType.LinearDimension, typeof(LinearDimensionShapeClass) },
+            { FeatureType.ParallelDimension, typeof(ParallelDimensionShapeClass) },
+            { FeatureType.AngularDimension, typeof(AngularDimensionShapeClass) },
+            { FeatureType.ArcDimension, typeof(ArcDimensionShapeClass) },
+            { FeatureType.DiameterDimension, typeof(DiameterDimensionShapeClass) },
+            { FeatureType.RadiusDimension, typeof(RadiusDimensionShapeClass) },
+            { FeatureType.Tolerance, typeof(ToleranceShapeClass) },
         };
 
         public static Type GetShapeClassType(FeatureType type)
