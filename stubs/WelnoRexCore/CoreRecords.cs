@@ -200,6 +200,20 @@ internal partial class CoreDocument : CoreRecord
         return null;
     }
 
+    // A layer, a layout region or a shape uses the table item whose number each of them reads.
+    internal int Uses(Func<CoreLayer, short> layerItem, Func<CoreLayout, short> regionItem, Func<CoreFeature, short> featureItem, short number)
+    {
+        foreach (CoreLayer layer in Layers.Values)
+        {
+            if (!layer.IsGroup && layerItem(layer) == number) return 1;
+        }
+        foreach (CoreDrawing drawing in Drawings)
+        {
+            if (drawing.Layouts.Exists(l => regionItem(l) == number) || drawing.Features.Exists(f => featureItem(f) == number)) return 1;
+        }
+        return 0;
+    }
+
     internal void Report(CoreChange change, int id, int notify)
     {
         if (notify != 0)

@@ -116,16 +116,7 @@ internal partial class Module1
     // IsLinewidthInUse(doc, number): a layer, a layout region or a shape uses it
     internal static unsafe int cbqb(Draw2dDocument* doc, short number)
     {
-        CoreDocument d = Doc(doc);
-        foreach (CoreLayer layer in d.Layers.Values)
-        {
-            if (!layer.IsGroup && layer.Linewidth == number) return 1;
-        }
-        foreach (CoreDrawing drawing in d.Drawings)
-        {
-            if (drawing.Layouts.Exists(l => l.RegionLinewidth == number) || drawing.Features.Exists(f => f.Linewidth == number)) return 1;
-        }
-        return 0;
+        return Doc(doc).Uses(layer => layer.Linewidth, layout => layout.RegionLinewidth, feature => feature.Linewidth, number);
     }
 
     // GetDrawingByIndex(doc, index)

@@ -63,16 +63,7 @@ internal static partial class NativeMethods
     // A layer, a layout region or a shape uses the linetype.
     internal static unsafe int DocumentIsLinetypeInUse(Draw2dDocument* doc, short id)
     {
-        CoreDocument d = Doc(doc);
-        foreach (CoreLayer layer in d.Layers.Values)
-        {
-            if (!layer.IsGroup && layer.Linetype == id) return 1;
-        }
-        foreach (CoreDrawing drawing in d.Drawings)
-        {
-            if (drawing.Layouts.Exists(l => l.RegionLinetype == id) || drawing.Features.Exists(f => f.Linetype == id)) return 1;
-        }
-        return 0;
+        return Doc(doc).Uses(layer => layer.Linetype, layout => layout.RegionLinetype, feature => feature.Linetype, id);
     }
 
     // Copies a linetype of another document in: its new number, or -1 when the other has none of the number.
