@@ -84,6 +84,29 @@ namespace WelnoRex.Tests.LicenseClient {
         }
 
         [Fact]
+        public void AnUnreachableServerGivesAConnectionErrorAndReleasesTheHeldLicence() {
+            string port = FreePort();
+            using (var run = new LicenseClientServiceRun()) {
+                run.Client.SetUserInfo("Anna", "ObleTia", true, "", "");
+                Assert.True(run.Settings.SetSettings(new LicenseServerInfo() { ServerName = "localhost", PortNumber = port }));
+                var fault = Assert.Throws<FaultException<LicenseClientFault>>(() =>
+                    run.Client.GetNetworkLicense("12.0", "", Environment.MachineName, Environment.UserName, Process.GetCurrentProcess().Id, false));
+                Assert.Equal(LicenseStatus.ServerConnectionError, fault.Detail.Status);
+                Assert.NotEqual("", fault.Reason.ToString());
+                Assert.True(run.Stop());
+            }
+            var running = new LicensedService(true, port);
+            running.processes.Add(Process.GetCurrentProcess());
+            running.Tick();
+            Assert.Null(running.LicenseInfo);
+            Assert.Equal(LicenseStatus.ServerConnectionError, running.LicenseStatus);
+            var held = new LicenseClientService() { service = new LicensedService(true, port) };
+            held.ReleaseLicense();
+            Assert.Null(held.GetLicenseInfo());
+            Assert.Equal(LicenseStatus.Release, held.GetLicenseStatus());
+        }
+
+        [Fact]
         public void SetSettingsRefusesAPortThatIsNotANumberUpTo65535() {
             using (var run = new LicenseClientServiceRun()) {
                 Assert.True(run.Settings.SetSettings(new LicenseServerInfo() { ServerName = "licence-host", PortNumber = "0" }));

@@ -115,7 +115,7 @@ namespace ObleTia.WelnoRex12.LicenseClientManager {
                 }
                 catch (FaultException<obletia.welnorex.licenseservermanager.LicenseServerFault> ex) {
                     if (client != null)
-                        if (client.State != CommunicationState.Faulted)
+                        if (client.State == CommunicationState.Opened)
                             client.Close();
                     obletia.welnorex.licenseservermanager.LicenseStatus status = ex.Detail.Status;
                     var fault_exception = new LicenseClientFault() { Status = (LicenseStatus)status };
@@ -124,7 +124,7 @@ namespace ObleTia.WelnoRex12.LicenseClientManager {
                 }
                 catch (Exception ex) {
                     if (client != null)
-                        if (client.State != CommunicationState.Faulted)
+                        if (client.State == CommunicationState.Opened)
                             client.Close();
                     string msg = ex.Message.ToString();
                     var fault_exception = new LicenseClientFault() {
@@ -135,7 +135,7 @@ namespace ObleTia.WelnoRex12.LicenseClientManager {
                 }
                 finally {
                     if (client != null)
-                        if (client.State != CommunicationState.Faulted)
+                        if (client.State == CommunicationState.Opened)
                             client.Close();
                 }
                 if (license == null)
@@ -316,14 +316,14 @@ namespace ObleTia.WelnoRex12.LicenseClientManager {
                     }
                     catch (Exception ex) {
                         if (client != null)
-                            if (client.State != CommunicationState.Faulted)
+                            if (client.State == CommunicationState.Opened)
                                 client.Close();
                         string msg = ex.Message.ToString();
                         status = LicenseStatus.ServerConnectionError;
                     }
                     finally {
                         if (client != null)
-                            if (client.State != CommunicationState.Faulted)
+                            if (client.State == CommunicationState.Opened)
                                 client.Close();
                         if (status != LicenseStatus.Ok) {
                             ReleaseLicense(status);
@@ -531,7 +531,7 @@ namespace ObleTia.WelnoRex12.LicenseClientManager {
                 catch { }
                 finally {
                     if (client != null)
-                        if (client.State != CommunicationState.Faulted)
+                        if (client.State == CommunicationState.Opened)
                             client.Close();
                 }
             }
