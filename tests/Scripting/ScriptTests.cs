@@ -59,7 +59,7 @@ namespace WelnoRex.Tests.Scripting
         }
 
         [Fact]
-        public void AStepRunRunsTheCodeBeforeTheBlocksThenEachBlock()
+        public void AStepRunRunsTheCodeBeforeTheBlocksThenEachBlockWithTheCodeBeforeIt()
         {
             VstaIntegration.Scripting scripting = host.Connect().Integration.Scripting;
             string path = Path.Combine(Host.Input, "Step.csx");
@@ -69,7 +69,7 @@ namespace WelnoRex.Tests.Scripting
             Assert.Equal("B", host.Layer);
             Assert.True(scripting.IsRunningStepScriptFile());
             Assert.True(scripting.RunNextStepScriptFile(false, out code, out endPos));
-            Assert.Equal("C", host.Layer);
+            Assert.Equal("BCD", host.Layer);
             Assert.False(scripting.IsRunningStepScriptFile());
         }
 

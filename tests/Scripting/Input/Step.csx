@@ -3,6 +3,7 @@ layer.Name = "A";
 {
     layer.Name = "B";
 }
+layer.Name += "C";
 {
-    layer.Name = "C";
+    layer.Name += "D";
 }

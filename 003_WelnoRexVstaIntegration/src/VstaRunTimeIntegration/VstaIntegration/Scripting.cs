@@ -889,7 +889,7 @@ namespace VstaIntegration
 
                 if (startPos == -1)
                 {
-                    startPos = fSpan.Start;
+                    startPos = currentBlock > 0 ? blockList[currentBlock - 1].FullSpan.End : fSpan.Start;
                     endPos = fSpan.End - 1;
                     currentBlock++;
                 }
