@@ -1,6 +1,6 @@
 // Stand-in for the part of ObleTia WelnoRex that the absent UI played: drawing a feature of a kind
 // with its geometry on a drawing, on the current layer in the layer's style (ByLayer: 0). It gives
-// back the shape, as the API finds it by its record id. For tests, the example and typed scripts.
+// back the shape, as the API finds it by its record id. It also redraws a command's view. For tests, the example and typed scripts.
 using System.Collections.Generic;
 using System.Linq;
 using ObleTia.WelnoRex;
@@ -178,6 +178,12 @@ public static class CoreHost
         CoreDimension tolerance = Dimension(drawing);
         tolerance.Text = text;
         return Draw(drawing, FeatureType.Tolerance, new[] { point }, new double[0], null, null, tolerance);
+    }
+
+    // The view redraws a command: the command's Draw event draws on it.
+    public static unsafe void RedrawCommand(ObleTia.WelnoRex.Command.Command command)
+    {
+        NativeMethods.RedrawCommand(((CommandClass)command).GetNativeCommand());
     }
 
     // A dimension drawn in the document's dimension settings.

@@ -13,7 +13,7 @@ internal partial class CoreFeature
     internal FeatureType Type;
     internal int Number, DrawingId;
     internal long DrawGroupId;
-    // Points are transformed; lengths scale with the x scale; angles (degrees) turn with a rotation.
+    // Points are transformed; lengths scale with the x scale (an OLE frame's height with the y one); angles (degrees) turn with a rotation.
     internal List<CorePoint> Points = new List<CorePoint>();
     // Values stay as they are (an arc's start and end angles and direction).
     internal List<double> Lengths = new List<double>(), Angles = new List<double>(), Values = new List<double>();
@@ -61,7 +61,7 @@ internal partial class CoreFeature
             q.X = bx + x * c - y * s;
             q.Y = by + x * s + y * c;
         }
-        for (int i = 0; i < Lengths.Count; i++) Lengths[i] *= Math.Abs(sx);
+        for (int i = 0; i < Lengths.Count; i++) Lengths[i] *= Math.Abs(Type == FeatureType.OleFrame && i == 1 ? sy : sx);
         for (int i = 0; i < Angles.Count; i++) Angles[i] += angle;
         Children.ForEach(f => f.Transform(px, py, sx, sy, angle, bx, by));
     }

@@ -86,7 +86,7 @@ namespace WelnoRex.Tests.Commands
                 e.DrawShapes(new Shape[0]);
                 Assert.Throws<ArgumentNullException>(() => e.DrawShape(null));
             };
-            NativeMethods.RedrawCommand(command.GetNativeCommand());
+            CoreHost.RedrawCommand(command);
             Assert.Same(command, drawn.Command);
             Assert.Same(app.ActiveDrawingView, drawn.DrawingView);
             Assert.Throws<ArgumentNullException>(() => command.DrawShapeRubberBand(null));

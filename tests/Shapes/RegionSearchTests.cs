@@ -25,7 +25,9 @@ namespace WelnoRex.Tests.Shapes
             Assert.True(square.Succeeded);
             Assert.True(square.RegionShape.IsTemporary);
             Assert.Equal(1, square.RegionShape.Shapes.Count);
-            Assert.True(searcher.Search(paper, new Point2d(-5, 0)).Succeeded);
+            RegionSearchResult circle = searcher.Search(paper, new Point2d(-5, 0));
+            Assert.True(circle.Succeeded);
+            Assert.Equal(10, ((CircleShape)circle.RegionShape.Shapes[0]).Radius);
             RegionSearchResult outside = searcher.Search(paper, new Point2d(30, 0));
             Assert.False(outside.Succeeded);
             Assert.Null(outside.RegionShape);

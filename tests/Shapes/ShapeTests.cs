@@ -93,8 +93,8 @@ namespace WelnoRex.Tests.Shapes
             Assert.Same(layout.RegionColor, layoutShape.RegionColor);
             Assert.Equal(3, layout.RegionColor.Number);
             OleObjectShape ole = (OleObjectShape)CoreHost.DrawOleObject(Paper, new Point2d(1, 1), 40, 30, true, 8);
-            ole.Scale(new Point2d(1, 1), 0.5, 0.5);
-            Assert.Equal(new object[] { 1.0, 20.0, 15.0, true, 8 }, new object[] { ole.Point.X, ole.Width, ole.Height, ole.FillBackground, ole.BackgroundColorNumber });
+            ole.Scale(new Point2d(1, 1), 0.5, 2);
+            Assert.Equal(new object[] { 1.0, 20.0, 60.0, true, 8 }, new object[] { ole.Point.X, ole.Width, ole.Height, ole.FillBackground, ole.BackgroundColorNumber });
             LeadShape lead = (LeadShape)CoreHost.DrawLead(Paper, new[] { new Point2d(0, 0), new Point2d(5, 5) }, new Point2d(6, 5), 3.5, 15, 0.5);
             LeadShape leadCopy = (LeadShape)lead.Copy();
             leadCopy.Move(new Point2d(0, 0), new Point2d(10, 0));

@@ -30,7 +30,12 @@ namespace VallaTra
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                Shape shape = ShapeClass.CreateShape(Module1.bwya(Module1.bwyg((Region2dFeature*)regionShape.GetNativeFeature(), index)));
+                Feature2dBase* feature = Module1.bwyg((Region2dFeature*)regionShape.GetNativeFeature(), index);
+                if (regionShape.IsTemporary)
+                {
+                    return ShapeClass.CreateShape(feature); // a temporary region (a region search's) has no document: its shapes are temporary copies
+                }
+                Shape shape = ShapeClass.CreateShape(Module1.bwya(feature));
                 ((IShapeClassAdaptor)shape).SetRegionShape((DocumentClass)regionShape.Document, regionShape, index);
                 return shape;
             }
