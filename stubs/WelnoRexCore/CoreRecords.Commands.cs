@@ -22,6 +22,8 @@ internal class CoreCommand : CoreRecord
 internal class CoreParameter : CoreRecord
 {
     internal int Id, Type, SaveMode;
+    // What the command was given for the item: null while it holds none.
+    internal object Value;
 }
 
 // What the view drew while a command was drawn.

@@ -41,6 +41,6 @@ internal partial class Module1
     internal static unsafe ParameterItemBase* bsjh(ParameterItemBase* item)
     {
         CoreParameter p = CoreRecord.Of<CoreParameter>(item);
-        return new CoreParameter { Id = p.Id, Type = p.Type, SaveMode = p.SaveMode }.Ptr<ParameterItemBase>();
+        return new CoreParameter { Id = p.Id, Type = p.Type, SaveMode = p.SaveMode, Value = p.Value }.Ptr<ParameterItemBase>();
     }
 }

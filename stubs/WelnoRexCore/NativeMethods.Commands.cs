@@ -100,6 +100,11 @@ internal static partial class NativeMethods
         return (CommandParameterType)CoreRecord.Of<CoreParameter>(item).Type;
     }
 
+    internal static unsafe bool IsParameterEmpty(ParameterItemBase* item)
+    {
+        return CoreRecord.Of<CoreParameter>(item).Value == null;
+    }
+
     internal static unsafe int GetParameterCount(CommandBase* command)
     {
         return Command(command).Groups.Count;

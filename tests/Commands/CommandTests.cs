@@ -35,7 +35,7 @@ namespace WelnoRex.Tests.Commands
         }
 
         [Fact]
-        public void ParameterItemsOfEachTypeInGroups()
+        public unsafe void ParameterItemsOfEachTypeInGroups()
         {
             Command command = app.CommandManager.Commands.Add("Tests.Parameters", "Parameters");
             Assert.Throws<ArgumentException>(() => app.CommandManager.Commands.Add("Tests.Parameters", "Again"));
@@ -51,6 +51,7 @@ namespace WelnoRex.Tests.Commands
             {
                 ParameterItem item = command.ParameterItems.Add((ParameterItemType)i);
                 Assert.IsAssignableFrom(classes[i], item);
+                Assert.Equal(new object[] { (ParameterItemType)i, true }, new object[] { item.ParameterType, item.IsEmpty });
                 item.Name = "Item " + i;
                 item.ValueText = i.ToString();
                 item.IsOptional = true;
@@ -60,6 +61,8 @@ namespace WelnoRex.Tests.Commands
             }
             Assert.Equal(ParameterItemType.Angle, command.ParameterItems[3].ParameterType);
             Assert.NotNull(((ShapeGroupParameterItem)command.ParameterItems[10]).SelectedShapes);
+            CoreRecord.Of<CoreParameter>(((TextParameterItemClass)command.ParameterItems[7]).GetNativeParameterItem()).Value = "Text";
+            Assert.False(command.ParameterItems[7].IsEmpty);
 
             CommandParameterGroup group = command.ParameterGroups[3];
             ParameterItem second = command.ParameterItems.Add(ParameterItemType.Double, group);

@@ -26,7 +26,14 @@ namespace VallaTra
 
         public override bool Enabled { get; set; }
 
-        public override bool IsEmpty { get; }
+        public override unsafe bool IsEmpty
+        {
+            get
+            {
+                EnsureObject();
+                return NativeMethods.IsParameterEmpty(GetNativeParameterItem());
+            }
+        }
 
         public override bool IsOptional { get; set; }
 

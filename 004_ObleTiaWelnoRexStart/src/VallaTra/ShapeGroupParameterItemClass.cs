@@ -44,7 +44,14 @@ namespace VallaTra
             temporaryParamItem = null;
         }
 
-        public override ParameterItemType ParameterType { get; }
+        public override unsafe ParameterItemType ParameterType
+        {
+            get
+            {
+                EnsureObject();
+                return ParameterItemClass.ConvertParameterItemType(NativeMethods.GetParameterType(GetNativeParameterItem()));
+            }
+        }
 
         public override int ID
         {
@@ -60,7 +67,15 @@ namespace VallaTra
 
         public override bool Enabled { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
 
-        public override bool IsEmpty { [return: MarshalAs(UnmanagedType.U1)] get; }
+        public override unsafe bool IsEmpty
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                EnsureObject();
+                return NativeMethods.IsParameterEmpty(GetNativeParameterItem());
+            }
+        }
 
         public override bool IsOptional { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
 

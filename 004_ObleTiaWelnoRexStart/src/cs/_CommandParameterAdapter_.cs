@@ -21,7 +21,14 @@ namespace VallaTra
             temporaryParamItem = null;
         }
 
-        public override ParameterItemType ParameterType { get; }
+        public override unsafe ParameterItemType ParameterType
+        {
+            get
+            {
+                EnsureObject();
+                return ParameterItemClass.ConvertParameterItemType(NativeMethods.GetParameterType(GetNativeParameterItem()));
+            }
+        }
 
         public override Int32 ID
         {
@@ -38,7 +45,14 @@ namespace VallaTra
 
         public override Boolean Enabled { get; set; }
 
-        public override Boolean IsEmpty { get; }
+        public override unsafe Boolean IsEmpty
+        {
+            get
+            {
+                EnsureObject();
+                return NativeMethods.IsParameterEmpty(GetNativeParameterItem());
+            }
+        }
 
         public override Boolean IsOptional { get; set; }
 
