@@ -222,7 +222,14 @@ namespace VallaTra
 			}
 		}
 
-    public override bool IsComposite { get; }
+    public override unsafe bool IsComposite
+    {
+      get
+      {
+        EnsureObject();
+        return NativeMethods.FeatureIsComposite(GetNativeFeature());
+      }
+    }
 
     public override void Move(Point2d point1, Point2d point2)
 		{

@@ -90,6 +90,17 @@ internal static partial class NativeMethods
 {
     internal static unsafe double[] FeatureGetPointAtParameter(Feature2dBase* feature, double parameter) => CoreRecord.Of<CoreFeature>(feature).PointAt(parameter);
 
+    internal static unsafe double[] FeatureGetParameterRange(Feature2dBase* feature) => CoreRecord.Of<CoreFeature>(feature).ParameterRange();
+
+    // A circle and an ellipse are periodic, by their parameter range; the other curves are not.
+    internal static unsafe bool FeatureIsPeriodic(Feature2dBase* feature, out double period)
+    {
+        CoreFeature f = CoreRecord.Of<CoreFeature>(feature);
+        double[] range = f.ParameterRange();
+        period = f.Type == FeatureType.Circle || f.Type == FeatureType.Ellipse ? range[1] - range[0] : 0;
+        return period != 0;
+    }
+
     // The parameter pairs where two features cross.
     internal static unsafe List<double[]> FeatureGetIntersections(Feature2dBase* feature1, Feature2dBase* feature2)
     {

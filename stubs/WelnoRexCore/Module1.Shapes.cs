@@ -233,5 +233,12 @@ internal static partial class NativeMethods
 
     internal static unsafe int RegionGetShapeCount(Region2dFeature* region) => CoreRecord.Of<CoreFeature>(region).Children.Count;
 
+    // A draw group, a draw component, a region and a hatch are made of other shapes.
+    internal static unsafe bool FeatureIsComposite(Feature2dBase* feature)
+    {
+        FeatureType type = CoreRecord.Of<CoreFeature>(feature).Type;
+        return type == FeatureType.DrawGroup || type == FeatureType.DrawComponent || type == FeatureType.Region || type == FeatureType.Hatch;
+    }
+
     internal static unsafe double LeadGetSpacing(Lead2dFeature* lead) => CoreRecord.Of<CoreLead>(lead).Spacing;
 }

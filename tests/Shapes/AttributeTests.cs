@@ -59,6 +59,7 @@ namespace WelnoRex.Tests.Shapes
             // A draw component places it: it reads its master's attributes and cannot change them; a master in use stays.
             Shape component = CoreHost.DrawComponent(doc.Drawings[0], master, new Point2d(10, 10));
             Assert.True(master.IsInUse);
+            Assert.True(component.IsComposite);
             Assert.Equal(new object[] { 1, "Size", "M8", 0 }, new object[] { component.Attributes.Count, component.Attributes[0].Name, component.Attributes[0].Value, component.Attributes.IndexOfName("Size") });
             Assert.Throws<NotSupportedException>(() => component.Attributes.Add("Note", "x"));
             Assert.Throws<InvalidOperationException>(() => doc.MasterDrawComponents.RemoveAt(0));

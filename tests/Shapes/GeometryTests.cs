@@ -31,18 +31,21 @@ namespace WelnoRex.Tests.Shapes
         public void IntersectionsAndPointsOnShapes()
         {
             Drawing paper = app.ActiveDocument.Drawings[0];
-            BasicShape circle = (BasicShape)CoreHost.DrawCircle(paper, new Point2d(0, 0), 5);
-            BasicShape line = (BasicShape)CoreHost.DrawHalfInfiniteLine(paper, new Point2d(-10, 3), 0);
+            CurveShape circle = (CurveShape)CoreHost.DrawCircle(paper, new Point2d(0, 0), 5);
+            CurveShape line = (CurveShape)CoreHost.DrawHalfInfiniteLine(paper, new Point2d(-10, 3), 0);
             IntersectionPoint[] points = line.GetIntersectionPoints(circle).OrderBy(p => p.PointOnShape1.Parameter).ToArray();
             Assert.Equal(2, points.Length);
+            Assert.Equal(new object[] { 0.0, 2 * Math.PI, true, 2 * Math.PI }, new object[] { circle.StartParameter, circle.EndParameter, circle.IsPeriodic, circle.Period });
+            Assert.Equal(new object[] { 0.0, false, 0.0 }, new object[] { line.StartParameter, line.IsPeriodic, line.Period });
             Assert.Equal(new[] { 6.0, 14.0 }, points.Select(p => Math.Round(p.PointOnShape1.Parameter, 6)));
             Assert.Same(circle, points[1].PointOnShape2.Shape);
             Assert.Equal(4, points[1].PointOnShape2.Point.X, 6);
             Assert.Equal(3, points[1].PointOnShape2.Point.Y, 6);
 
-            BasicShape curve = (BasicShape)CoreHost.DrawBSplineCurve(paper, new Point2d(0, 0), new Point2d(1, 2), new Point2d(2, 2), new Point2d(3, 0));
+            CurveShape curve = (CurveShape)CoreHost.DrawBSplineCurve(paper, new Point2d(0, 0), new Point2d(1, 2), new Point2d(2, 2), new Point2d(3, 0));
             Assert.Equal(0, curve.GetPointAtParameter(0).X, 9);
             Assert.Equal(3, curve.GetPointAtParameter(1).X, 9);
+            Assert.Equal(new object[] { 0.0, 1.0, false, 0.0 }, new object[] { curve.StartParameter, curve.EndParameter, curve.IsPeriodic, curve.Period });
             Assert.Equal(1.5, curve.GetPointAtParameter(0.5).Y, 9);
             Assert.Throws<ArgumentException>(() => curve.GetPointAtParameter(double.NaN));
         }

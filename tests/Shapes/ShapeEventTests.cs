@@ -30,6 +30,8 @@ namespace WelnoRex.Tests.Shapes
             Shape drawGroup = CoreHost.Group(paper, a, b);
             Assert.Equal(new Shape[] { a, b }, grouped);
             Assert.Same(drawGroup, group);
+            Assert.True(drawGroup.IsComposite);
+            Assert.False(a.IsComposite);
             Assert.Same(group, b.DrawGroup);
             group.Move(new Point2d(0, 0), new Point2d(0, 1));
             Assert.Equal(1, b.Center.Y);

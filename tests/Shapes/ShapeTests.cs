@@ -64,10 +64,14 @@ namespace WelnoRex.Tests.Shapes
             arc.Rotate(new Point2d(1, 1), 15);
             Assert.Equal(new object[] { 1.0, 1.0, 4.0, 2.0, 45.0, 0.0, 90.0, true, 0.5 },
                 new object[] { arc.Center.X, arc.Center.Y, arc.MajorRadius, arc.MinorRadius, arc.RotationAngle, arc.StartAngle, arc.EndAngle, arc.CounterClockwise, arc.RadiusRatio });
+            Assert.Equal(new object[] { 0.0, Math.PI / 2, false, 0.0 }, new object[] { arc.StartParameter, arc.EndParameter, arc.IsPeriodic, arc.Period });
+            Assert.Equal(1 - Math.Sqrt(2), arc.GetPointAtParameter(arc.EndParameter).X, 9);
+            Assert.Equal(1 + Math.Sqrt(2), arc.GetPointAtParameter(arc.EndParameter).Y, 9);
             EllipseShape ellipse = (EllipseShape)CoreHost.DrawEllipse(Paper, new Point2d(0, 0), 4, 1, 0);
             ellipse.Scale(new Point2d(0, 0), 0.5, 0.5);
             Assert.Equal(new object[] { 2.0, 0.5, 0.0, 0.25, Math.PI },
                 new object[] { ellipse.MajorRadius, ellipse.MinorRadius, ellipse.RotationAngle, ellipse.RadiusRatio, ellipse.Area });
+            Assert.Equal(new object[] { 0.0, 2 * Math.PI, true, 2 * Math.PI }, new object[] { ellipse.StartParameter, ellipse.EndParameter, ellipse.IsPeriodic, ellipse.Period });
             HalfInfiniteLineShape line = (HalfInfiniteLineShape)CoreHost.DrawHalfInfiniteLine(Paper, new Point2d(1, 2), 300);
             line.Rotate(new Point2d(0, 0), 90);
             Assert.Equal(-2, line.Point.X, 9);
@@ -85,7 +89,7 @@ namespace WelnoRex.Tests.Shapes
                     balloon.UseLeadColor, balloon.LeadColorNumber, balloon.UseLeadLinetype, balloon.LeadLinetypeNumber, balloon.UseLeadLinewidth, balloon.LeadLinewidthNumber });
             Assert.Same(app.ActiveDocument.Colors.GetColorByNumber(5), balloon.TextColor);
             PolylineShape polyline = (PolylineShape)CoreHost.DrawPolyline(Paper, new Point2d(0, 0), new Point2d(1, 0), new Point2d(1, 1));
-            Assert.False(polyline.IsPeriodic);
+            Assert.Equal(new object[] { 0.0, 2.0, false, 0.0 }, new object[] { polyline.StartParameter, polyline.EndParameter, polyline.IsPeriodic, polyline.Period });
             Layout layout = Paper.Layouts[0];
             LayoutShape layoutShape = (LayoutShape)CoreHost.DrawLayoutShape(Paper, layout, new Point2d(0, 0));
             Assert.Same(layout, layoutShape.Layout);
@@ -112,6 +116,7 @@ namespace WelnoRex.Tests.Shapes
             Assert.Equal(new object[] { 1, 10.0, 1, 2.0 }, new object[] { hatch.OuterRegion.Shapes.Count, ((CircleShape)hatch.OuterRegion.Shapes[0]).Radius, hatch.InnerRegions.Count, innerCircle.Radius });
             hatch.Move(new Point2d(0, 0), new Point2d(0, 5));
             Assert.Equal(5, innerCircle.Center.Y);
+            Assert.Equal(new[] { true, true, false }, new[] { hatch.IsComposite, inner.IsComposite, innerCircle.IsComposite });
             Assert.Equal(3, ((CircleShape)hole).Center.X);
 
             // A region's shapes have no layer and belong to the hatch's drawing; they are not shapes of the document.

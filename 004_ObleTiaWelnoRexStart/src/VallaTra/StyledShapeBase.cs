@@ -73,21 +73,34 @@ namespace VallaTra {
             }
         }
 
-        public override double StartParameter {
-            get;
+        public unsafe override double StartParameter {
+            get {
+                this.EnsureObject();
+                return NativeMethods.FeatureGetParameterRange(this.GetNativeFeature())[0];
+            }
         }
 
-        public override double EndParameter {
-            get;
+        public unsafe override double EndParameter {
+            get {
+                this.EnsureObject();
+                return NativeMethods.FeatureGetParameterRange(this.GetNativeFeature())[1];
+            }
         }
 
-        public override bool IsPeriodic {
+        public unsafe override bool IsPeriodic {
             [return: MarshalAs(UnmanagedType.U1)]
-            get;
+            get {
+                this.EnsureObject();
+                return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+            }
         }
 
-        public override double Period {
-            get;
+        public unsafe override double Period {
+            get {
+                this.EnsureObject();
+                NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+                return period;
+            }
         }
     }
 }

@@ -664,25 +664,42 @@ namespace VallaTra
 			}
 		}
 
-		public override double StartParameter
+		public unsafe override double StartParameter
 		{
-			get;
+			get
+			{
+				EnsureObject();
+				return NativeMethods.FeatureGetParameterRange(GetNativeFeature())[0];
+			}
 		}
 
-		public override double EndParameter
+		public unsafe override double EndParameter
 		{
-			get;
+			get
+			{
+				EnsureObject();
+				return NativeMethods.FeatureGetParameterRange(GetNativeFeature())[1];
+			}
 		}
 
-		public override bool IsPeriodic
+		public unsafe override bool IsPeriodic
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get
+			{
+				EnsureObject();
+				return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+			}
 		}
 
-		public override double Period
+		public unsafe override double Period
 		{
-			get;
+			get
+			{
+				EnsureObject();
+				NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+				return period;
+			}
 		}
 	}
 }

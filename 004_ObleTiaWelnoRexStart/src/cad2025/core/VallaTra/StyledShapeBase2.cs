@@ -107,16 +107,42 @@ namespace VallaTra
 			}
 		}
 
-		public override double StartParameter { get; }
-
-		public override double EndParameter { get; }
-
-		public override bool IsPeriodic
+		public override unsafe double StartParameter
 		{
-			[return: MarshalAs(UnmanagedType.U1)]
-			get;
+			get
+			{
+				this.EnsureObject();
+				return NativeMethods.FeatureGetParameterRange(this.GetNativeFeature())[0];
+			}
 		}
 
-		public override double Period { get; }
+		public override unsafe double EndParameter
+		{
+			get
+			{
+				this.EnsureObject();
+				return NativeMethods.FeatureGetParameterRange(this.GetNativeFeature())[1];
+			}
+		}
+
+		public override unsafe bool IsPeriodic
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				this.EnsureObject();
+				return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+			}
+		}
+
+		public override unsafe double Period
+		{
+			get
+			{
+				this.EnsureObject();
+				NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+				return period;
+			}
+		}
 	}
 }

@@ -118,13 +118,55 @@ namespace VallaTra
                 }
             }
 
-            public override double StartParameter { get; }
+            public override double StartParameter
+            {
+                get
+                {
+                    unsafe
+                    {
+                        EnsureObject();
+                        return NativeMethods.FeatureGetParameterRange(GetNativeFeature())[0];
+                    }
+                }
+            }
 
-            public override double EndParameter { get; }
+            public override double EndParameter
+            {
+                get
+                {
+                    unsafe
+                    {
+                        EnsureObject();
+                        return NativeMethods.FeatureGetParameterRange(GetNativeFeature())[1];
+                    }
+                }
+            }
 
-            public override bool IsPeriodic { [return: MarshalAs(UnmanagedType.U1)] get; }
+            public override bool IsPeriodic
+            {
+                [return: MarshalAs(UnmanagedType.U1)]
+                get
+                {
+                    unsafe
+                    {
+                        EnsureObject();
+                        return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+                    }
+                }
+            }
 
-            public override double Period { get; }
+            public override double Period
+            {
+                get
+                {
+                    unsafe
+                    {
+                        EnsureObject();
+                        NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+                        return period;
+                    }
+                }
+            }
         #endregion
     }
 }
