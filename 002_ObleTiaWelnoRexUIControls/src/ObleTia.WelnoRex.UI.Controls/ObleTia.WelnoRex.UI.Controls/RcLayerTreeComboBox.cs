@@ -125,6 +125,10 @@ namespace ObleTia.WelnoRex.UI.Controls
                 dropDownLayerTreeView.NodeMouseClick -= new TreeNodeMouseClickEventHandler(DropDownLayerTreeView_NodeMouseClick);
                 dropDownLayerTreeView.KeyDown -= new KeyEventHandler(DropDownLayerTreeView_KeyDown);
                 dropDownLayerTreeView.MouseMove -= new MouseEventHandler(DropDownLayerTreeView_MouseMove);
+                if (this.setAppEventHandler && app != null)
+                {
+                    this.RemoveEventHandler();
+                }
             }
             base.Dispose(disposing);
         }
@@ -140,6 +144,10 @@ namespace ObleTia.WelnoRex.UI.Controls
         /// </summary>
         public void SetApplication(Application app)
         {
+            if (this.setAppEventHandler)
+            {
+                this.RemoveEventHandler();
+            }
             this.app = app;
             dropDownLayerTreeView.SetApplication(app);
             SetEventHandler();
@@ -529,6 +537,7 @@ namespace ObleTia.WelnoRex.UI.Controls
             if (layer == null) { return; }
             if (selectedOnlyLayer && layer.IsGroup) { return; }
 
+            this.dropDownSelectedNode = treeNode;
             //關閉下拉列表
             this.HideDropDown();
             if (layer.IsGroup)
@@ -574,11 +583,12 @@ namespace ObleTia.WelnoRex.UI.Controls
                     {
                         newTreeNode = dropDownLayerTreeView.SelectedNode;
                         layer = (Layer)newTreeNode.Tag;
-                        if (selectedOnlyLayer && layer.IsGroup) { return; }
+                        if (selectedOnlyLayer && layer != null && layer.IsGroup) { return; }
                     }
                     //如果 layer 物件為空值
                     if (layer == null) { break; }
 
+                    this.dropDownSelectedNode = newTreeNode;
                     this.HideDropDown();
                     if (layer.IsGroup)
                     {
