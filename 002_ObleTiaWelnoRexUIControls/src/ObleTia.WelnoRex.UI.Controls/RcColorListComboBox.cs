@@ -60,6 +60,9 @@ namespace ObleTia.WelnoRex.UI.Controls {
 		/// <summary>Sets the application and subscribes to its events.</summary>
 		/// <param name="app">An object of the ObleTia CAD application.</param>
 		public void SetApplication(ObleTia.WelnoRex.Application app) {
+			if(setAppEventHandler) {
+				RemoveEventHandler();
+			}
 			this.app = app;
 			SetEventHandler();
 		}
@@ -111,6 +114,13 @@ namespace ObleTia.WelnoRex.UI.Controls {
 
 		void App_ApplicationQuit(object sender, EventArgs e) {
 			RemoveEventHandler();
+		}
+
+		protected override void Dispose(bool disposing) {
+			if(disposing && setAppEventHandler) {
+				RemoveEventHandler();
+			}
+			base.Dispose(disposing);
 		}
 
 		private void RcColorListComboBox_FontChanged(object sender, EventArgs e) {
