@@ -68,6 +68,10 @@ namespace ObleTia.WelnoRex.UI.Controls
 
         public void SetApplication(ObleTia.WelnoRex.Application app)
         {
+            if(setAppEventHandler)
+            {
+                RemoveEventHandler();
+            }
             this.app = app;
             SetEventHandler();
         }
@@ -202,7 +206,7 @@ namespace ObleTia.WelnoRex.UI.Controls
 
         private void App_TabViewActivated(object sender, TabViewEventArgs e)
         {
-            if(!Enabled)
+            if(!Enabled && (e.TabView == null || e.TabView.TabViewType != TabViewType.Document))
             {
                 return;
             }
@@ -220,6 +224,10 @@ namespace ObleTia.WelnoRex.UI.Controls
             }
             else
             {
+                if(!Enabled)
+                {
+                    UpdateComboBoxItems(app.ActiveDocument);
+                }
                 this.Enabled = true;
             }
         }
@@ -227,6 +235,15 @@ namespace ObleTia.WelnoRex.UI.Controls
         private void App_ApplicationQuit(object sender, EventArgs e)
         {
             RemoveEventHandler();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing && setAppEventHandler)
+            {
+                RemoveEventHandler();
+            }
+            base.Dispose(disposing);
         }
         #endregion
 
