@@ -36,9 +36,14 @@ namespace ObleTia.WelnoRex.UI.Controls
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.RcLayerColorRadioButton_Paint);
             this.MouseEnter += new System.EventHandler(this.RcLayerColorRadioButton_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.RcLayerColorRadioButton_MouseLeave);
+            this.Disposed += (s, ev) => { if(setAppEventHandler && app != null) RemoveEventHandler(); };
         }
         public void SetApplication(ObleTia.WelnoRex.Application app)
         {
+            if(setAppEventHandler)
+            {
+                RemoveEventHandler();
+            }
             this.app = app;
             SetEventHandler();
         }
