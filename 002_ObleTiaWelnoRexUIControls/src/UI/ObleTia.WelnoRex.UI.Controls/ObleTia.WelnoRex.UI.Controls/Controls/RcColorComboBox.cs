@@ -82,11 +82,20 @@ namespace ObleTia.WelnoRex.UI.Controls
 		
 		protected override void Dispose(bool disposing)
 		{
+			if(disposing)
+			{
+				if(setAppEventHandler && app != null)
+					RemoveEventHandler();
+				if(rcColorCellsForm != null)
+					rcColorCellsForm.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		
 		public void SetApplication(Application app)
 		{
+			if(setAppEventHandler)
+				RemoveEventHandler();
 			this.app = app;
 			SetEventHandler();
 			if(rcColorCellsForm != null)
