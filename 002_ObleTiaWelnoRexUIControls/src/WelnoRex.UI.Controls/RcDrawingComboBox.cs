@@ -58,6 +58,8 @@ namespace ObleTia.WelnoRex.UI.Controls
 
         public void SetApplication(ObleTia.WelnoRex.Application app)
         {
+            if (setAppEventHandler)
+                RemoveEventHandler();
             this.app = app;
             SetEventHandler();
         }
@@ -100,6 +102,13 @@ namespace ObleTia.WelnoRex.UI.Controls
             app.DrawingDeleting += new ObleTia.WelnoRex.DrawingDeletingEventHandler(App_DrawingDeleting);
             app.TabViewActivated += new TabViewEventHandler(App_TabViewActivated);
             app.ApplicationQuit += new EventHandler(App_ApplicationQuit);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && setAppEventHandler && app != null)
+                RemoveEventHandler();
+            base.Dispose(disposing);
         }
 
         private void RemoveEventHandler()
@@ -181,7 +190,8 @@ namespace ObleTia.WelnoRex.UI.Controls
 
         private void App_TabViewActivated(object sender, TabViewEventArgs e)
         {
-            if (this.Enabled == false)
+            bool wasDisabled = (this.Enabled == false);
+            if (wasDisabled && e.TabView == null)
                 return;
 
             TabView tabView = e.TabView;
@@ -193,6 +203,8 @@ namespace ObleTia.WelnoRex.UI.Controls
             }
 
             this.Enabled = true;
+            if (wasDisabled)
+                SetItemCollection(app.ActiveDocument);
 
             TabViewType tabViewType = tabView.TabViewType;
             if (tabViewType != TabViewType.Drawing && tabViewType != TabViewType.Layout)
