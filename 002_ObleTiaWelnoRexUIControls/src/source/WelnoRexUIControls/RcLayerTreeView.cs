@@ -262,8 +262,21 @@ namespace ObleTia.WelnoRex.UI.Controls
         /// </summary>
         public void SetApplication(Application app)
         {
+            if (setAppEventHandler)
+            {
+                RemoveEventHandler();
+            }
             this.app = app;
             SetEventHandler();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && setAppEventHandler)
+            {
+                RemoveEventHandler();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
