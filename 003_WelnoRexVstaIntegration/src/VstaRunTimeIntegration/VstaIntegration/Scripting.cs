@@ -89,13 +89,13 @@ namespace VstaIntegration
 					if (count == index)
 						return info;
 					count++;
-					for (int i = 0; i < info.MultiEntryPointFiles.Count && i < info.MultiMenus.Count; i++)
+					for (int i = 0; i < info.MultiEntryPointFiles.Count; i++)
 					{
 						if (count == index)
 						{
 							ScriptInfo newInfo = info.DeepClone();
 							newInfo.EntryPointFile = info.MultiEntryPointFiles[i];
-							newInfo.Menu = info.MultiMenus[i];
+							newInfo.Menu = i < info.MultiMenus.Count ? info.MultiMenus[i] : Path.GetFileNameWithoutExtension(newInfo.EntryPointFile);
 							newInfo.Script = info.MultiScripts.ContainsKey(i) ? info.MultiScripts[i] : null;
 							newInfo.CurrentMenu = i;
 
