@@ -41,6 +41,7 @@ namespace VallaTra
             if (disposing)
             {
                 this.ReleaseManaged();
+                this.cgci();
             }
             else
             {
