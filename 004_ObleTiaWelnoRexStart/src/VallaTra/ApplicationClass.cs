@@ -105,7 +105,7 @@ namespace VallaTra
         public override ScriptBar ScriptBar { get { return (ScriptBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.ScriptBarId); } }
         public override SearchBar SearchBar { get { return (SearchBar)((DockingBarCollectionClass)DockingBars).GetBarByID(DockingBarCollectionClass.SearchBarId); } }
         public override ShapeFillet ShapeFillet { get { return null; } }
-        public override ShapeChamfer ShapeChamfer { get { return new ShapeChamferClass(); } }
+        public override ShapeChamfer ShapeChamfer { get; } = new ShapeChamferClass();
         public override AddInManager AddInManager { get { return addInManager ?? (addInManager = new AddInManagerClass()); } }
         public override ScriptManager ScriptManager { get { return null; } }
 
