@@ -38,7 +38,7 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			this.EnsureObject();
 			if (null == value) throw new ArgumentNullException();
 			var number = value.Number;
-			this.Layout.RegionColor = value;
+			if (this.shapeClassType != IShapeClassAdaptor.ShapeClassType.Temporary) this.Layout.RegionColor = value;
 		}
 	}
 
@@ -57,7 +57,8 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			switch (this.shapeClassType) {
 			case IShapeClassAdaptor.ShapeClassType.Temporary: {
 				short number = (short) value.Number;
-				this.Layout.RegionLinetype = value;
+				var layout = this.Layout;
+				if (layout != null) layout.RegionLinetype = value;
 				break;
 			}
 			default: {
@@ -82,7 +83,7 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			this.EnsureObject();
 			if (null == value) throw new ArgumentNullException();
 			short number = (short) value.Number;
-			this.Layout.RegionLinewidth = value;
+			if (this.shapeClassType != IShapeClassAdaptor.ShapeClassType.Temporary) this.Layout.RegionLinewidth = value;
 		}
 	}
 
