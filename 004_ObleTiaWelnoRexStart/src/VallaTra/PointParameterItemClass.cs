@@ -117,10 +117,7 @@ namespace VallaTra
 
         protected virtual void Dispose(bool disposing)
         {
-            if (!disposing)
-            {
-                ReleaseNativeResources();
-            }
+            ReleaseNativeResources();
         }
 
         public sealed override void Dispose()
