@@ -11,6 +11,10 @@ internal partial class RegionSearcherClass: ObleTia.WelnoRex.Geometry.RegionSear
 	protected unsafe RegionSearcher *nativeRegionSearcher;
 
 	private void Destroy() {
+		if (this.doc != null) {
+			this.FinalizeNative();
+			this.doc = null;
+		}
 	}
 
 	public override Document Document { get
