@@ -154,10 +154,7 @@ namespace VallaTra
         
         protected virtual void Dispose(Boolean disposing)
         {
-            if(!disposing)
-            {
-                FreeNativeResources();
-            }
+            FreeNativeResources();
         }
 
         public sealed override void Dispose()
