@@ -79,6 +79,10 @@ namespace ObleTia.WelnoRex.UI.Controls
         /// <param name="app">接続するアプリケーションを指定します。</param>
         public void SetApplication(ObleTia.WelnoRex.Application app)
         {
+            if (this.setAppEventHandler)
+            {
+                this.RemoveEventHandler();
+            }
             this.app = app;
             this.SetEventHandler();
         }
@@ -144,6 +148,15 @@ namespace ObleTia.WelnoRex.UI.Controls
         void App_ApplicationQuit(object sender, EventArgs e)
         {
             this.RemoveEventHandler();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.setAppEventHandler)
+            {
+                this.RemoveEventHandler();
+            }
+            base.Dispose(disposing);
         }
 
         void RcLineTypeComboBox_FontChanged(object sender, EventArgs e)
