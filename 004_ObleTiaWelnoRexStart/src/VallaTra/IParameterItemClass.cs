@@ -43,6 +43,7 @@ namespace VallaTra
         }
         private void DisposeThis()
         {
+            DisposeBase();
         }
 
         public override unsafe ParameterItemType ParameterType

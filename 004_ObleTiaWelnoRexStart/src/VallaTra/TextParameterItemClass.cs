@@ -31,6 +31,7 @@ namespace VallaTra
 
         private void DisposeThis()
         {
+            DisposeBase();
         }
 
         protected IParameterItemClassAdaptor.ParameterItemClassType paramClassType;
