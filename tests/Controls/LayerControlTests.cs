@@ -68,6 +68,7 @@ namespace WelnoRex.Tests.Controls
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 2, 2));
             Assert.False(combo.IsDroppedDown);
             Assert.Same(walls, selected);
+            Assert.Same(walls, combo.GetSelectedLayer());
             Doc.LayerTable.CurrentLayer = selected;
             Pump();
             Assert.Same(walls, combo.GetSelectedLayer());

@@ -31,6 +31,7 @@ namespace WelnoRex.Tests.Scripting
 
             string extra = host.Copy("Extra", "Extra");
             Assert.Equal(1, scripting.AddScript(extra));
+            Assert.Equal("Extra", scripting.GetScriptMenuInfo(3).Menu);
             File.WriteAllText(Path.Combine(extra, "manifest.xml"), File.ReadAllText(Path.Combine(extra, "manifest.xml")).Replace("<Menu>Extra", "<Menu>Extra 2"));
             Assert.True(scripting.UpdateScript(1));
             Assert.Equal("Extra 2", scripting.GetScriptMenuInfo(2).Menu);
