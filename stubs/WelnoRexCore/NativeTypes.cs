@@ -13,13 +13,13 @@ internal enum RcBool
 internal enum FeatureType
 {
     Region = 9,
-    // The dimensions (issue 6), and the spellings of the shape template's copies under them.
+    // The dimensions, and the spellings of the shape template's copies under them.
     LinearDimension = 40, ParallelDimension = 41, AngularDimension = 42, ArcDimension = 43, DiameterDimension = 44, RadiusDimension = 45, Tolerance = 46,
     FeatureNULL = LayoutRegion, ePolyLine2dFeature = LayoutRegion, ccEntityFeature_AttributeDefine = LayoutRegion, enRcUnknownFeatureType = LayoutRegion, AttachmentPoint = LayoutRegion, Viewport = LayoutRegion,
     Text = DrawGroup, eCapitalText2dFeature = DrawGroup, ccEntityFeature_DrawGroup = DrawGroup, enRcConstructionLabelFeatureType = DrawGroup, Location = DrawGroup, DrawComponentReference = DrawGroup,
     AttributeDefine = DrawComponent, eText2dFeature = DrawComponent, ccEntityFeature_DrawComponent = DrawComponent, enRcTempPointFeature = DrawComponent, BasePoint = DrawComponent,
     eRegion2dFeature = Hatch, ccEntityFeature_Region = Hatch, enRcPointOfPostBoardFeature = Hatch, DimensionStyle = Hatch,
-    // The shapes (issue 5): one value under each spelling the copies of the shape template use.
+    // The shapes: one value under each spelling the copies of the shape template use.
     Line = 2, Circle = 3, Ellipse = 4, EllipseArc = 5, Polyline = 6, HalfInfiniteLine = 7, BSplineCurve = 11, PointMarker = 13, Balloon = 21, OleFrame = 22, LayoutShape = 23, Lead = 24,
     DrawGroup = 70, RC_DRAW_GROUP = DrawGroup, FEATURE2D_DRAW_GROUP = DrawGroup, InsertSymbol = DrawGroup, HatchAreaList = DrawGroup, DRAW_COMPONENT1_FEATURE = DrawGroup, Symbol = DrawGroup, FT_TEXT = DrawGroup,
     DrawComponent = 71, RC_DRAW_COMPONENT = DrawComponent, eComponent = DrawComponent, FEATURE2D_DRAW_COMPONENT = DrawComponent, TrueTypeFont = DrawComponent, HatchLineList = DrawComponent, CHILD_DRAW_COMPONENT1_FEATURE = DrawComponent, MasterSymbol = DrawComponent, FT_DIMENSION = DrawComponent,

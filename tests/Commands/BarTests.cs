@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Commands
 {
-    // 004 job 19: the docking bars of the program's window.
+    // The docking bars of the program's window.
     public class BarTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Commands
 {
-    // 004 job 16: macro commands, commands with parameter items and groups, the command draw event.
+    // Macro commands, commands with parameter items and groups, the command draw event.
     public class CommandTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Commands
 {
-    // 004 job 17: the selection of a document, in selection groups.
+    // The selection of a document, in selection groups.
     public class SelectionTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

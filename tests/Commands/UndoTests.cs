@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Commands
 {
-    // 004 job 18: undo units of a document's changes, undone and redone.
+    // Undo units of a document's changes, undone and redone.
     public class UndoTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Controls
 {
-    // 002 jobs 1, 2, 3 and 11: the colour controls on the document's colour table.
+    // The colour controls on the document's colour table.
     public class ColorControlTests : ControlTest
     {
         private static int Argb(int r, int g, int b)

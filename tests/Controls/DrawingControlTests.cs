@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Controls
 {
-    // 002 jobs 9 and 10: the drawing combo and the layout combo.
+    // The drawing combo and the layout combo.
     public class DrawingControlTests : ControlTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Controls
 {
-    // 002 jobs 12 and 14: the themed group box and the combo whose drop-down is any form.
+    // The themed group box and the combo whose drop-down is any form.
     public class FormControlTests : ControlTest
     {
         private class FormComboBox : RcDoropDownFormComboBox

@@ -7,7 +7,7 @@ using ImageType = ObleTia.WelnoRex.UI.Controls.RcIconImageList.ShapeStateIconIma
 
 namespace WelnoRex.Tests.Controls
 {
-    // 002 jobs 7, 8 and 13: the layer tree, the layer tree combo and the state icons.
+    // The layer tree, the layer tree combo and the state icons.
     public class LayerControlTests : ControlTest
     {
         [Fact]

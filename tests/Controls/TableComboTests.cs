@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Controls
 {
-    // 002 jobs 4, 5 and 6: the linetype, linewidth and arrow type combos.
+    // The linetype, linewidth and arrow type combos.
     public class TableComboTests : ControlTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Controls
 {
-    // 004 job 20: RcToolStripProfessionalRenderer with an RcProfessionalColorTable themes a ToolStrip.
+    // RcToolStripProfessionalRenderer with an RcProfessionalColorTable themes a ToolStrip.
     public class ThemeTests : ControlTest
     {
         [Fact]

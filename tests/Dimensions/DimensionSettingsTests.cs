@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Dimensions
 {
-    // 004 job 10, the dimension settings: read the document's dimension settings and change them from a setting style.
+    // The dimension settings: read the document's dimension settings and change them from a setting style.
     public class DimensionSettingsTests
     {
         private readonly Document doc = new ApplicationClass().ActiveDocument;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Dimensions
 {
-    // 004 job 9: dimensions drawn through the stand-in's host part in the document's dimension settings and
+    // Dimensions drawn through the stand-in's host part in the document's dimension settings and
     // found through the API; each kind's points, arrows, projection lines and text settings.
     public class DimensionShapeTests
     {

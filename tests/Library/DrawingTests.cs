@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Library
 {
-    // 004 jobs 3 and 4 (and job 21 for their events): the drawings and layouts of the document the start opens.
+    // The drawings and layouts of the document the start opens, and their events.
     public class DrawingTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Library
 {
-    // 004 job 2 (and job 21 for its events): the layer tree of the document the start opens.
+    // The layer tree of the document the start opens, and its events.
     public class LayerTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Library
 {
-    // 004 job 1: the colour, linetype and linewidth tables of the document the start opens.
+    // The colour, linetype and linewidth tables of the document the start opens.
     public class TableTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

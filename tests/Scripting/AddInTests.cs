@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Scripting
 {
-    // 003 jobs 1 and 2: add-ins, each in a folder of its own under the add-in path, with the DLL that the test builds.
+    // Add-ins, each in a folder of its own under the add-in path, with the DLL that the test builds.
     [Collection("Scripting")]
     public class AddInTests
     {

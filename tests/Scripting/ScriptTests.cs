@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Scripting
 {
-    // 003 jobs 3 to 10: scripts under the script path (a package with two menu entries, an event script folder) and typed code.
+    // Scripts under the script path (a package with two menu entries, an event script folder) and typed code.
     [Collection("Scripting")]
     public class ScriptTests
     {

@@ -36,7 +36,7 @@ namespace WelnoRex.Tests.Scripting
             }
         }
 
-        // 004 start, 003 job 4: a script file named on the command line reads the document through Application.
+        // A script file named on the command line reads the document through Application.
         [Fact]
         public void RunsTheScriptFilesNamedOnTheCommandLine()
         {
@@ -44,7 +44,7 @@ namespace WelnoRex.Tests.Scripting
             Assert.Equal("Layer1, 1 drawing\n" + script + ": True\n", Start("\"" + script + "\"", ""));
         }
 
-        // 004 start, 003 job 8: typed lines keep their state in the script window; a line with an error reports it.
+        // Typed lines keep their state in the script window; a line with an error reports it.
         [Fact]
         public void RunsTheTypedLinesInTheScriptWindow()
         {

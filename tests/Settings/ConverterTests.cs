@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Settings
 {
-    // 004 jobs 14 and 15: the application's numeric text converter and JW converter settings.
+    // The application's numeric text converter and JW converter settings.
     public class ConverterTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Settings
 {
-    // 004 job 10 (but dimension settings): the default shape settings and setting styles of the document the start opens.
+    // The default shape settings (but not the dimension settings) and setting styles of the document the start opens.
     public class ShapeSettingsTests
     {
         private readonly Document doc = new ApplicationClass().ActiveDocument;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 job 7 (and the master draw components of job 3): attributes of shapes and master draw components.
+    // Attributes of shapes and master draw components.
     public class AttributeTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 job 11: a chamfer between two shapes.
+    // A chamfer between two shapes.
     public class ChamferTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

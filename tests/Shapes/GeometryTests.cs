@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 job 13: the geometry helpers, intersection points and points on shapes.
+    // The geometry helpers, intersection points and points on shapes.
     public class GeometryTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 job 12: a region search around a point.
+    // A region search around a point.
     public class RegionSearchTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

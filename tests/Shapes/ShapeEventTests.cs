@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 job 8 (and the draw groups of job 6): the changed, grouped and ungrouped events with their draw group.
+    // The changed, grouped and ungrouped events with their draw group.
     public class ShapeEventTests
     {
         private readonly ApplicationClass app = new ApplicationClass();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WelnoRex.Tests.Shapes
 {
-    // 004 jobs 5 and 6: shapes drawn through the stand-in's host part, found by record id; the common
+    // Shapes drawn through the stand-in's host part, found by record id; the common
     // properties and operations, and each kind's geometry.
     public class ShapeTests
     {
