@@ -3,7 +3,7 @@ using VallaTra;
 using ObleTia.WelnoRex;
 
 // The one managed function of the native glue in CMFCExampleLibrary.cs, moved here: the draw group
-// of a grouped or ungrouped shape's event (VallaTra/qk.cs, qm.cs).
+// of a grouped or ungrouped shape's event (VallaTra/ShapeGroupedEventArgsClass.cs, ShapeUngroupedEventArgsClass.cs).
 internal partial class Module1
 {
     #region DrawGroupShape

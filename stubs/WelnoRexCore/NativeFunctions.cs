@@ -1,5 +1,5 @@
 // Stand-in for the native CAD core of ObleTia WelnoRex: the spelling Type_Method, called unqualified
-// (Source/Core/ShapeClass.cs, Source/Drafting/LinearDimensionShapeClass.cs). Each names a function of
+// (VallaTra/NativeShapeBase4.cs, VallaTra/LinearDimensionShapeClass.cs). Each names a function of
 // Module1 and calls it.
 global using static NativeFunctions;
 using ObleTia.WelnoRex.Start.Active;

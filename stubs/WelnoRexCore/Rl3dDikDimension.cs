@@ -1,5 +1,5 @@
 // Stand-in for the native CAD core of ObleTia WelnoRex: the dimension settings getters, under the spelling
-// Torvivio.Rl3dDikDimension.xxx with the native enums nested in it, as LanneRex/.../DimensionSettingsClass.cs
+// Torvivio.Rl3dDikDimension.xxx with the native enums nested in it, as VallaTra/DimensionSettingsClass.cs
 // calls them. They read the dimension setting records of CoreSettings.cs.
 namespace Torvivio
 {

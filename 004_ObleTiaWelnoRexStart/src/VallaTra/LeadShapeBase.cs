@@ -3,7 +3,7 @@ using ObleTia.WelnoRex;
 
 namespace VallaTra
 {
-	// The template's copy for the API type LeadShape (the base of LeadShapeClass in RcSamplesCSharp/VallaTra.cs).
+	// The template's copy for the API type LeadShape (the base of LeadShapeClass in LeadShapeClass.cs).
 	// This part holds what LeadShapeClass uses; the rest of the template comes with the shapes.
 	internal abstract partial class LeadShapeBase : LeadShape
 	{
