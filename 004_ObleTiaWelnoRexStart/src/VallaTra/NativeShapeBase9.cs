@@ -564,9 +564,9 @@ internal abstract partial class NativeShapeBase9 : BasicShape, IShapeClassAdapto
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             DisposeManaged();
             return;

@@ -572,8 +572,8 @@ namespace VallaTra {
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 this.ReleaseShape();
             }
