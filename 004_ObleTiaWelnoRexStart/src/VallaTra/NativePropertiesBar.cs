@@ -46,11 +46,9 @@ namespace VallaTra
             get
             {
                 this.EnsureObject();
-                int mfcControlType = global::Module1.bwxt((CWnd*) global::Module1.cgjq(global::Module1.cbqk(), (CObject*) this.GetNativeBar()));
+                int controlId = global::Module1.bwxt((CWnd*) global::Module1.cgjq(global::Module1.cbqk(), (CObject*) this.GetNativeBar()));
                 GC.KeepAlive(this);
-                int num2 = ((uint) (mfcControlType - 0xe998)) <= 99 ? 0 : 1;
-                bool flag = num2 != 0;
-                return flag;
+                return ((uint) (controlId - 0xe998)) > 99;
             }
         }
 
