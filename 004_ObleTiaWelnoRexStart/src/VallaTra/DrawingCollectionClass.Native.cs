@@ -11,8 +11,8 @@ namespace VallaTra
                 this.EnsureObject();
                 if (index >= 0 && index < this.Count)
                 {
-                    int num = Module1.bxoi(Module1.byck(this.GetNativeDrawDocument(), index));
-                    if (Module1.RemoveDrawing(this.GetNativeDrawDocument(), num, 1) == 0)
+                    int drawingId = Module1.bxoi(Module1.byck(this.GetNativeDrawDocument(), index));
+                    if (Module1.RemoveDrawing(this.GetNativeDrawDocument(), drawingId, 1) == 0)
                     {
                         throw new InvalidOperationException();
                     }
