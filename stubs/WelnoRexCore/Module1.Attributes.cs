@@ -6,30 +6,30 @@ using System;
 
 internal partial class Module1
 {
-    private static unsafe CoreAttributes A(FeatureAttribute* attributes) => CoreRecord.Of<CoreAttributes>(attributes);
+    private static unsafe CoreAttributes AttributesOf(FeatureAttribute* attributes) => CoreRecord.Of<CoreAttributes>(attributes);
 
-    private static unsafe CoreMaster M(void* define) => CoreRecord.Of<CoreMaster>(define);
+    private static unsafe CoreMaster MasterOf(void* define) => CoreRecord.Of<CoreMaster>(define);
 
     // AttributeGetCount(attributes, reserved)
-    internal static unsafe int bycb(FeatureAttribute* attributes, int reserved) => A(attributes).Items.Count;
+    internal static unsafe int bycb(FeatureAttribute* attributes, int reserved) => AttributesOf(attributes).Items.Count;
 
     // AttributeGetId(attributes, index, reserved)
-    internal static unsafe int cdmr(FeatureAttribute* attributes, int index, int reserved) => A(attributes).Items[index].Id;
+    internal static unsafe int cdmr(FeatureAttribute* attributes, int index, int reserved) => AttributesOf(attributes).Items[index].Id;
 
     // AttributeGetIndex(attributes, id, reserved): -1 when none has the id
-    internal static unsafe int cdmt(FeatureAttribute* attributes, int id, int reserved) => A(attributes).Items.FindIndex(a => a.Id == id);
+    internal static unsafe int cdmt(FeatureAttribute* attributes, int id, int reserved) => AttributesOf(attributes).Items.FindIndex(a => a.Id == id);
 
     // AttributeGetItem(attributes, id, reserved): null when none has the id
     internal static unsafe FeatureAttributeItem* cgkj(FeatureAttribute* attributes, int id, int reserved)
     {
-        CoreAttribute item = A(attributes).Items.Find(a => a.Id == id);
+        CoreAttribute item = AttributesOf(attributes).Items.Find(a => a.Id == id);
         return item == null ? null : item.Ptr<FeatureAttributeItem>();
     }
 
     // GetFeatureAttribute(feature), GetComponentAttribute(component), GetDefineAttribute(define)
-    internal static unsafe FeatureAttribute* bybr(Feature2dBase* feature) => F(feature).Attributes.Ptr<FeatureAttribute>();
-    internal static unsafe FeatureAttribute* bycr(DrawComponent2dFeature* component) => F(component).Attributes.Ptr<FeatureAttribute>();
-    internal static unsafe FeatureAttribute* bych(DrawComponent2dFeatureDefine* define) => M(define).Attributes.Ptr<FeatureAttribute>();
+    internal static unsafe FeatureAttribute* bybr(Feature2dBase* feature) => FeatureOf(feature).Attributes.Ptr<FeatureAttribute>();
+    internal static unsafe FeatureAttribute* bycr(DrawComponent2dFeature* component) => FeatureOf(component).Attributes.Ptr<FeatureAttribute>();
+    internal static unsafe FeatureAttribute* bych(DrawComponent2dFeatureDefine* define) => MasterOf(define).Attributes.Ptr<FeatureAttribute>();
 
     // GetDrawComponentDefineTable(doc)
     internal static unsafe DrawComponent2dFeatureDefineTable* byci(Draw2dDocument* doc)
@@ -56,7 +56,7 @@ internal partial class Module1
     internal static unsafe int cdlu(DrawComponent2dFeatureDefineTable* table, int id) => casq(table, id) >= 0 ? 1 : 0;
 
     // GetComponentMasterId(component): the master a draw component places
-    internal static unsafe int bycq(DrawComponent2dFeature* component) => (int)F(component).Values[0];
+    internal static unsafe int bycq(DrawComponent2dFeature* component) => (int)FeatureOf(component).Values[0];
 
     // IsMasterInUse(doc, id): a draw component places it
     internal static unsafe int cata(Draw2dDocument* doc, int id)
@@ -81,7 +81,7 @@ internal partial class Module1
     internal static unsafe void canp(Draw2dDocument* doc, int id) => Doc(doc).Masters.Find(m => m.MasterId == id).Editing = false;
 
     // GetAttributePrompt(define); RedefineMaster(doc, id, attributes, prompt, notify): sets the prompt
-    internal static unsafe int casa(DrawComponent2dFeatureDefine* define) => M(define).AttributePrompt ? 1 : 0;
+    internal static unsafe int casa(DrawComponent2dFeatureDefine* define) => MasterOf(define).AttributePrompt ? 1 : 0;
 
     internal static unsafe int casx(Draw2dDocument* doc, int id, FeatureAttribute* attributes, int prompt, int notify)
     {

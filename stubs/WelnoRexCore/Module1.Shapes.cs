@@ -6,27 +6,27 @@ using ObleTia.WelnoRex.Start.Active;
 
 internal partial class Module1
 {
-    private static unsafe CoreFeature F(void* feature)
+    private static unsafe CoreFeature FeatureOf(void* feature)
     {
         return CoreRecord.Of<CoreFeature>(feature);
     }
 
     // GetFeatureType
-    internal static unsafe FeatureType bwya(Feature2dBase* feature) => F(feature).Type;
+    internal static unsafe FeatureType bwya(Feature2dBase* feature) => FeatureOf(feature).Type;
 
     // GetNumber
-    internal static unsafe int bxnr(Feature2dBase* feature) => F(feature).Number;
+    internal static unsafe int bxnr(Feature2dBase* feature) => FeatureOf(feature).Number;
 
     // GetRecordId
-    internal static unsafe long bwyb(Feature2dBase* feature) => F(feature).RecordId;
+    internal static unsafe long bwyb(Feature2dBase* feature) => FeatureOf(feature).RecordId;
 
     // GetLayerId
-    internal static unsafe int bxko(Feature2dBase* feature) => F(feature).Layer;
+    internal static unsafe int bxko(Feature2dBase* feature) => FeatureOf(feature).Layer;
 
     // GetColorNumber, GetLinetypeNumber, GetLinewidthNumber
-    internal static unsafe short bxns(Feature2dBase* feature) => F(feature).Color;
-    internal static unsafe short bxnt(Feature2dBase* feature) => F(feature).Linetype;
-    internal static unsafe short bxnu(Feature2dBase* feature) => F(feature).Linewidth;
+    internal static unsafe short bxns(Feature2dBase* feature) => FeatureOf(feature).Color;
+    internal static unsafe short bxnt(Feature2dBase* feature) => FeatureOf(feature).Linetype;
+    internal static unsafe short bxnu(Feature2dBase* feature) => FeatureOf(feature).Linewidth;
 
     // GetPointX, GetPointY
     internal static unsafe double bxao(NativePoint2d* point) => CoreRecord.Of<CorePoint>(point).X;
@@ -40,7 +40,7 @@ internal partial class Module1
     }
 
     // GetDrawGroupId: the record id of the draw group that holds the shape, 0 for none
-    internal static unsafe int bxnv(Feature2dBase* feature) => (int)F(feature).DrawGroupId;
+    internal static unsafe int bxnv(Feature2dBase* feature) => (int)FeatureOf(feature).DrawGroupId;
 
     // FindDrawGroupFeature(doc, id), GetRecordId: the readable names CMFCExampleLibrary's FindDrawGroupShape calls
     internal static unsafe DrawGroup2dFeature* FindDrawGroupFeature(Draw2dDocument* doc, int id)
@@ -54,7 +54,7 @@ internal partial class Module1
     // FindDrawGroup(feature, doc)
     internal static unsafe DrawGroup2dFeature* bxpv(Feature2dBase* feature, Draw2dDocument* doc)
     {
-        CoreFeature group = Doc(doc).FindFeature(F(feature).DrawGroupId, out CoreDrawing drawing);
+        CoreFeature group = Doc(doc).FindFeature(FeatureOf(feature).DrawGroupId, out CoreDrawing drawing);
         return group == null ? null : group.Ptr<DrawGroup2dFeature>();
     }
 
@@ -95,7 +95,7 @@ internal partial class Module1
     // GetRegionShape(region, index): a shape of a region's outline
     internal static unsafe Feature2dBase* bwyg(Region2dFeature* region, int index)
     {
-        CoreFeature r = F(region);
+        CoreFeature r = FeatureOf(region);
         return index >= 0 && index < r.Children.Count ? r.Children[index].Ptr<Feature2dBase>() : null;
     }
 
@@ -114,71 +114,71 @@ internal partial class Module1
     }
 
     // GetHatchOuterRegion, GetHatchInnerRegionCount, GetHatchInnerRegion(hatch, index): the first child is the outer one
-    internal static unsafe Region2dFeature* bwyn(Hatch2dFeature* hatch) => F(hatch).Children[0].Ptr<Region2dFeature>();
-    internal static unsafe int bwyp(Hatch2dFeature* hatch) => F(hatch).Children.Count - 1;
-    internal static unsafe Region2dFeature* bwyq(Hatch2dFeature* hatch, int index) => F(hatch).Children[index + 1].Ptr<Region2dFeature>();
+    internal static unsafe Region2dFeature* bwyn(Hatch2dFeature* hatch) => FeatureOf(hatch).Children[0].Ptr<Region2dFeature>();
+    internal static unsafe int bwyp(Hatch2dFeature* hatch) => FeatureOf(hatch).Children.Count - 1;
+    internal static unsafe Region2dFeature* bwyq(Hatch2dFeature* hatch, int index) => FeatureOf(hatch).Children[index + 1].Ptr<Region2dFeature>();
 
     // CircleGetCenter, CircleGetRadius
-    internal static unsafe NativePoint2d* bxtb(Circle2dFeature* circle) => F(circle).Points[0].Ptr<NativePoint2d>();
-    internal static unsafe double bxtc(Circle2dFeature* circle) => F(circle).Lengths[0];
+    internal static unsafe NativePoint2d* bxtb(Circle2dFeature* circle) => FeatureOf(circle).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxtc(Circle2dFeature* circle) => FeatureOf(circle).Lengths[0];
 
     // BSplineGetControlPointCount
-    internal static unsafe int bwyr(BSplineCurve2dFeature* curve) => F(curve).Points.Count;
+    internal static unsafe int bwyr(BSplineCurve2dFeature* curve) => FeatureOf(curve).Points.Count;
 
     // EllipseArcGetCenter, -MajorRadius, -MinorRadius, -RotationAngle, -StartAngle, -EndAngle, -Direction
-    internal static unsafe NativePoint2d* bxth(EllipseArc2dFeature* arc) => F(arc).Points[0].Ptr<NativePoint2d>();
-    internal static unsafe double bxti(EllipseArc2dFeature* arc) => F(arc).Lengths[0];
-    internal static unsafe double bxtj(EllipseArc2dFeature* arc) => F(arc).Lengths[1];
-    internal static unsafe double bxtk(EllipseArc2dFeature* arc) => F(arc).Angles[0];
-    internal static unsafe double bxtm(EllipseArc2dFeature* arc) => F(arc).Values[0];
-    internal static unsafe double bxtn(EllipseArc2dFeature* arc) => F(arc).Values[1];
-    internal static unsafe ArcDirection bxtl(EllipseArc2dFeature* arc) => (ArcDirection)F(arc).Values[2];
+    internal static unsafe NativePoint2d* bxth(EllipseArc2dFeature* arc) => FeatureOf(arc).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxti(EllipseArc2dFeature* arc) => FeatureOf(arc).Lengths[0];
+    internal static unsafe double bxtj(EllipseArc2dFeature* arc) => FeatureOf(arc).Lengths[1];
+    internal static unsafe double bxtk(EllipseArc2dFeature* arc) => FeatureOf(arc).Angles[0];
+    internal static unsafe double bxtm(EllipseArc2dFeature* arc) => FeatureOf(arc).Values[0];
+    internal static unsafe double bxtn(EllipseArc2dFeature* arc) => FeatureOf(arc).Values[1];
+    internal static unsafe ArcDirection bxtl(EllipseArc2dFeature* arc) => (ArcDirection)FeatureOf(arc).Values[2];
 
     // EllipseGetCenter, -MajorRadius, -MinorRadius, -RotationAngle
-    internal static unsafe NativePoint2d* bxtd(Ellipse2dFeature* ellipse) => F(ellipse).Points[0].Ptr<NativePoint2d>();
-    internal static unsafe double bxte(Ellipse2dFeature* ellipse) => F(ellipse).Lengths[0];
-    internal static unsafe double bxtf(Ellipse2dFeature* ellipse) => F(ellipse).Lengths[1];
-    internal static unsafe double bxtg(Ellipse2dFeature* ellipse) => F(ellipse).Angles[0];
+    internal static unsafe NativePoint2d* bxtd(Ellipse2dFeature* ellipse) => FeatureOf(ellipse).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe double bxte(Ellipse2dFeature* ellipse) => FeatureOf(ellipse).Lengths[0];
+    internal static unsafe double bxtf(Ellipse2dFeature* ellipse) => FeatureOf(ellipse).Lengths[1];
+    internal static unsafe double bxtg(Ellipse2dFeature* ellipse) => FeatureOf(ellipse).Angles[0];
 
     // HalfInfiniteLineGetPoint, -Direction (a unit vector)
-    internal static unsafe NativePoint2d* bxtq(SemiInfiniteLine2dFeature* line) => F(line).Points[0].Ptr<NativePoint2d>();
-    internal static unsafe NativeVector2d* bxtr(SemiInfiniteLine2dFeature* line) => Vector(F(line).Angles[0] * Math.PI / 180);
+    internal static unsafe NativePoint2d* bxtq(SemiInfiniteLine2dFeature* line) => FeatureOf(line).Points[0].Ptr<NativePoint2d>();
+    internal static unsafe NativeVector2d* bxtr(SemiInfiniteLine2dFeature* line) => Vector(FeatureOf(line).Angles[0] * Math.PI / 180);
 
     // XAxis, AngleBetween(v1, v2) (radians, counter-clockwise), NormalizeAngle (into 0..2pi), RadiansToDegrees
     internal static unsafe NativeVector2d* bxvt() => Vector(0);
-    internal static unsafe double bxvu(NativeVector2d* v1, NativeVector2d* v2) => Math.Atan2(V(v2).Y, V(v2).X) - Math.Atan2(V(v1).Y, V(v1).X);
+    internal static unsafe double bxvu(NativeVector2d* v1, NativeVector2d* v2) => Math.Atan2(VectorOf(v2).Y, VectorOf(v2).X) - Math.Atan2(VectorOf(v1).Y, VectorOf(v1).X);
     internal static double bxvv(double angle) => angle - 2 * Math.PI * Math.Floor(angle / (2 * Math.PI));
     internal static double bxxs(double radians) => radians * 180 / Math.PI;
 
     private static unsafe NativeVector2d* Vector(double radians) => new CorePoint { X = Math.Cos(radians), Y = Math.Sin(radians) }.Ptr<NativeVector2d>();
 
-    private static unsafe CorePoint V(NativeVector2d* v) => CoreRecord.Of<CorePoint>(v);
+    private static unsafe CorePoint VectorOf(NativeVector2d* v) => CoreRecord.Of<CorePoint>(v);
 
     // The balloon's style, kept in its values in the order of CoreHost.DrawBalloon; its text angle turns with it.
-    private static unsafe double B(Balloon2dFeature* balloon, int i) => i < F(balloon).Values.Count ? F(balloon).Values[i] : 0;
-    internal static unsafe int ccqr(Balloon2dFeature* balloon) => (int)B(balloon, 0);
-    internal static unsafe double ccqs(Balloon2dFeature* balloon) => B(balloon, 1);
-    internal static unsafe int ccqu(Balloon2dFeature* balloon) => (int)B(balloon, 2);
-    internal static unsafe double ccqv(Balloon2dFeature* balloon) => F(balloon).Angles[0];
-    internal static unsafe int ccqw(Balloon2dFeature* balloon) => (int)B(balloon, 3);
-    internal static unsafe double ccqx(Balloon2dFeature* balloon) => B(balloon, 4);
-    internal static unsafe int ccqy(Balloon2dFeature* balloon) => (int)B(balloon, 5);
-    internal static unsafe int ccra(Balloon2dFeature* balloon) => (int)B(balloon, 6);
-    internal static unsafe double ccrb(Balloon2dFeature* balloon) => B(balloon, 7);
-    internal static unsafe int ccrd(Balloon2dFeature* balloon) => (int)B(balloon, 8);
-    internal static unsafe int ccqt(Balloon2dFeature* balloon) => (int)B(balloon, 9);
-    internal static unsafe int ccrw(Balloon2dFeature* balloon) => (int)B(balloon, 10);
-    internal static unsafe int ccrt(Balloon2dFeature* balloon) => (int)B(balloon, 11);
-    internal static unsafe double ccrp(Balloon2dFeature* balloon) => B(balloon, 12);
-    internal static unsafe int ccre(Balloon2dFeature* balloon) => (int)B(balloon, 13);
-    internal static unsafe int ccrf(Balloon2dFeature* balloon) => (int)B(balloon, 14);
-    internal static unsafe int ccrg(Balloon2dFeature* balloon) => (int)B(balloon, 15);
-    internal static unsafe int ccrh(Balloon2dFeature* balloon) => (int)B(balloon, 16);
-    internal static unsafe int ccri(Balloon2dFeature* balloon) => (int)B(balloon, 17);
-    internal static unsafe int ccrj(Balloon2dFeature* balloon) => (int)B(balloon, 18);
+    private static unsafe double BalloonValue(Balloon2dFeature* balloon, int i) => i < FeatureOf(balloon).Values.Count ? FeatureOf(balloon).Values[i] : 0;
+    internal static unsafe int ccqr(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 0);
+    internal static unsafe double ccqs(Balloon2dFeature* balloon) => BalloonValue(balloon, 1);
+    internal static unsafe int ccqu(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 2);
+    internal static unsafe double ccqv(Balloon2dFeature* balloon) => FeatureOf(balloon).Angles[0];
+    internal static unsafe int ccqw(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 3);
+    internal static unsafe double ccqx(Balloon2dFeature* balloon) => BalloonValue(balloon, 4);
+    internal static unsafe int ccqy(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 5);
+    internal static unsafe int ccra(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 6);
+    internal static unsafe double ccrb(Balloon2dFeature* balloon) => BalloonValue(balloon, 7);
+    internal static unsafe int ccrd(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 8);
+    internal static unsafe int ccqt(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 9);
+    internal static unsafe int ccrw(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 10);
+    internal static unsafe int ccrt(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 11);
+    internal static unsafe double ccrp(Balloon2dFeature* balloon) => BalloonValue(balloon, 12);
+    internal static unsafe int ccre(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 13);
+    internal static unsafe int ccrf(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 14);
+    internal static unsafe int ccrg(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 15);
+    internal static unsafe int ccrh(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 16);
+    internal static unsafe int ccri(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 17);
+    internal static unsafe int ccrj(Balloon2dFeature* balloon) => (int)BalloonValue(balloon, 18);
 
     // LayoutShapeGetLayoutId (kept in its values); LayoutGetRegionColor, -Linetype, -Linewidth
-    internal static unsafe int bxoo(LayoutRegion2dFeature* shape) => (int)F(shape).Values[0];
+    internal static unsafe int bxoo(LayoutRegion2dFeature* shape) => (int)FeatureOf(shape).Values[0];
     internal static unsafe int bxoe(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionColor(layout);
     internal static unsafe int bxof(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionLinetype(layout);
     internal static unsafe int bxog(PartDrawingLayout* layout) => NativeMethods.GetLayoutRegionLinewidth(layout);
@@ -186,7 +186,7 @@ internal partial class Module1
     // GetArea: of a circle or an ellipse from its radii
     internal static unsafe double byws(Feature2dBase* feature)
     {
-        CoreFeature f = F(feature);
+        CoreFeature f = FeatureOf(feature);
         return f.Type == FeatureType.Circle || f.Type == FeatureType.Ellipse ? Math.PI * f.Lengths[0] * f.Lengths[f.Lengths.Count - 1] : 0;
     }
 }
