@@ -82,7 +82,7 @@ namespace VallaTra
 					GC.KeepAlive(this);
 					return null;
 				}
-				((IShapeClassAdaptor)regionShape2).SetHatchInnerRegionShape((DocumentClass)((Shape)this.hatchShape).Document, this.hatchShape, index);
+				((IShapeClassAdaptor)regionShape2).SetHatchInnerRegionShape((DocumentClass)this.hatchShape.Document, this.hatchShape, index);
 				childShapeList[index] = regionShape2;
 				GC.KeepAlive(this);
 				return regionShape2;

@@ -82,7 +82,7 @@ namespace VallaTra
 
                     if (pos == -1) throw new ArgumentException();
                 }
-                if (filters == (ShapeTypeFilters)268365183)
+                if (filters == ShapeTypeFilters.All)
                 {
                     pos = DrawComponent2dFeatureDefine.cdlv((DrawingFeatureBase*)pDCF, pos, 0);
                 }
@@ -108,7 +108,7 @@ namespace VallaTra
 
         public override Shape GetNextShape(Shape shape)
         {
-            return GetNextShape(shape, (ShapeTypeFilters)268365183);
+            return GetNextShape(shape, ShapeTypeFilters.All);
         }
 
         protected void EnsureObject()
