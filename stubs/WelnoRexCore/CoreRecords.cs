@@ -166,7 +166,7 @@ internal partial class CoreDocument : CoreRecord
         Layers.Add(-1, new CoreLayer { Doc = this, Id = -1, ParentId = 0, IsGroup = true, Name = "" });
         CoreLayer layer = AddLayer(-1, "Layer1");
         CurrentLayerId = layer.Id;
-        CoreDrawing paper = new CoreDrawing { Id = NextId++, Type = 0, PaperSize = 3, PaperOrient = 1 };
+        CoreDrawing paper = new CoreDrawing { Id = NextId++, Type = (int)DrawingType.Paper, PaperSize = (int)PaperSizeType.A3, PaperOrient = (int)PaperOrientType.Landscape };
         Drawings.Add(paper);
         CurrentDrawingId = paper.Id;
         CoreLayout layout = new CoreLayout { Id = NextId++, ParentDrawingId = paper.Id, DrawingId = paper.Id, Name = "Layout1" };

@@ -30,7 +30,7 @@ internal partial class Module1
     // WidthScale
     internal static unsafe double cdba(Dimension2dFeatureBase* f) => DimensionOf(f).WidthScale;
     // Precision
-    internal static unsafe short cdax(Dimension2dFeatureBase* f) => (short)DimensionSettingOf(f).LengthPrecision;
+    internal static unsafe short cdax(Dimension2dFeatureBase* f) => DimensionSettingOf(f).LengthPrecision;
     // ShowZero
     internal static unsafe int ccst(Dimension2dFeatureBase* f) => DimensionSettingOf(f).ShowZero ? 1 : 0;
     // ShowAboveZero
@@ -60,7 +60,7 @@ internal partial class Module1
     // ShowDimensionTextToleranceLimits
     internal static unsafe int cdan(Dimension2dFeatureBase* f) => DimensionSettingOf(f).ShowDimensionTextToleranceLimits ? 1 : 0;
     // TolerancePrecision
-    internal static unsafe short cdam(Dimension2dFeatureBase* f) => (short)DimensionSettingOf(f).TolerancePrecision;
+    internal static unsafe short cdam(Dimension2dFeatureBase* f) => DimensionSettingOf(f).TolerancePrecision;
     // ShowToleranceZero
     internal static unsafe int ccsx(Dimension2dFeatureBase* f) => DimensionSettingOf(f).ShowToleranceZero ? 1 : 0;
     // ShowToleranceAboveZero

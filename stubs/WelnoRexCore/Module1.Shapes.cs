@@ -45,7 +45,7 @@ internal partial class Module1
     // FindDrawGroupFeature(doc, id), GetRecordId: the readable names CMFCExampleLibrary's FindDrawGroupShape calls
     internal static unsafe DrawGroup2dFeature* FindDrawGroupFeature(Draw2dDocument* doc, int id)
     {
-        CoreFeature group = Doc(doc).FindFeature(id, out CoreDrawing drawing);
+        CoreFeature group = Doc(doc).FindFeature(id, out _);
         return group == null ? null : group.Ptr<DrawGroup2dFeature>();
     }
 
@@ -54,7 +54,7 @@ internal partial class Module1
     // FindDrawGroup(feature, doc)
     internal static unsafe DrawGroup2dFeature* bxpv(Feature2dBase* feature, Draw2dDocument* doc)
     {
-        CoreFeature group = Doc(doc).FindFeature(FeatureOf(feature).DrawGroupId, out CoreDrawing drawing);
+        CoreFeature group = Doc(doc).FindFeature(FeatureOf(feature).DrawGroupId, out _);
         return group == null ? null : group.Ptr<DrawGroup2dFeature>();
     }
 

@@ -16,7 +16,7 @@ internal static partial class NativeMethods
     {
         string sign = degree < 0 ? "-" : "";
         degree = Math.Abs(degree);
-        if (formatType == 0)
+        if (formatType == (int)ObleTia.WelnoRex.AngleUnitFormatType.Degree)
         {
             return sign + FormatNumber(degree, precision, visibleZero, aboveZeroVisible, 1) + dText;
         }

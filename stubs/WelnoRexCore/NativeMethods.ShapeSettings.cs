@@ -7,7 +7,8 @@ internal static partial class NativeMethods
 {
     internal static unsafe void CopySettingToFeature(Feature2dBase* feature, FeatureSettingBase* setting)
     {
-        CoreRecord to = CoreRecord.Of<CoreFeature>(feature) is CoreDimension d ? d.Setting : (CoreRecord)CoreRecord.Of<CoreFeature>(feature);
+        CoreFeature target = CoreRecord.Of<CoreFeature>(feature);
+        CoreRecord to = target is CoreDimension d ? d.Setting : target;
         CoreSetting from = CoreRecord.Of<CoreSetting>(setting);
         foreach (FieldInfo value in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
         {
