@@ -150,7 +150,7 @@ namespace VallaTra
                     unsafe
                     {
                         EnsureObject();
-                        return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+                        return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out _);
                     }
                 }
             }

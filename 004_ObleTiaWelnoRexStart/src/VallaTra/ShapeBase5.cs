@@ -688,7 +688,7 @@ namespace VallaTra
 			get
 			{
 				EnsureObject();
-				return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out double period);
+				return NativeMethods.FeatureIsPeriodic(GetNativeFeature(), out _);
 			}
 		}
 

@@ -127,7 +127,7 @@ namespace VallaTra
             get
             {
                 this.EnsureObject();
-                return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+                return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out _);
             }
         }
         public override unsafe double Period

@@ -91,7 +91,7 @@ namespace VallaTra {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
                 this.EnsureObject();
-                return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+                return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out _);
             }
         }
 

@@ -131,7 +131,7 @@ namespace VallaTra
 			get
 			{
 				this.EnsureObject();
-				return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out double period);
+				return NativeMethods.FeatureIsPeriodic(this.GetNativeFeature(), out _);
 			}
 		}
 
