@@ -27,7 +27,7 @@ namespace WelnoRex.Tests.Dimensions
         {
             LinearDimensionShape dimension = (LinearDimensionShape)CoreHost.DrawLinearDimension(Paper, new Point2d(0, 0), new Point2d(30, 10), 5, 0, 90);
             Assert.Same(dimension, ((DocumentClass)Doc).FindShapeByRecordId((long)dimension.RecordID));
-            Assert.Equal(new object[] { 5.0, 0.0, 90.0, true, true, (ArrowType)0, 2.5, 2.5, true, 1.0, (LengthUnitFormatType)0, 1 },
+            Assert.Equal(new object[] { 5.0, 0.0, 90.0, true, true, ArrowType.ARROW_NONE, 2.5, 2.5, true, 1.0, (LengthUnitFormatType)0, 1 },
                 new object[] { dimension.ProjectionLineLength, dimension.DimensionAngle, dimension.ProjectionAngle, dimension.ShowStartDimensionLine, dimension.ShowEndProjectionLine,
                     dimension.StartArrowType, dimension.StartArrowSize, dimension.EndArrowSize, dimension.AutoArrowPosition, dimension.LengthScale, dimension.LengthUnitFormatType,
                     dimension.ProjectionLineColor.Number });
@@ -64,7 +64,7 @@ namespace WelnoRex.Tests.Dimensions
             AssertPoint(1, 1, dimension.CenterPoint);
             AssertPoint(5, 1, dimension.StartPoint);
             AssertPoint(1, 5, dimension.EndPoint);
-            Assert.Equal(new object[] { 3.0, (AngleUnitFormatType)0, 2.5, false, true, 1 },
+            Assert.Equal(new object[] { 3.0, AngleUnitFormatType.Degree, 2.5, false, true, 1 },
                 new object[] { dimension.Radius, dimension.AngleUnitFormatType, dimension.EndArrowSize, dimension.UseProjectionLineLinetype, dimension.ShowStartProjectionLine, dimension.ProjectionLineLinewidth.Number });
         }
 
@@ -85,7 +85,7 @@ namespace WelnoRex.Tests.Dimensions
             DiameterDimensionShape dimension = (DiameterDimensionShape)CoreHost.DrawDiameterDimension(Paper, new Point2d(-5, 0), new Point2d(5, 0));
             AssertPoint(-5, 0, dimension.StartPoint);
             AssertPoint(5, 0, dimension.EndPoint);
-            Assert.Equal(new object[] { false, (ArrowType)0, 2.5, false, 0.0 },
+            Assert.Equal(new object[] { false, ArrowType.ARROW_NONE, 2.5, false, 0.0 },
                 new object[] { dimension.AddRPhi, dimension.EndArrowType, dimension.StartArrowSize, dimension.UseEndPointedArrowUserAngle, dimension.LengthRound });
         }
 
@@ -95,7 +95,7 @@ namespace WelnoRex.Tests.Dimensions
             RadiusDimensionShape dimension = (RadiusDimensionShape)CoreHost.DrawRadiusDimension(Paper, new Point2d(2, 2), new Point2d(2, 7));
             AssertPoint(2, 2, dimension.StartPoint);
             AssertPoint(2, 7, dimension.EndPoint);
-            Assert.Equal(new object[] { true, (ArrowType)0, 2.5, (PointedArrowSizePosition)0, false, 1.0 },
+            Assert.Equal(new object[] { true, ArrowType.ARROW_NONE, 2.5, (PointedArrowSizePosition)0, false, 1.0 },
                 new object[] { dimension.ShowStartDimensionLine, dimension.StartArrowType, dimension.StartArrowSize, dimension.StartPointedArrowSizePosition, dimension.AddRPhi, dimension.LengthScale });
         }
 

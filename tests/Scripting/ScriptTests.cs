@@ -64,12 +64,12 @@ namespace WelnoRex.Tests.Scripting
         {
             VstaIntegration.Scripting scripting = host.Connect().Integration.Scripting;
             string path = Path.Combine(Host.Input, "Step.csx");
-            Assert.True(scripting.StartRunStepScriptFile(path, out string code, out int endPos));
+            Assert.True(scripting.StartRunStepScriptFile(path, out _, out _));
             Assert.Equal("A", host.Layer);
-            Assert.True(scripting.RunNextStepScriptFile(false, out code, out endPos));
+            Assert.True(scripting.RunNextStepScriptFile(false, out _, out _));
             Assert.Equal("B", host.Layer);
             Assert.True(scripting.IsRunningStepScriptFile());
-            Assert.True(scripting.RunNextStepScriptFile(false, out code, out endPos));
+            Assert.True(scripting.RunNextStepScriptFile(false, out _, out _));
             Assert.Equal("BCD", host.Layer);
             Assert.False(scripting.IsRunningStepScriptFile());
         }
