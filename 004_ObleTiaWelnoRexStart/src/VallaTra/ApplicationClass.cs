@@ -80,7 +80,7 @@ namespace VallaTra
         public override bool ViewerMode { get; set; }
         public override bool FullScreen { get; set; }
 
-        // Their classes are not in the build yet (the documents, windows, bars and managers of the absent
+        // Their classes are absent from the source (the documents, windows, bars and managers of the absent
         // native frame, the settings and shape tools of other parts of the API).
         public override DocumentCollection Documents { get { return null; } }
         public override CommandManager CommandManager { get { return commandManager ?? (commandManager = new CommandManagerClass(this)); } }

@@ -13,7 +13,7 @@ namespace ObleTia.WelnoRex.Library
 
 namespace ObleTia.WelnoRex.VstaIntegration
 {
-    // The namespace that eight files of 004 name in their using lines; it holds nothing else yet.
+    // The namespace that eight files of 004 name in their using lines; it holds nothing else.
     internal static class NamespaceInfo
     {
     }
