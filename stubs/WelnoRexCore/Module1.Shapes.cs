@@ -42,7 +42,7 @@ internal partial class Module1
     // GetDrawGroupId: the record id of the draw group that holds the shape, 0 for none
     internal static unsafe int bxnv(Feature2dBase* feature) => (int)FeatureOf(feature).DrawGroupId;
 
-    // FindDrawGroupFeature(doc, id), GetRecordId: the readable names CMFCExampleLibrary's FindDrawGroupShape calls
+    // FindDrawGroupFeature(doc, id), GetRecordId: the readable names Module1.FindDrawGroupShape calls
     internal static unsafe DrawGroup2dFeature* FindDrawGroupFeature(Draw2dDocument* doc, int id)
     {
         CoreFeature group = Doc(doc).FindFeature(id, out _);

@@ -2,7 +2,7 @@ using System;
 using VallaTra;
 using ObleTia.WelnoRex;
 
-// The one managed function of the native glue in CMFCExampleLibrary.cs, moved here: the draw group
+// The one managed function of the native glue in Module1.TextToleranceTrimUndo.cs, moved here: the draw group
 // of a grouped or ungrouped shape's event (VallaTra/ShapeGroupedEventArgsClass.cs, ShapeUngroupedEventArgsClass.cs).
 internal partial class Module1
 {
