@@ -21,7 +21,7 @@ namespace WelnoRex.Tests.LicenseClient {
         }
 
         [Fact]
-        public void StartsWithTheRegistrysSettingsAndStops() {
+        public void StartsWithTheRegistrySettingsAndStops() {
             string registry;
             using (var run = new LicenseClientServiceRun()) {
                 registry = run.RegistryPath;
