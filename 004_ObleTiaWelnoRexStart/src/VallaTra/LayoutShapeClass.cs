@@ -57,8 +57,6 @@ internal class LayoutShapeClass: NativeShapeBase10 {
 			switch (this.shapeClassType) {
 			case IShapeClassAdaptor.ShapeClassType.Temporary: {
 				short number = (short) value.Number;
-				var layout = this.Layout;
-				if (layout != null) layout.RegionLinetype = value;
 				break;
 			}
 			default: {
