@@ -36,7 +36,6 @@ namespace ObleTia.WelnoRex.UI.Controls
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.RcLayerColorRadioButton_Paint);
             this.MouseEnter += new System.EventHandler(this.RcLayerColorRadioButton_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.RcLayerColorRadioButton_MouseLeave);
-            this.Disposed += (s, ev) => { if(setAppEventHandler && app != null) RemoveEventHandler(); };
         }
         public void SetApplication(ObleTia.WelnoRex.Application app)
         {
@@ -157,6 +156,15 @@ namespace ObleTia.WelnoRex.UI.Controls
         private void App_ApplicationQuit(object sender, EventArgs e)
         {
             RemoveEventHandler();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing && setAppEventHandler && app != null)
+            {
+                RemoveEventHandler();
+            }
+            base.Dispose(disposing);
         }
         #endregion
 
