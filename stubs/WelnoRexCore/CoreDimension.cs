@@ -7,7 +7,7 @@ internal class CoreDimension : CoreFeature
     internal bool UserText, Bold;
     internal int TextPositionFreeMode;
     internal short TextColor = 1;
-    internal double Slant, FontHeight = 3.5, WidthScale = 1;
+    internal double Slant, FontHeight = 3.5, WidthScale = 1, Spacing;
     // A tolerance's frame text.
     internal string Text;
 }

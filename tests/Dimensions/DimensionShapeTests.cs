@@ -110,6 +110,28 @@ namespace WelnoRex.Tests.Dimensions
         }
 
         [Fact]
+        public unsafe void EachKindReadsItsTextSpacingApartFromItsSlant()
+        {
+            Shape[] shapes =
+            {
+                CoreHost.DrawLinearDimension(Paper, new Point2d(0, 0), new Point2d(30, 10), 5, 0, 90),
+                CoreHost.DrawParallelDimension(Paper, new Point2d(0, 0), new Point2d(10, 10), 3),
+                CoreHost.DrawAngularDimension(Paper, new Point2d(1, 1), new Point2d(5, 1), new Point2d(1, 5), 3),
+                CoreHost.DrawArcDimension(Paper, new Point2d(0, 0), 10, 0, 90, 4),
+                CoreHost.DrawDiameterDimension(Paper, new Point2d(-5, 0), new Point2d(5, 0)),
+                CoreHost.DrawRadiusDimension(Paper, new Point2d(2, 2), new Point2d(2, 7)),
+                CoreHost.DrawTolerance(Paper, new Point2d(3, 4), "0.1 A"),
+            };
+            foreach (DimensionShape dimension in shapes)
+            {
+                CoreDimension record = CoreRecord.Of<CoreDimension>(((IShapeClassAdaptor)dimension).GetNativeFeature());
+                record.Slant = 15;
+                record.Spacing = 0.5;
+                Assert.Equal(new object[] { 15.0, 0.5 }, new object[] { dimension.Slant, dimension.Spacing });
+            }
+        }
+
+        [Fact]
         public void DimensionsTakeTheToleranceOfASettingStyle()
         {
             DimensionSettings settings = Doc.DimensionSettings;

@@ -239,7 +239,7 @@ namespace VallaTra
             get
             {
                 this.EnsureObject();
-                double result = Module1.cdbd((Dimension2dFeatureBase*)this.GetNativeFeature());
+                double result = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)this.GetNativeFeature());
                 GC.KeepAlive(this);
                 return result;
             }

@@ -202,7 +202,7 @@ namespace VallaTra
 		  get
 		  {
 			  EnsureObject();
-			  double ret = Module1.cdbd((Dimension2dFeatureBase*)this.GetNativeFeature());
+			  double ret = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)this.GetNativeFeature());
 			  GC.KeepAlive(this);
 			  return ret;
 		  }

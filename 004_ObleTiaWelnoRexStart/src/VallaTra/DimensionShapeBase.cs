@@ -194,7 +194,7 @@ namespace VallaTra
             get
             {
                 EnsureObject();
-                double result = Module1.cdbd((Dimension2dFeatureBase*)(void*)GetNativeFeature());
+                double result = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)(void*)GetNativeFeature());
                 GC.KeepAlive(this);
                 return result;
             }

@@ -231,7 +231,7 @@ namespace VallaTra
             {
                 EnsureObject();
 
-                double rt = cf.cdbd((Dimension2dFeatureBase*)GetNativeFeature());
+                double rt = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)GetNativeFeature());
 
                 GC.KeepAlive(this);
 

@@ -238,7 +238,7 @@ namespace VallaTra
 			get
 			{
 				this.EnsureObject();
-				double value = Module1.cdbd((Dimension2dFeatureBase*)this.GetNativeFeature());
+				double value = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)this.GetNativeFeature());
 				GC.KeepAlive(this);
 				return value;
 			}

@@ -230,7 +230,7 @@ namespace VallaTra
                 unsafe
                 {
                     this.EnsureObject();
-                    double num = Module1.cdbd((Dimension2dFeatureBase*)this.GetNativeFeature());
+                    double num = NativeMethods.DimensionGetSpacing((Dimension2dFeatureBase*)this.GetNativeFeature());
                     GC.KeepAlive(this);
                     return num;
                 }
